@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace Brametix.Welvator.Models.Domain.Entities.Legacy
+{
+    /// <summary>
+    /// The sort direction of a search expression.
+    /// </summary>
+    [DataContract]
+    public enum DocumentSearchSortDirection
+    {
+        /// <summary>
+        /// Ascending sorting
+        /// </summary>
+        Ascending,
+        /// <summary>
+        /// Descending sorting
+        /// </summary>
+        Descending
+    }
+}

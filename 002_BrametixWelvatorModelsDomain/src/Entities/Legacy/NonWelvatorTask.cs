@@ -1,0 +1,94 @@
+using System;
+using Brametix.Global.Utilities.IDs;
+using Brametix.Welvator.Models.Domain.Entities.Users;
+
+namespace Brametix.Welvator.Models.Domain.Entities.Legacy
+{
+	[Serializable]
+	public class NonWelvatorTask : Task
+	{
+		private readonly Task _parentTask;
+		private int _rowID;
+		private string _notes;
+
+		/// <summary>
+		/// Parent task is null here, so ParentDeliverableID throws until a parent is supplied.
+		/// </summary>
+		public NonWelvatorTask(ElvabexID id) : this(id, null, null) { }
+
+		public NonWelvatorTask(ElvabexID id, Task parentTask, Project ownerProject) : base(id, ownerProject) 
+		{
+			_parentTask = parentTask;
+		}
+
+		public Task ParentTask
+		{
+			get { return _parentTask; }
+		}
+
+		public ElvabexID ParentDeliverableID
+		{
+			get
+			{
+				// A non-activity parent is taken to be the deliverable itself; an activity parent
+				// reports its own deliverable instead.
+				ActivityTask att = _parentTask as ActivityTask;
+				ElvabexID parentID = ElvabexID.Empty;
+				if (att == null)
+					parentID = _parentTask.ID;
+				else
+					parentID = att.ParentDeliverable.ID;
+				return parentID;
+			}
+		}
+		
+		public ElvabexID ParentActivityID
+		{
+			get
+			{
+				ActivityTask att = _parentTask as ActivityTask;
+				if (att != null)
+					return att.ID;
+				return ElvabexID.Empty;
+			}
+		}
+
+		public string Notes
+		{
+			get { return _notes; }
+			set { _notes = value; }
+		}
+
+		public int RowID
+		{
+			get { return _rowID; }
+			set { _rowID = value; }
+		}
+
+		/// <summary>
+		/// Create a NonWelvatorTask object for any tasks
+		/// </summary>
+		/// <param name="id">Task ID (GA.TAID)</param>
+		/// <param name="projectID">Parent project (GA.PYID)</param>
+		/// <param name="deliverableID">Parent deliverable</param>
+		/// <param name="activityID">Parent activity (can be NewOrEmpty)</param>
+		/// <returns>A NonWelvatorTask object for that task</returns>
+		public static NonWelvatorTask CreateNonWelvatorTask(ElvabexID id, ElvabexID projectID, ElvabexID deliverableID, ElvabexID activityID)
+		{
+			Project tempProject = new Project(projectID);
+			Task parentTask = null;
+			// An empty activity ID makes the deliverable the direct parent, otherwise an activity
+			// under that deliverable is built.
+			if (ElvabexID.Empty == activityID)
+			{
+				parentTask = new DeliverableTask(deliverableID, tempProject);
+			}
+			else
+			{
+				DeliverableTask tempDeliverableTask = new DeliverableTask(deliverableID, tempProject);
+				parentTask = new ActivityTask(activityID, tempProject, tempDeliverableTask);
+			}
+			return new NonWelvatorTask(id, parentTask, tempProject);
+		}
+	}
+}

@@ -1,0 +1,31 @@
+namespace Brametix.Welvator.Models.Domain.Interfaces.FileStore
+{
+  using System.Collections.Generic;
+  using System.IO;
+  using Brametix.Welvator.Models.Domain.Entities.FileStore;
+  using Brametix.Welvator.Models.Domain.Entities.Templates;
+  using Brametix.Welvator.Models.Domain.Enums;
+  using Brametix.Global.Models.Domain.Interfaces.Msd;
+
+  /// <summary>
+  /// Service contract for the file store. It has the same operations as the manager except GetFile.
+  /// </summary>
+  public interface IFileStoreService : IMsd
+  {
+    void AddDocumentVersion(DocumentVersion version);
+
+    ProjectFile GetProjectFile(int documentID, int documentTypeID, int version);
+
+    DocumentVersion GetDocumentVersion(int documentID, DocumentType documentTypeID, int version);
+
+    IEnumerable<DocumentVersion> GetDocumentVersionInformation(IEnumerable<int> documentIds, int documentTypeId);
+
+    string GetQuickGridScript(int documentID, DocumentType documentTypeID);
+
+    List<DocumentVersion> GetDocumentVersions(int documentId, int documentTypeId);
+
+    Template GetTemplateFile(int templateID, Stream stream);
+
+    void UpdateDocumentVersionData(DocumentVersion document, Stream documentStream);
+  }
+}

@@ -1,0 +1,20 @@
+namespace Brametix.Welvator.Models.Domain.Interfaces.Links
+{
+  using Brametix.Welvator.Models.Domain.Entities.Configuration;
+  using Brametix.Global.Models.Domain.Interfaces.Msd;
+
+
+  /// <summary>
+  /// Manager contract for link types.
+  /// </summary>
+  public interface ILinkTypesManager : IMsd
+  {
+     int Create(LinkType link);
+
+     int Update(LinkType link);
+
+     int Delete(int LinkTypeId);
+
+     LinkType GetLinkType(int LinkTypeId);
+  }
+}

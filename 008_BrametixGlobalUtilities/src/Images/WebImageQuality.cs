@@ -1,0 +1,12 @@
+namespace Brametix.Global.Utilities.Images
+{
+    /// <summary>
+    /// Quality levels for web images.
+    /// </summary>
+    public enum WebImageQuality
+    {
+        High,
+        Medium,
+        Low
+    }
+}
