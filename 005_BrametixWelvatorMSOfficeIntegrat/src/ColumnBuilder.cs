@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Office.Interop.MSProject;
 using Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties;
+using Resources = Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources;
 using System.Windows.Forms;
 
 namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore

@@ -16,6 +16,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
     /// </summary>
     static class CustomFieldHelper
     {
+        internal enum WelvatorStatusCode { Complete = 1 }
+
         #region
         internal static String GetResourceUserID(MSProjectSession sessionMap, Resource resource)
         {

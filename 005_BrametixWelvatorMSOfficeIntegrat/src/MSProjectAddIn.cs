@@ -50,6 +50,31 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 		private List<int> _newRowIDs;
 
 		#endregion
+		#region Constructors
+
+		/// <summary>
+		/// Creates the host-event delegates and attaches the application events; the document's
+		/// BeforeClose is attached when a project becomes active.
+		/// </summary>
+		public MSProjectAddIn(object application, Product product, IntPtr hwnd)
+			: base(application, product, hwnd)
+		{
+			_newRowIDs = new List<int>();
+			_event_ChangeTaskEvent = new _EProjectApp2_ProjectBeforeTaskChangeEventHandler(BeforeTaskChangeEvent);
+			_event_BeforeTaskNewEvent = new _EProjectApp2_ProjectBeforeTaskNewEventHandler(BeforeTaskNewEvent);
+			_event_ActivateProjectEvent = new _EProjectApp2_WindowActivateEventHandler(ActivateProjectEvent);
+			_event_DeactivateProjectEvent = new _EProjectApp2_WindowDeactivateEventHandler(DeactivateProjectEvent);
+			_event_CloseProjectEvent = new _EProjectDoc_BeforeCloseEventHandler(CloseProjectEvent);
+			_event_ProjectClose = new _EProjectApp2_ProjectBeforeCloseEventHandler(ProjectCloseEvent);
+
+			new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeTaskChange").AddEventHandler(Application, _event_ChangeTaskEvent);
+			new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeTaskNew").AddEventHandler(Application, _event_BeforeTaskNewEvent);
+			new ComAwareEventInfo(typeof(_EProjectApp2_Event), "WindowActivate").AddEventHandler(Application, _event_ActivateProjectEvent);
+			new ComAwareEventInfo(typeof(_EProjectApp2_Event), "WindowDeactivate").AddEventHandler(Application, _event_DeactivateProjectEvent);
+			new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeClose").AddEventHandler(Application, _event_ProjectClose);
+		}
+
+		#endregion
 		#region Public Properties
 
 		/// <summary>

@@ -3,6 +3,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
     using Microsoft.Office.Interop.MSProject;
     using Brametix.Welvator.Models.Domain.Entities.Assignments;
     using Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties;
+    using Resources = Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -330,6 +331,22 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             else
             {
                 EnsureStatusCodeIsPresent(assignmentStatus);
+            }
+        }
+
+        /// <summary>
+        /// Runs the plan's macro of the given name. A plan need not have it, so a failure is
+        /// ignored.
+        /// </summary>
+        /// <param name="macroName">Name of the macro.</param>
+        internal void RunMacro(string macroName)
+        {
+            try
+            {
+                Globals.Application.Macro(macroName);
+            }
+            catch (Exception)
+            {
             }
         }
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.MSProject;
 using Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties;
+using Resources = Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources;
 using Brametix.Elvabex.Contracts;
 using Task = Microsoft.Office.Interop.MSProject.Task;
 

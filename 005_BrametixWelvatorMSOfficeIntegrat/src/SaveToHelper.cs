@@ -9,11 +9,10 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using Brametix.Welvator.MSOfficeIntegration.Entities;
-using Brametix.Global.Utilities.Extensions;
 using Brametix.Elvabex.Interop.Outlook2000;                                          // Outlook object interop
 
 using Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties;
+using Resources = Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources;
 
 using Brametix.Elvabex.Contracts;
 

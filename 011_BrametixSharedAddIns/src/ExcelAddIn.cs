@@ -52,6 +52,8 @@ namespace Brametix.Shared.AddIns
             {
                 _commandbars = application.CommandBars;
             }
+
+            application.CommandBars.OnUpdate += OnCommandbarsUpdate;
         }
 
         public event EventHandler ChartActivate

@@ -514,6 +514,29 @@ namespace Brametix.Global.Models.Domain.Exceptions
 
         #endregion
 
+        #region Batch save names (same codes as the Metric and Matrix regions above)
+
+        DataEngineSaveErrorValueRequired = METRIC_VALUE_REQUIRED,
+        DataEngineSaveErrorTypeMismatchNumber = METRIC_TYPE_MISMATCH_NUMBER,
+        DataEngineSaveErrorTypeMismatchDate = METRIC_TYPE_MISMATCH_DATE,
+        DataEngineSaveErrorInvalidListValue = METRIC_INVALID_LIST_VALUE,
+        DataEngineSaveErrorInvalidMultiSelectListValue = METRIC_INVALID_MULTISELECT_LIST_VALUE,
+        DataEngineSaveErrorMetricNotFound = METRIC_NOT_FOUND,
+        DataEngineSaveErrorInactiveMetric = METRIC_INACTIVE,
+        MatrixNotFound = MATRIX_NOT_FOUND,
+        MatrixInvalid = MATRIX_INACTIVE,
+        MatrixModelNotFound = MATRIX_NOT_IN_MODEL,
+        MatrixMetricNotFound = MATRIX_METRIC_NOT_ASSOCIATED,
+        MatrixNoValue = MATRIX_METRIC_VALUE_REQUIRED,
+        MatrixTypeMismatchNumber = MATRIX_METRIC_TYPE_MISMATCH_NUMBER,
+        MatrixTypeMismatchDate = MATRIX_METRIC_TYPE_MISMATCH_DATE,
+        MatrixInvalidListValue = MATRIX_METRIC_INVALID_LIST_VALUE,
+        MatrixInvalidMultiListValue = MATRIX_METRIC_INVALID_MULTISELECT_LIST_VALUE,
+        MatrixInvalidMetricName = MATRIX_METRIC_NOT_FOUND,
+        MatrixInactiveMetric = MATRIX_METRIC_INACTIVE,
+
+        #endregion
+
         #region Matrix Import Errors (3200 - 3299 / 0xC80 - 0xCE3)
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace Brametix.Welvator.Models.Domain.Enums
         Deliverable = 1,
         Activity = 2,
         RelatedDocument = 3,
+        Document = RelatedDocument,
+        RelatedFile = RelatedDocument,
         GateDocument = 4,
         ReferenceTable = 5,
         ScriptLibrary = 6,

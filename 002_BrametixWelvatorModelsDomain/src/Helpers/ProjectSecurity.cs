@@ -6,9 +6,9 @@ namespace Brametix.Welvator.Models.Domain.Helpers
     using Brametix.Welvator.Models.Domain.Entities.Projects;
     using Brametix.Welvator.Models.Domain.Entities.Workflows;
     using Brametix.Global.Utilities.Configuration.Settings.Web;
-    using Brametix.Global.Utilities.Debug.FlowControl;
     using Brametix.Global.Utilities.IDs;
     using Brametix.Global.Utilities.Security;
+    using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 
     /// <summary>
     /// Permission checks that should really be on the <see cref="Project"/> class. If this code is migrated to a different domain model, the methods on this class 

@@ -366,7 +366,8 @@ namespace Brametix.Welvator.Models.Domain.Helpers
         public bool ProhibitExtraKeywords(string sQuery, string sSQLKeyword, int lAllowedOutsideWhere)
         {
             //We want to only allow SQL keywords to be specified in WHERE clauses, not anywhere else.
-            Regex regexPromptOutside = new Regex(@"\b" + sSQLKeyword + @"\b", RegexOptions.IgnoreCase);
+            //"--" is not a word, so word boundaries around it would never match " -- ".
+            Regex regexPromptOutside = new Regex(sSQLKeyword == SQL_STATEMENT_LINECOMMENT ? sSQLKeyword : @"\b" + sSQLKeyword + @"\b", RegexOptions.IgnoreCase);
 
             int startOfWhereClause = sQuery.ToLower().IndexOf("where ") + 1;
             if (startOfWhereClause == 0)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 using Brametix.Welvator.Models.Domain.Entities.CustomEventing;
+using Brametix.Welvator.Models.Domain.Entities.Documents;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Enums;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Brametix.Welvator.Models.Domain.Entities.Projects.Assignment;
+using static Brametix.Welvator.Models.Domain.Entities.Projects.Assignment;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels
 {

@@ -534,8 +534,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms
                     this.lblActivity.Show();
                 }
 
-                //Turn off send and save outright when no outlook is present
-                if (Type.GetTypeFromProgID("Outlook.Application") == null)
+                //Turn off send and save outright when no outlook is present (Mono has no ProgIDs: the Outlook interop is used directly)
+                if (Type.GetType("Mono.Runtime") == null && Type.GetTypeFromProgID("Outlook.Application") == null)
                 {
                     this.btnSaveandSend.Hide();
                 }

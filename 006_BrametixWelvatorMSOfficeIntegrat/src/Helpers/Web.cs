@@ -94,7 +94,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
         /// <param name="method">Http method: POST, GET, etc.</param>
         /// <param name="entityToUpload">(optional) body of the request (something serializable)</param>
         /// <returns>(optional) output of the web service that you can use to expect a response</returns>
-        public dynamic CallMvcService<ReturnType>(HttpMethod method, string rootServerUrl, string serviceUrl, dynamic entityToUpload, IEnumerable<KeyValuePair<string, string>> requestHeaders = null)
+        public dynamic CallMvcService<ReturnType>(HttpMethod method, string rootServerUrl, string serviceUrl, dynamic entityToUpload = null, IEnumerable<KeyValuePair<string, string>> requestHeaders = null)
         {
             rootServerUrl = EnsureTrailingSlash(rootServerUrl);
 

@@ -16,6 +16,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using LoadOptions = Aspose.Cells.LoadOptions;
 
 namespace Brametix.Welvator.Office.Utilities
 {
@@ -1079,7 +1080,7 @@ namespace Brametix.Welvator.Office.Utilities
                     flag.All = true;
                     Style cellStyle = new Style();
                     cellStyle.ForegroundColor = docStyle.FillColor;
-                    cellStyle.Pattern = docStyle.FillPattern;
+                    cellStyle.Pattern = (BackgroundType)docStyle.FillPattern;
                     cellStyle.Font.Color = docStyle.Color;
                     var cells = worksheet.Cells;
                     var mergedRange = cells.CreateRange(startCell, endCell);
@@ -1108,7 +1109,7 @@ namespace Brametix.Welvator.Office.Utilities
                     flag.All = true;
                     Style cellStyle = new Style();
                     cellStyle.ForegroundColor = docStyle.FillColor;
-                    cellStyle.Pattern = docStyle.FillPattern;
+                    cellStyle.Pattern = (BackgroundType)docStyle.FillPattern;
                     cellStyle.Font.Color = docStyle.Color;
                     // Both ends are inclusive, as in MergeRange.
                     int numRows = rowEndCell - rowStartCell + 1;

@@ -43,7 +43,7 @@ namespace Brametix.Welvator.Office.Utilities
             _documentPath = path;
             
             // get document type
-            if (OfficeHelper.IsValidExcelFile(path, includeMacro: true, includeTemplate: true))
+            if (OfficeHelper.IsValidExcelFile(path, true, true))
             {
                 _ExcelUtils = new ExcelUtils(path, fileStream);
 
@@ -58,7 +58,7 @@ namespace Brametix.Welvator.Office.Utilities
                     _ExcelUtils = null;
                 }
             }
-            else if (OfficeHelper.IsValidWordFile(path, includeMacro: true, includeTemplate: true))
+            else if (OfficeHelper.IsValidWordFile(path, true, true))
             {
                 _WordUtils = new WordUtils(path, fileStream);
 
@@ -113,7 +113,7 @@ namespace Brametix.Welvator.Office.Utilities
             _documentPath = path;
 
             // get document type
-            if (OfficeHelper.IsValidExcelFile(path, includeMacro: true, includeTemplate: true))
+            if (OfficeHelper.IsValidExcelFile(path, true, true))
             {
                 _ExcelUtils = new ExcelUtils(path);
 
@@ -126,7 +126,7 @@ namespace Brametix.Welvator.Office.Utilities
                     _ExcelUtils = null;
                 }
             }
-            else if (OfficeHelper.IsValidWordFile(path, includeMacro: true, includeTemplate: true))
+            else if (OfficeHelper.IsValidWordFile(path, true, true))
             {
                 _WordUtils = new WordUtils(path);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Brametix.Global.Utilities.Collections;
 
 namespace Brametix.Global.Utilities.Cloning

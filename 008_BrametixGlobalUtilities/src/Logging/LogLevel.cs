@@ -9,6 +9,13 @@ namespace Brametix.Global.Utilities.Logging
         Info,
         Warn,
         Error,
-        Fatal
+        Fatal,
+        /// <summary>
+        /// Other names callers use for the levels above.
+        /// </summary>
+        Information = Info,
+        Warning = Warn,
+        Critical = Fatal,
+        Exception = Error
     }
 }

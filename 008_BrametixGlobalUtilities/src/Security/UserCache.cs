@@ -68,6 +68,8 @@ namespace Brametix.Global.Utilities.Security
                 // LOCK
                 lock (_lock)
                 {
+                    RemoveExpiredItems();
+
                     if (_cache.ContainsKey(userName))
                     {
                         UserData cellData = _cache[userName];
@@ -75,8 +77,6 @@ namespace Brametix.Global.Utilities.Security
 
                         user = cellData.User;
                     }
-
-                    RemoveExpiredItems();
                 }
 
                 return user;
@@ -139,6 +139,8 @@ namespace Brametix.Global.Utilities.Security
             // LOCK
             lock (_lock)
             {
+                RemoveExpiredItems();
+
                 if (_cache.ContainsKey(key))
                 {
                     UserData cellData = _cache[key];
@@ -154,8 +156,6 @@ namespace Brametix.Global.Utilities.Security
                         _cache.Remove(key);
                     }
                 }
-
-                RemoveExpiredItems();
             }
 
             return user != null;

@@ -21,7 +21,6 @@ using Brametix.Global.Utilities.IDs;
 using Brametix.Global.Utilities.Misc;
 using Brametix.Global.Utilities.Security;
 using Brametix.Global.Utilities.Security.Credentials;
-using Brametix.Global.Utilities.Supports;
 
 namespace Brametix.Global.Utilities.SqlDatabase
 {

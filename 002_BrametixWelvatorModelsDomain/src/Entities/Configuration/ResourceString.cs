@@ -3,8 +3,6 @@ namespace Brametix.Welvator.Models.Domain.Entities.Configuration
     using System;
     using System.Runtime.Serialization;
     using Brametix.Global.Utilities.SqlDatabase;
-    using Brametix.Global.Utilities.Text;
-    using Brametix.Global.Utilities.Text.XmlTags;
 
     /// <summary>
     /// Defines the resource string map DB object

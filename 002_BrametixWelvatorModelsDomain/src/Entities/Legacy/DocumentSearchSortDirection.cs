@@ -11,10 +11,12 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
         /// <summary>
         /// Ascending sorting
         /// </summary>
+        [EnumMember]
         Ascending,
         /// <summary>
         /// Descending sorting
         /// </summary>
+        [EnumMember]
         Descending
     }
 }

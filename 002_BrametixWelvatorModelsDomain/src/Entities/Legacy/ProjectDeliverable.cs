@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 using Brametix.Global.Utilities;
 using Brametix.Global.Utilities.IDs;
-using Brametix.Global.Utilities.Extensions;
 using Brametix.Global.Utilities.Resources;
 using Brametix.Global.Utilities.Collections;
 using Brametix.Global.Utilities.Exceptions;
@@ -53,7 +52,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
         {
             // The backing field is assigned directly so the RoutingTypeID setter's range check is
             // not run during construction.
-            _routingTypeID = ProjectDeliverable.RoutingType.None;
+            _routingTypeID = RoutingType.None;
             // Function, Owner-related and collection members are created up front so
             // CompareForUpdate and the permission properties can read .ID without null checks on a
             // freshly built instance.

@@ -27,6 +27,16 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
         private TemplateType _templateType;
         #endregion
 
+        /// <summary>
+        /// Item types of a task, as RecentHistoryItem.SetImageUrl reads them (1 is a project, 4 a
+        /// gate document, 5 a resource plan).
+        /// </summary>
+        public enum TaskSubType
+        {
+            Deliverable = 2,
+            Activity = 3
+        }
+
         #region Constructors
 
         /// <summary>

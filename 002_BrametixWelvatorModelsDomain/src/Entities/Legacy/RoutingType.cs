@@ -7,6 +7,10 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
         /// </summary>
         Undefined = 0,
         None = 1,
+        /// <summary>
+        /// Every value above Routed is a real routing (ProjectDeliverable.WasRoutedAndCompleted).
+        /// </summary>
+        Routed = None,
         Parallel = 2,
         StrictSerial = 3,
         Serial = 4

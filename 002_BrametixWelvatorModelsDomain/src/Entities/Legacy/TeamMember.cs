@@ -3,7 +3,6 @@
 using System;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.Users;
-using Brametix.Global.Factories.Principal;
 using Brametix.Global.Utilities.IDs;
 
 #endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Metric = Brametix.Welvator.Models.Domain.Entities.Metrics.Metric;
-using Brametix.Welvator.Models.Domain.Entities.ObjectDependencies;
 using Brametix.Welvator.Models.Domain.Enums.Planning;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Planning

@@ -2,7 +2,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Planning
 {
     using System;
 
-    using Brametix.Welvator.Models.Domain.Enums.Metrics;
+    using Brametix.Welvator.Models.Domain.Entities.Base;
     using Brametix.Global.Models.Domain.Exceptions;
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Planning
         {
             return new PlanningNodeMetric()
             {
-                DataTypeID = (int)Enums.Metrics.DataType.List,
+                DataTypeID = (int)DataType.List,
                 ListValue = metricListValue.Value,
                 ObjectID = metricListValue.MetricID,
                 CompleteListValue = metricListValue

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.Configuration;
-using Brametix.Welvator.Models.Domain.Entities.Deliverables;
-using Brametix.Welvator.Models.Utilities;
-using TypeConverter = Brametix.Global.Utilities.Global.TypeConverter;
 
 namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
 {

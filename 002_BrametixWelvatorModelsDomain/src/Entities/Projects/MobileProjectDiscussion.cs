@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.Configuration;
-using Brametix.Welvator.Models.Utilities;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Projects
 {

@@ -7,7 +7,6 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
     using Brametix.Welvator.Models.Domain.Entities.FileStore;
     using Brametix.Welvator.Models.Domain.Entities.Metrics;
     using Brametix.Welvator.Models.Domain.Entities.Planning;
-    using Brametix.Welvator.Models.Domain.Entities.Roadmaps;
     using Brametix.Welvator.Models.Domain.Entities.Base;
     using Brametix.Welvator.Models.Domain.Entities.Security;
     using Brametix.Welvator.Models.Domain.Entities.Users;

@@ -1,4 +1,3 @@
-using Brametix.Welvator.Models.Domain.Enums.Projects;
 using System;
 using Brametix.Global.Models.Domain;
 using Brametix.Global.Models.Domain.Exceptions;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Utilities.IDs;
-using Brametix.Global.Utilities.SettingsLoader;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Projects
 {

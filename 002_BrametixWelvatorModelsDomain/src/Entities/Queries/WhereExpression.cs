@@ -68,7 +68,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
             foreach (Match mMetricMatch in mc)
             {
                 nMetricLength = mMetricMatch.Length;
-                sMetricSQL = parseHelper.GenerateMetricSubstitutionSubQuery(mMetricMatch.Value, m_sDBALObjectName, false);
+                // The helper takes the token in its {*Metric:alias:name*} form.
+                sMetricSQL = parseHelper.GenerateMetricSubstitutionSubQuery("{*" + mMetricMatch.Value.Trim('$') + "*}", m_sDBALObjectName, false);
                 // When the helper returns empty, the placeholder stays in the SQL as it was.
                 if (sMetricSQL != "")
                 {

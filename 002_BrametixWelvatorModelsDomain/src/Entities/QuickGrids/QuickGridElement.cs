@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
+using Brametix.Welvator.Models.Domain.Entities.Documents;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Legacy.FieldCodes;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Brametix.Welvator.Models.Domain.Entities.DemandDriven;
 
 namespace Brametix.Welvator.Models.Domain.Entities.ResourcePlanning
 {

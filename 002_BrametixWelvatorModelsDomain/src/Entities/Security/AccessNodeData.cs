@@ -1,6 +1,5 @@
 using Brametix.Global.Utilities;
 using Brametix.Global.Utilities.SqlDatabase;
-using Brametix.Global.Utilities.Trace;
 using Brametix.Welvator.Models.Domain.Entities;
 using Brametix.Welvator.Models.Domain.Entities.Base;
 

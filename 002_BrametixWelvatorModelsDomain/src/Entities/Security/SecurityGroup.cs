@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Brametix.Welvator.Models.Domain.ViewModels.Base;
-using Brametix.Global.Utilities.ExtensionMethods;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Security
 {

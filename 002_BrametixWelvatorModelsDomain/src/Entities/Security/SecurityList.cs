@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.ViewModels.Security;
-using Brametix.Global.Utilities.ExtensionMethods;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Security
 {

@@ -14,6 +14,12 @@ namespace Brametix.Welvator.Models.Domain.Entities.Security
 			expand = false;
 		}
 
+		public TreeNode(UserAdminUser user) : this()
+		{
+			this.title = user.UserName;
+			this.key = user.UserId.ToString();
+		}
+
 		public string title { get; set; }
 		public string key { get; set; }
 		public bool isFolder { get; set; }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Brametix.Welvator.Models.Domain.Entities.Base;
-using Brametix.Global.Utilities.ExtensionMethods;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Security
 {

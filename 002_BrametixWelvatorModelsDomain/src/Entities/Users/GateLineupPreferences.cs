@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Welvator.Models.Domain.Entities.Security;
-using Brametix.Global.Utilities.ExtensionMethods;
 
 namespace Brametix.Welvator.Models.Domain.Entities.Users
 {

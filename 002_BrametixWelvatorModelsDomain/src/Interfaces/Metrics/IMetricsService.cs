@@ -7,7 +7,6 @@ using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Welvator.Models.Domain.Entities.Matrices;
 using Brametix.Welvator.Models.Domain.Entities.ProcessModels;
 using Brametix.Welvator.Models.Domain.Entities.Queries;
-using Brametix.Welvator.Models.Domain.Special;
 using Brametix.Global.Models.Domain.Exceptions;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Metrics

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Brametix.Global.Models.Domain.Exceptions;
 using Brametix.Welvator.Models.Domain.Enums;
-using Brametix.Welvator.Models.Domain.Entities.Messaging;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Notifications
 {

@@ -5,6 +5,7 @@ using Brametix.Welvator.Models.Domain.Entities.Configuration;
 using Brametix.Welvator.Models.Domain.Entities.Generic;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.IDs;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Classes.LinkType;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Process
 {

@@ -5,6 +5,7 @@ using Brametix.Welvator.Models.Domain.Entities.Generic;
 using Brametix.Welvator.Models.Domain.Entities.Process;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Classes.LinkType;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Process
 {

@@ -5,7 +5,6 @@ using Brametix.Welvator.Models.Domain.Entities.ProcessModels;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
-using Brametix.Welvator.Models.Domain.Entities.Pages;
 using Brametix.Global.Factories.Interfaces;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.ProcessModels

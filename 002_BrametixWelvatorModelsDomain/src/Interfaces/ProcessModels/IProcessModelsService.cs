@@ -185,7 +185,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.ProcessModels
         /// </summary>
         /// <returns></returns>
         [Obsolete("You should be calling IEnumerable<Matrix> GetMatrices(IEnumerable<int> matrixIds) passing in the total matrix ids.")]
-        IEnumerable<Matrices.Matrix> GetMatricesAvailableToModel();
+        IEnumerable<Entities.Matrices.Matrix> GetMatricesAvailableToModel();
 
         /// <summary>
         /// Returns a list of matrices currently associated to this model
@@ -193,7 +193,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.ProcessModels
         /// <param name="id">the ElvabexID of the process model as a whole number</param>
         /// <returns></returns>
         [Obsolete("You should be calling IEnumerable<Matrix> GetMatrices(IEnumerable<int> matrixIds) passing in the total matrix ids and then filtering them by process model in the controller.")]
-        IEnumerable<Matrices.Matrix> GetMatricesAssociatedToModel(int id);
+        IEnumerable<Entities.Matrices.Matrix> GetMatricesAssociatedToModel(int id);
 
         /// <summary>
         /// Returns a list of models available to be associated with a matix

@@ -14,9 +14,8 @@ using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
-using Brametix.Welvator.Models.Domain.Entities.Products;
-using Brametix.Welvator.Models.Domain.Entities.RelatedFiles;
 using Brametix.Welvator.Models.Domain.Entities.Workflows;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Projects
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Brametix.Welvator.Models.Domain.Entities.Configuration;
-using Brametix.Welvator.Models.Domain.Entities.Exporter;
 using Brametix.Welvator.Models.Domain.Entities.ExtendedFields;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
@@ -12,11 +11,12 @@ using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Welvator.Models.Domain.Exceptions;
-using Brametix.Welvator.Models.Domain.Extensions;
-using Brametix.Welvator.Models.Domain.Interfaces.Workflow;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.IDs;
+using TeamMember = Brametix.Welvator.Models.Domain.Entities.Projects.TeamMember;
+using Task = Brametix.Welvator.Models.Domain.Entities.Projects.Task;
+using Phase = Brametix.Welvator.Models.Domain.Entities.Projects.Phase;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Projects
 {

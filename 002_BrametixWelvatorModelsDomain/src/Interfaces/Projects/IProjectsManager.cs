@@ -12,15 +12,16 @@ using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Users;
-using Brametix.Welvator.Models.Domain.Enumerations.Security;
 using Brametix.Welvator.Models.Domain.Exceptions;
 using Brametix.Welvator.Models.Domain.ViewModels.Projects;
 using Brametix.Global.Factories.Interfaces;
-using Brametix.Global.Models.Domain.Enums;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.Calc;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Welvator.Models.Domain.Entities.Planning;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
+using TeamMember = Brametix.Welvator.Models.Domain.Entities.Projects.TeamMember;
+using Phase = Brametix.Welvator.Models.Domain.Entities.Projects.Phase;
 using Task = Brametix.Welvator.Models.Domain.Entities.Projects.Task;
 using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 

@@ -3,8 +3,6 @@ using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Welvator.Models.Domain.Entities.ProcessModels;
 using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Welvator.Models.Domain.Entities.Users;
-using Brametix.Global.Models.Domain.Entities.SmartDocument;
-using Brametix.Global.Models.Domain.Exceptions.SmartDocument;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.Calc;
 using Brametix.Global.Utilities.IDs;

@@ -95,7 +95,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.Scenarios
 
         List<Pool> GetPoolsForScenarioResourceList(IEnumerable<int> resourceIDList, int scenarioID);
 
-        IEnumerable<Resource> GetScenarioResourcesWithDemandsForResourceEditor(IEnumerable<ExtendedFields.ExtendedField> poolFilters, IEnumerable<int> projectIDs, int scenarioID);
+        IEnumerable<Resource> GetScenarioResourcesWithDemandsForResourceEditor(IEnumerable<Entities.ExtendedFields.ExtendedField> poolFilters, IEnumerable<int> projectIDs, int scenarioID);
 
         Project GetScenarioProject(int projectID, int scenarioID);
 

@@ -1,9 +1,6 @@
 #region Using Directives
 
 using Brametix.Welvator.Models.Domain.Entities;
-using Brametix.Welvator.Models.Domain.Entities.Extensions;
-using Brametix.Welvator.Models.Domain.Entities.Resource;
-using Brametix.Welvator.Models.Domain.Entities.Resources;
 using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Factories.Interfaces;

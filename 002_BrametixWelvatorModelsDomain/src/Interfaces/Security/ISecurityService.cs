@@ -1,7 +1,5 @@
 #region Using Directives
 
-using Brametix.Welvator.Models.Domain.Entities.Resource;
-using Brametix.Welvator.Models.Domain.Entities.Resources;
 using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Factories.Interfaces;

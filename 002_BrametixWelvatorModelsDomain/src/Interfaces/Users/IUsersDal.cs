@@ -8,6 +8,7 @@ using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Welvator.Models.Domain.Entities.Base;
+using SearchPreferences = Brametix.Welvator.Models.Domain.Entities.Legacy.SearchPreferences;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Users
 {

@@ -10,6 +10,7 @@ using Brametix.Welvator.Models.Domain.ViewModels.ImportExport;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
 using Brametix.Global.Utilities.Serialization;
+using SearchPreferences = Brametix.Welvator.Models.Domain.Entities.Legacy.SearchPreferences;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Users
 {

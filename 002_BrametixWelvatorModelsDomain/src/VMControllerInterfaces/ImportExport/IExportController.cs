@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brametix.Welvator.Models.Domain.Exceptions.General;
 using Brametix.Welvator.Models.Domain.ViewModels.ImportExport;
 using Brametix.Global.Utilities.IDs;
 

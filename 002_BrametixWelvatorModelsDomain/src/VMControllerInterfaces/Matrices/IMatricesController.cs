@@ -6,6 +6,7 @@ using Brametix.Global.Factories.Interfaces;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor;
+using Metric = Brametix.Welvator.Models.Domain.Entities.Metrics.Metric;
 
 namespace Brametix.Welvator.Models.Domain.VMControllerInterfaces.Matrices
 {

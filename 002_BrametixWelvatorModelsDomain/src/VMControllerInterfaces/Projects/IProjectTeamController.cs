@@ -4,6 +4,7 @@ using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Welvator.Models.Domain.ViewModels.Projects;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Utilities.IDs;
+using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 
 namespace Brametix.Welvator.Models.Domain.VMControllerInterfaces.Projects
 {

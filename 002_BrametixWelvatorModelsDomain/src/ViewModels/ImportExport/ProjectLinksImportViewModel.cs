@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities;
-using Brametix.Welvator.Models.Domain.Entities.Sys;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels.ImportExport
 {

@@ -7,6 +7,7 @@ using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Matrices;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor;
+using Metric = Brametix.Welvator.Models.Domain.Entities.Metrics.Metric;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels.Matrices
 {

@@ -9,6 +9,7 @@ namespace Brametix.Welvator.Models.Domain.ViewModels.Metrics
 	using Brametix.Welvator.Models.Domain.Entities.Metrics;
 	using Brametix.Welvator.Models.Domain.Entities.Queries;
 	using Brametix.Welvator.Models.Domain.Enums;
+	using MetricType = Brametix.Welvator.Models.Domain.Enums.Metrics.MetricType;
 
 	/// <summary>
 	/// Entity to store Metric and related information in a single class

@@ -6,7 +6,6 @@ using Brametix.Welvator.Models.Domain.Entities.ExtendedFields;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Projects;
-using Brametix.Welvator.Models.Domain.Entities.Query;
 using Brametix.Welvator.Models.Domain.Entities.Queries;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels.Projects

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities;
 using Brametix.Welvator.Models.Domain.Entities.Projects;
-using Brametix.Welvator.Models.Domain.Entities.Query;
-using Brametix.Welvator.Models.Domain.Entities.Sys;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels.Projects
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Welvator.Models.Domain.Enums;
-using Brametix.Global.Models.Domain.Enums;
 
 using Brametix.Welvator.Models.Domain.Entities;
 

@@ -4,7 +4,6 @@ namespace Brametix.Welvator.Models.Domain.ViewModels.Projects
     using System.Runtime.Serialization;
 
     using Brametix.Welvator.Models.Domain.Entities;
-    using Brametix.Welvator.Models.Domain.Entities.Search;
 
     /// <summary>
     /// Composite object used to display the stages. Does not contain forms or authentication information.

@@ -1,3 +1,4 @@
+using Brametix.Welvator.Models.Domain.Entities.Documents;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using System;

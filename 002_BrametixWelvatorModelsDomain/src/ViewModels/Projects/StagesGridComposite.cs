@@ -7,7 +7,6 @@ using Brametix.Welvator.Models.Domain.Enums;
 using Brametix.Welvator.Models.Domain.Entities.FileStore;
 using Brametix.Welvator.Models.Domain.Entities.Functions;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
-using Brametix.Welvator.Models.Domain.Entities.Status;
 using Brametix.Welvator.Models.Domain.Entities.Templates;
 using Brametix.Welvator.Models.Domain.Entities;
 

@@ -5,7 +5,6 @@ using System.Resources;
 using System.Runtime.Serialization;
 using Brametix.Welvator.Models.Domain.Entities.ResourcePlanning;
 using Brametix.Welvator.Models.Domain.Exceptions;
-using Brametix.Welvator.Models.Domain.Util.ResourcePlanning;
 
 namespace Brametix.Welvator.Models.Domain.ViewModels.ResourcePlanning
 {

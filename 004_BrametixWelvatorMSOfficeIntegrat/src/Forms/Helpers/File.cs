@@ -115,6 +115,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
             // again into the temp folder. Both sides are lower-cased before the Contains checks
             // below.
             string sIc = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache).ToLower();
+            if (sIc == "") sIc = "\0"; // Mono has no internet cache folder: no path is in it
             string sFileFullName = null;
 
             object oApplication = AddinModule.CurrentInstance.HostApplication;

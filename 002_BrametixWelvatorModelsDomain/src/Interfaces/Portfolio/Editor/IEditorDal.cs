@@ -20,6 +20,9 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
   using Brametix.Global.Models.Domain.Interfaces.Msd;
   using System;
   using System.Collections.Generic;
+  using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
+  using ProjectLink = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.ProjectLink;
+  using Metric = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.Metric;
 
   public interface IEditorDal : IDal
   {

@@ -6,6 +6,7 @@ using Brametix.Welvator.Models.Domain.Entities.Metrics;
 using Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor;
 using Brametix.Welvator.Models.Domain.Entities.Projects;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
 {

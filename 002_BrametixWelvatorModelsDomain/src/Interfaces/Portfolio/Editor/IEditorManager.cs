@@ -12,6 +12,9 @@ using Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor;
 using Brametix.Welvator.Models.Domain.Entities.Users;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
+using ProjectLink = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.ProjectLink;
+using Metric = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.Metric;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
 {
@@ -427,7 +430,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
         /// <param name="scenarioID">The scenario ID.</param>
         /// <param name="configurations">The configurations.</param>
         /// <returns></returns>
-        ScenarioState UpdateConfigurations(int scenarioID, List<Configuration> configurations);
+        ScenarioState UpdateConfigurations(int scenarioID, List<Entities.Portfolio.Editor.Configuration> configurations);
 
         /// <summary>
         /// Updates the gate decisions for the specified projects.

@@ -11,6 +11,9 @@ using Brametix.Welvator.Models.Domain.Entities.Queries;
 using Brametix.Welvator.Models.Domain.Entities.Scenarios;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Models.Domain.Interfaces.Msd;
+using LinkType = Brametix.Welvator.Models.Domain.Entities.Configuration.LinkType;
+using ProjectLink = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.ProjectLink;
+using Metric = Brametix.Welvator.Models.Domain.Entities.Portfolio.Editor.Metric;
 
 namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
 {
@@ -420,7 +423,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.Portfolio.Editor
         /// <param name="scenarioID">The scenario ID.</param>
         /// <param name="configurations">The configurations.</param>
         /// <returns></returns>
-        ScenarioState UpdateConfigurations(int scenarioID, List<Configuration> configurations);
+        ScenarioState UpdateConfigurations(int scenarioID, List<Entities.Portfolio.Editor.Configuration> configurations);
 
         /// <summary>
         /// Updates the gate decisions for the specified projects.

@@ -133,4 +133,41 @@ namespace Brametix.Elvabex.Interop.Outlook2000
         /// </summary>
         string To { [DispId(0xE04)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(0xE04)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
     }
+    // Summary:
+    //     An attachment of an Outlook item.
+    [Guid("00063007-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    public interface Attachment
+    {
+    }
+
+    // Summary:
+    //     An Outlook mail message.
+    [Guid("00063034-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    public interface MailItem : _MailItem
+    {
+    }
+
+    // Summary:
+    //     The Outlook application object; only CreateItem is declared.
+    [Guid("00063001-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    public interface _Application
+    {
+        // Summary:
+        //     Creates and returns a new Outlook item of the given type.
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [DispId(0x10A)]
+        object CreateItem([In] OlItemType ItemType);
+    }
+
+    // Summary:
+    //     The creatable Outlook application (coclass Outlook.Application).
+    [Guid("00063001-0000-0000-C000-000000000046"), CoClass(typeof(ApplicationClass)), ComImport]
+    public interface Application : _Application
+    {
+    }
+
+    [Guid("0006F03A-0000-0000-C000-000000000046"), ComImport]
+    public class ApplicationClass
+    {
+    }
 }

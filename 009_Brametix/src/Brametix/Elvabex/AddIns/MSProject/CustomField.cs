@@ -1,4 +1,4 @@
-namespace Brametix.Elvabex.AddIns.MSProject
+namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 {
     /// <summary>
     /// Access the MSProject custom document properties.
@@ -13,7 +13,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
             // Static constructor runs once per AppDomain, on first access to any member, so values
             // reflect whichever project was active at that moment; switching plans later does not
             // refresh them.
-            Microsoft.Office.Interop.MSProject.Project project = Globals.ThisAddIn.Application.ActiveProject;
+            Microsoft.Office.Interop.MSProject.Project project = Globals.Application.ActiveProject;
             Microsoft.Office.Core.DocumentProperties docProps = (Microsoft.Office.Core.DocumentProperties)project.CustomDocumentProperties;
 
             // Check to see if the document contains the Custom properties.
@@ -89,7 +89,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
         {
             // Reads ActiveProject again instead of sharing the constructor's collection, so the
             // result depends on the project active at call time.
-            Microsoft.Office.Interop.MSProject.Project project = Globals.ThisAddIn.Application.ActiveProject;
+            Microsoft.Office.Interop.MSProject.Project project = Globals.Application.ActiveProject;
             Microsoft.Office.Core.DocumentProperties docProps = (Microsoft.Office.Core.DocumentProperties)project.CustomDocumentProperties;
 
             bool retVal = false;

@@ -2,24 +2,23 @@ using System;
 using System.Linq;
 
 using Microsoft.Office.Interop.MSProject;
-using Brametix.Elvabex.AddIns.MSProject;
 using Brametix.Elvabex.Contracts;
 
-namespace Brametix.Elvabex.AddIns.MSProject
+namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 {
     internal sealed class TaskData
     {
         private int latestStageTaskID;
         private int latestGateTaskID;
         private readonly MSProjectSession _currentSession;
-        private readonly Project thisProject = Globals.ThisAddIn.Application.ActiveProject;
+        private readonly Project thisProject = Globals.Application.ActiveProject;
 
         /// <summary>
         /// Constructor for the TaskData object
         /// </summary>
         public TaskData(MSProjectSession session)
         {
-            session.CurrentProject = Globals.ThisAddIn.Application.ActiveProject;
+            session.CurrentProject = Globals.Application.ActiveProject;
             _currentSession = session;
         }
 
@@ -159,7 +158,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
             string welvatorMenuName = _currentSession.EntityNames.Values["Welvator"];
             _currentSession.UpdateEntityNameValues(server);
 
-            Globals.ThisAddIn._addin.UpdateMenus(welvatorMenuName);
+            Globals._addin.UpdateMenus(welvatorMenuName);
 
             // Team members are refreshed before plan tasks.
             var refreshTeamMembers = new TeamMemberRefresher(_currentSession);

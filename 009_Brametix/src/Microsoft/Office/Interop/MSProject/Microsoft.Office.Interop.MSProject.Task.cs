@@ -110,7 +110,7 @@ namespace Microsoft.Office.Interop.MSProject
 		/// <summary>
 		/// Read-only; it shows whether the task has outline children.
 		/// </summary>
-		object Summary
+		dynamic Summary
 		{
 			[DispId(188743772)]
 			[return: MarshalAs(UnmanagedType.Struct)]

@@ -27,7 +27,6 @@ namespace Microsoft.Office.Interop.MSProject
 	/// </summary>
 	[TypeIdentifier("a7107640-94df-1068-855e-00dd01075445", "Microsoft.Office.Interop.MSProject._EProjectApp2_Event")]
 	[ComEventInterface(typeof(_EProjectApp2), typeof(_EProjectApp2))]
-	[ComImport]
 	public interface _EProjectApp2_Event
 	{
 		/// <summary>

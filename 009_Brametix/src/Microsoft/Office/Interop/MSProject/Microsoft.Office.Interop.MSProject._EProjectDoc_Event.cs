@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.MSProject
 	/// </summary>
 	[ComEventInterface(typeof(_EProjectDoc), typeof(_EProjectDoc))]
 	[TypeIdentifier("a7107640-94df-1068-855e-00dd01075445", "Microsoft.Office.Interop.MSProject._EProjectDoc_Event")]
-	[ComImport]
 	public interface _EProjectDoc_Event
 	{
 		event _EProjectDoc_BeforeCloseEventHandler BeforeClose;

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+
+using Brametix.Elvabex.Contracts;
+using Brametix.Global.Utilities.IDs;
+using Brametix.Welvator.Models.Domain.Entities.Legacy;
+using Xunit;
+
+namespace Domain.Tests
+{
+    /// <summary>
+    /// D1: entities with ElvabexID members and the integration contracts go through the
+    /// DataContractSerializer and come back equal.
+    /// </summary>
+    public class SerializationTests
+    {
+        private static T RoundTrip<T>(T value)
+        {
+            var serializer = new DataContractSerializer(typeof(T));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, value);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
+        }
+
+        [Fact]
+        public void EntityWithElvabexIDsRoundTrips()
+        {
+            var preference = new UserPreference { UserID = new ElvabexID(42), PageID = "Home", ControlID = "Nav" };
+            preference.Properties.Add(new UserPreferenceProperty
+            {
+                Name = "Parts",
+                Type = UserPreferencePropertyType.SiteNavigationPartStateIList,
+                Value = new List<SiteNavigationPartState> { new SiteNavigationPartState() }
+            });
+
+            var copy = RoundTrip(preference);
+
+            Assert.Equal(new ElvabexID(42), copy.UserID);
+            Assert.Equal("Nav", copy.ControlID);
+            Assert.Single((IList<SiteNavigationPartState>)copy.Properties[0].Value);
+        }
+
+        [Fact]
+        public void IntegrationContractRoundTrips()
+        {
+            var plan = new ProjectTaskData { ID = 7, Name = "Plan" };
+            plan.Deliverables.Add("D1", new DeliverableTaskData { ID = 3, Name = "Design", UserID = 42, StatusCode = 2 });
+
+            var copy = RoundTrip(plan);
+
+            Assert.Equal(7, copy.ID);
+            Assert.Equal("Design", copy.Deliverables["D1"].Name);
+            Assert.Equal(2, copy.Deliverables["D1"].StatusCode);
+            Assert.Empty(copy.Gates);
+        }
+
+        [Fact]
+        public void DocumentSearchSortDirectionSerializesItsMembers()
+        {
+            Assert.Equal(DocumentSearchSortDirection.Descending, RoundTrip(DocumentSearchSortDirection.Descending));
+        }
+    }
+}
