@@ -101,10 +101,17 @@ namespace StandIn.PortfolioServer
                 }
                 catch (Exception ex)
                 {
-                    // The client went away; the next request is served anyway.
                     if (Log != null)
                     {
                         Log.WriteLine("{0} {1}: {2}", context.Request.HttpMethod, context.Request.Url.AbsolutePath, ex.Message);
+                    }
+                    try
+                    {
+                        ReplyError(context, 500, ex.Message, ex);
+                    }
+                    catch (Exception)
+                    {
+                        // The client went away; the next request is served anyway.
                     }
                 }
             }
@@ -245,7 +252,8 @@ namespace StandIn.PortfolioServer
             {
                 return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
             }
-            return _json.ConvertToType(value, type);
+            // Mono's ConvertToType turns no list into an array, so the value is read again as JSON.
+            return _json.Deserialize(_json.Serialize(value), type);
         }
 
         private bool Authenticate(HttpListenerRequest request, out DataUser user)

@@ -121,12 +121,12 @@ namespace MSProjectJobs.Tests
 				_failures.Add("timed out");
 			}
 
+			Assert.True(_failures.Count == 0, string.Join(Environment.NewLine, _failures));
 			if (error != null)
 			{
 				throw new Exception("The work failed: " + error, error);
 			}
 
-			Assert.True(_failures.Count == 0, string.Join(Environment.NewLine, _failures));
 			Assert.True(_next == _steps.Count, "Dialogs never shown: " + string.Join(", ", _steps.Skip(_next).Select(s => s.Name)));
 		}
 

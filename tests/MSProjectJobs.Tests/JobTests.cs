@@ -27,7 +27,13 @@ namespace MSProjectJobs.Tests
 			{
 				desk.Run(desk.LinkedPlan(200, 0), d =>
 				{
-					d.Click("InsertWelvatorModel");
+					foreach (ToolStripItem i in d.Form.RibbonBar.Items) System.Console.WriteLine(i.Name + " " + i.Text + " " + i.Enabled + " " + d.Form.Ribbon.IsEnabled(i.Name));
+					d.Form.RibbonBar.Items["InsertWelvatorModel"].Click += (s1, e1) => System.Console.WriteLine("clicked");
+					System.Console.WriteLine("avail " + d.Form.RibbonBar.Items["InsertWelvatorModel"].Available + " " + d.Form.RibbonBar.Visible+ " " + d.Form.Visible);
+					var b = Brametix.Shared.AddIns.SscButtonContainer.GetButton("InsertWelvatorModel");
+					var fld = b.GetType().GetField("Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					System.Console.WriteLine("handlers " + (fld.GetValue(b) as System.Delegate)?.GetInvocationList().Length + " addin " + Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Globals._addin);
+					try { d.Form.Ribbon.Click("InsertWelvatorModel"); } catch (System.Exception ex) { System.Console.WriteLine("EX " + ex); }
 					System.Console.WriteLine(string.Join("\n", d.Plan.TaskList.Select(t => t.OutlineLevel + " " + t.Name + " " + t.GetField(PjField.pjTaskText30))));
 					Assert.Equal(new[] { "Concept", "Project Plan Tasks", "Project Plan", "Draft Schedule", "Concept Gate" }, d.Plan.TaskList.Select(t => t.Name));
 				}, ChooseModel(desk));
