@@ -267,6 +267,11 @@ namespace MSProjectJobs.Tests
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
+		public static void DoubleClick(Control control)
+		{
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
 		/// <summary>Clicks a button by its control name or, in a message box, by its text.</summary>
 		public static void Click(Form form, string button)
 		{

@@ -15,8 +15,11 @@ namespace MSProjectJobs.Tests
 			{
 				Step.Control<ComboBox>(f, "ServerUrlComboBox").Text = desk.Server.Url;
 				Step.Click(f, "GoButton");
-				Assert.Equal("Standard Model", ((dynamic)Step.Control<ListBox>(f, "SelectModelListBox").SelectedItem).Name);
-				Step.Click(f, "OKButton");
+				// Mono selects no item when the list is bound, and the OK button stays off: the user double-clicks the model.
+				ListBox models = Step.Control<ListBox>(f, "SelectModelListBox");
+				models.SelectedIndex = 0;
+				Assert.Equal("Standard Model", ((dynamic)models.SelectedItem).Name);
+				Step.DoubleClick(models);
 			});
 		}
 
