@@ -50,24 +50,28 @@ namespace MSProjectJobs.Tests
 
 		public Plan Plan { get { return App.ActivePlan; } }
 
-		/// <summary>Writes a plan linked as the web application links one, and returns its file.</summary>
-		public string LinkedPlan(int deliverableID, int activityID, string refreshOnOpen = "NEVER", string server = null)
+		/// <summary>
+		/// Writes a plan linked as the web application links one: the sample plan's rows (or none), its
+		/// links set to this server, the deliverable and activity, and the refresh-on-open mode.
+		/// </summary>
+		public string LinkedPlan(int deliverableID, int activityID, string refreshOnOpen = "NEVER", bool rows = true, string server = null)
 		{
+			XElement plan = rows ? XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-plan.mpp")) : new XElement("plan");
+			Property(plan, "ELVABEX_SYS_Server", server ?? Server.Url);
+			Property(plan, "ELVABEX_SYS_ProjectID", 100);
+			Property(plan, "ELVABEX_SYS_DeliverableID", deliverableID);
+			Property(plan, "ELVABEX_SYS_ActivityID", activityID);
+			Property(plan, "ELVABEX_SYS_RefreshPlanOnOpen", refreshOnOpen);
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Plan.mpp");
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			XElement plan = new XElement("plan",
-				Property("ELVABEX_SYS_Server", server ?? Server.Url),
-				Property("ELVABEX_SYS_ProjectID", 100),
-				Property("ELVABEX_SYS_DeliverableID", deliverableID),
-				Property("ELVABEX_SYS_ActivityID", activityID),
-				Property("ELVABEX_SYS_RefreshPlanOnOpen", refreshOnOpen));
 			plan.Save(file);
 			return file;
 		}
 
-		private static XElement Property(string name, object value)
+		private static void Property(XElement plan, string name, object value)
 		{
-			return new XElement("property", new XAttribute("name", name), new XAttribute("type", value is int ? "msoPropertyTypeNumber" : "msoPropertyTypeString"), value);
+			plan.Elements("property").Where(p => (string)p.Attribute("name") == name).Remove();
+			plan.AddFirst(new XElement("property", new XAttribute("name", name), new XAttribute("type", value is int ? "msoPropertyTypeNumber" : "msoPropertyTypeString"), value));
 		}
 
 		/// <summary>Starts MS Project with the add-in, opens the plan file (if any), then runs the user's work.</summary>
@@ -198,6 +202,13 @@ namespace MSProjectJobs.Tests
 				_waitingSince = DateTime.MaxValue;
 				top.Close();
 			}
+		}
+
+		/// <summary>A text of the add-in's resources, up to its first placeholder.</summary>
+		public static string Text(string name)
+		{
+			string text = new System.Resources.ResourceManager("Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources", typeof(Connect).Assembly).GetString(name);
+			return text.Split('{')[0];
 		}
 
 		public static string MessageOf(Form form)

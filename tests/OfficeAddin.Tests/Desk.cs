@@ -25,6 +25,7 @@ namespace OfficeAddin.Tests
     {
         private static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly Control Ui = StartUi();
+        private string _folder;
 
         public Desk()
         {
@@ -48,8 +49,9 @@ namespace OfficeAddin.Tests
         /// <summary>Copies a sample document into a new folder, links it to this server, and opens it in its host with the add-in.</summary>
         public string Open(string sample)
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), sample);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(_folder, sample);
+            Directory.CreateDirectory(_folder);
             File.Copy(Path.Combine(BaseDir, "samples", sample), file);
             if (!sample.EndsWith(".msg"))
             {
@@ -140,6 +142,10 @@ namespace OfficeAddin.Tests
             }
 
             Server.Dispose();
+            if (_folder != null)
+            {
+                Directory.Delete(_folder, true);
+            }
         }
 
         private static Form[] OpenForms()
