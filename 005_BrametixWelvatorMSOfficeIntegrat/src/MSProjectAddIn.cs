@@ -60,6 +60,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			: base(application, product, hwnd)
 		{
 			_newRowIDs = new List<int>();
+			_commandBars = Application.CommandBars;
 			_event_ChangeTaskEvent = new _EProjectApp2_ProjectBeforeTaskChangeEventHandler(BeforeTaskChangeEvent);
 			_event_BeforeTaskNewEvent = new _EProjectApp2_ProjectBeforeTaskNewEventHandler(BeforeTaskNewEvent);
 			_event_ActivateProjectEvent = new _EProjectApp2_WindowActivateEventHandler(ActivateProjectEvent);
@@ -1244,7 +1245,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				// There is no project open.  Simply disable
 				// the menu items.
 				control =
-					Application.CommandBars.FindControl(MsoControlType.msoControlButton, Type.Missing, "SaveToWelvator", false);
+					Application.CommandBars.FindControl(MsoControlType.msoControlPopup, Type.Missing, "SaveToWelvator", false);
 				if (control.Enabled)
 					control.Enabled = false;
 

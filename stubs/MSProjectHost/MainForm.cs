@@ -1,7 +1,8 @@
-// Stand-in for the Microsoft Project main window: the File menu (open, save, save as, close), the add-in's ribbon
-// tab (version 14 and later, from the add-in's GetCustomUI) or its menus (earlier versions, from the command bars),
-// the task sheet of the active plan with the columns of its first task table, and the plan's resources. Editing a
-// cell raises ProjectBeforeTaskChange, typing into the blank last row raises ProjectBeforeTaskNew.
+// Stand-in for the Microsoft Project main window: the File menu (open, save, save as, close), the Window menu (the
+// open plans), the add-in's ribbon tab (version 14 and later, from the add-in's GetCustomUI) or its menus (earlier
+// versions, from the command bars), the task sheet of the active plan with the columns of its first task table, and
+// the plan's resources. Editing a cell raises ProjectBeforeTaskChange, typing into the blank last row raises
+// ProjectBeforeTaskNew.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -42,6 +43,22 @@ namespace StandIn.MSProject
 			file.DropDownItems.Add("&Close", null, (s, e) => ClosePlan());
 			file.DropDownItems.Add("E&xit", null, (s, e) => Close());
 			_menu.Items.Add(file);
+
+			// One item per open plan; choosing one activates its window.
+			ToolStripMenuItem window = new ToolStripMenuItem("&Window");
+			window.DropDownItems.Add("-");
+			window.DropDownOpening += (s, e) =>
+			{
+				window.DropDownItems.Clear();
+				foreach (Plan plan in _application.Plans)
+				{
+					Plan target = plan;
+					ToolStripMenuItem item = new ToolStripMenuItem(plan.Name, null, (s2, e2) => Run(() => _application.Activate(target)));
+					item.Checked = plan == _application.ActivePlan;
+					window.DropDownItems.Add(item);
+				}
+			};
+			_menu.Items.Add(window);
 
 			_grid.Dock = DockStyle.Fill;
 			_grid.AllowUserToAddRows = false;

@@ -34,11 +34,12 @@ namespace StandIn.MSProject
 
 		public event _EProjectDoc_BeforeCloseEventHandler BeforeClose;
 
-		public ProjectApplication Host { get { return (ProjectApplication)Application; } }
-
 		public Application Application { get; private set; }
 
 		public string Name { get; private set; }
+
+		/// <summary>The project name its tasks give as Task.Project (the add-in reads it by reflection).</summary>
+		public string Project { get { return Name; } }
 
 		/// <summary>The folder of the plan file, empty while the plan has never been saved.</summary>
 		public string Path { get { return FullName == null ? string.Empty : System.IO.Path.GetDirectoryName(FullName); } }
@@ -229,8 +230,6 @@ namespace StandIn.MSProject
 		public Plan Plan { get; private set; }
 
 		internal int Level { get; set; }
-
-		public bool Deleted { get { return this != Plan.SummaryTask && !Plan.TaskList.Contains(this); } }
 
 		public string Name { get { return Get(PjField.pjTaskName); } set { SetField(PjField.pjTaskName, value); } }
 

@@ -260,16 +260,16 @@ namespace StandIn.MSProject
 			}
 
 			plan.RaiseBeforeClose();
+			_plans.Remove(plan);
 			if (plan == ActivePlan)
 			{
+				// The window is gone when it is deactivated; the next one (if any) becomes the active one.
+				ActivePlan = _plans.LastOrDefault();
 				WindowDeactivate?.Invoke(new PlanWindow(plan));
-				ActivePlan = null;
-			}
-
-			_plans.Remove(plan);
-			if (ActivePlan == null && _plans.Count > 0)
-			{
-				Activate(_plans[_plans.Count - 1]);
+				if (ActivePlan != null)
+				{
+					WindowActivate?.Invoke(new PlanWindow(ActivePlan));
+				}
 			}
 
 			return true;

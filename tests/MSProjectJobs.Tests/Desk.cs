@@ -26,6 +26,7 @@ namespace MSProjectJobs.Tests
 
 		private readonly List<Step> _steps = new List<Step>();
 		private readonly List<string> _failures = new List<string>();
+		private readonly HashSet<Form> _handled = new HashSet<Form>();
 		private int _next;
 		private DateTime _waitingSince = DateTime.MaxValue;
 
@@ -34,6 +35,7 @@ namespace MSProjectJobs.Tests
 			Server = new Server(SampleData, Server.FreePort(), basicAuth);
 			Server.Start();
 			Version = version;
+
 			// A user who never typed a server address: no recently used servers.
 			Brametix.Shared.AddIns.Properties.Settings.Default.MostRecentlyUsedServerUrls = string.Empty;
 		}
@@ -93,7 +95,7 @@ namespace MSProjectJobs.Tests
 					connect = StandIn.MSProject.Program.Start(App, Form);
 					if (planFile != null)
 					{
-						Form.Open(planFile);
+						StandIn.MSProject.Program.OpenInPlaceOfBlank(App, Form, planFile);
 					}
 
 					Application.DoEvents();
@@ -175,20 +177,40 @@ namespace MSProjectJobs.Tests
 				return;
 			}
 
+			if (_failures.Count > 0)
+			{
+				// Something went wrong: close the dialogs so the work can end.
+				top.Close();
+				return;
+			}
+
+			if (_handled.Contains(top) && !(_next < _steps.Count && _steps[_next].Again && _steps[_next].Matches(top)))
+			{
+				// Handed to a step already: the step is still at work in it.
+				_waitingSince = DateTime.MaxValue;
+				return;
+			}
+
 			if (_next < _steps.Count && _steps[_next].Matches(top))
 			{
 				Step step = _steps[_next++];
+				_handled.Add(top);
 				_waitingSince = DateTime.MaxValue;
-				try
-				{
-					step.Act(top);
-				}
-				catch (Exception ex)
-				{
-					_failures.Add(step.Name + ": " + ex);
-					top.Close();
-				}
 
+				// Posted, not run in the tick: Mono's timer does not tick again while its handler runs,
+				// and the step's clicks may open the next dialog.
+				top.BeginInvoke((Action)(() =>
+				{
+					try
+					{
+						step.Act(top);
+					}
+					catch (Exception ex)
+					{
+						_failures.Add(step.Name + ": " + ex);
+						top.Close();
+					}
+				}));
 				return;
 			}
 
@@ -232,6 +254,7 @@ namespace MSProjectJobs.Tests
 	internal sealed class Step
 	{
 		public string Name;
+		public bool Again;
 		public Func<Form, bool> Matches;
 		public Action<Form> Act;
 
@@ -239,6 +262,14 @@ namespace MSProjectJobs.Tests
 		public static Step Dialog(string formClass, Action<Form> act)
 		{
 			return new Step { Name = formClass, Matches = f => f.GetType().Name == formClass, Act = act };
+		}
+
+		/// <summary>A dialog an earlier step worked in, once more (after the message it showed, say).</summary>
+		public static Step DialogAgain(string formClass, Action<Form> act)
+		{
+			Step step = Dialog(formClass, act);
+			step.Again = true;
+			return step;
 		}
 
 		/// <summary>A message box whose text contains the given text; the user clicks the button.</summary>

@@ -55,6 +55,7 @@ namespace MSProjectJobs.Tests
 					// No Outlook here, so the code offers no Save & Send.
 					Assert.False(Step.Control<Button>(f, "SaveAndSendButton").Visible);
 					Step.Control<TextBox>(f, "CommentsTextBox").Text = "Checked";
+					Step.Control<CheckBox>(f, "PublishCheckBox").Checked = true;
 					Step.Click(f, "SaveButton");
 				}),
 				Step.Message("Do you want to upload a new version?"));
@@ -144,6 +145,10 @@ namespace MSProjectJobs.Tests
 				{
 					d.Click("InsertWelvatorTeamMember");
 					Assert.Equal(new[] { 2, 3 }, d.Service.Data.FindProject(100).TeamIDs.OrderBy(i => i));
+
+					// The next refresh brings the new member in as a resource.
+					d.Click("ToolsRefreshDataFromServer");
+					Assert.Contains("Cara Guest", d.Plan.ResourceList.Select(r => r.Name));
 				},
 				Step.Dialog("SelectUsersForm", f =>
 				{
@@ -179,10 +184,12 @@ namespace MSProjectJobs.Tests
 		[Fact]
 		public void P7_AboutAndHelp()
 		{
-			using (Desk desk = new Desk())
+			// On a Project 2007 host, through the add-in's menus.
+			using (Desk desk = new Desk(version: "12.0"))
 			{
 				desk.Run(desk.LinkedPlan(200, 0), d =>
 				{
+					Assert.Null(d.Form.Ribbon);
 					d.Click("AboutWelvatorForMSProject");
 					d.Click("WelvatorForMSProjectHelp");
 				},
@@ -213,7 +220,8 @@ namespace MSProjectJobs.Tests
 
 					// A new row is tagged as a task of the plan's own.
 					d.Form.EditCell(d.Plan.TaskList.Count, PjField.pjTaskName, "Extra work");
-					Assert.StartsWith("PLN", d.Plan.TaskList.Last().GetField(PjField.pjTaskText30));
+					System.Guid usi;
+					Assert.True(System.Guid.TryParse(d.Plan.TaskList.Last().GetField(PjField.pjTaskText30), out usi));
 				},
 				Step.Message("Completed" + Desk.Text("InvalidTaskStatusMessage")));
 			}
