@@ -129,7 +129,7 @@ namespace MSProject.Tests
             AddTask(session, "Gate", "PMGate1", 1, CustomFieldHelper.BuildGateMiscData());
             Task deliverable = AddTask(session, "Spec", "PMDeliverable1", 1, CustomFieldHelper.BuildDeliverableMiscData(new DeliverableTaskData { UserID = 3 }));
             AddTask(session, "Draft", "PMActivity1", 1, CustomFieldHelper.BuildActivityMiscData(new ActivityTaskData { UserID = 4 }));
-            AddTask(session, "Local", "GUID-1", 1, CustomFieldHelper.BuildDefaultNonWelvatorTaskMiscData());
+            AddTask(session, "Local", "GUID-1", 1, CustomFieldHelper.BuildDefaultNonWelvatorTaskMiscData()).Notes = "Local note";
             _plan.Tasks.Add("No identifier", Type.Missing);
 
             ProjectTaskData data = TaskConverter.ConvertToDataContract(session, new ProjectTaskData());
@@ -138,6 +138,7 @@ namespace MSProject.Tests
             Assert.Equal(3, data.Deliverables["PMDeliverable1"].UserID);
             Assert.Equal(4, data.Activities["PMActivity1"].UserID);
             Assert.Equal(new[] { "GUID-1" }, data.NonWelvatorTasks.Keys);
+            Assert.Equal("Local note", data.NonWelvatorTasks["GUID-1"].Notes);
             Assert.Empty(data.Stages);
 
             // A child row under the deliverable makes it a summary task.
