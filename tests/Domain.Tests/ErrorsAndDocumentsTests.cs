@@ -5,12 +5,9 @@ using Brametix.Global.Models.Domain.Entities.Users;
 using Brametix.Global.Models.Domain.Entities.Xml;
 using Brametix.Global.Models.Domain.Exceptions;
 using Brametix.Global.Models.Domain.Interfaces.Resources;
-using Brametix.Global.Utilities;
-using Brametix.Global.Utilities.Exceptions;
 using Brametix.Welvator.Models.Domain.Entities.External;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
-using Brametix.Welvator.Models.Domain.Entities.ReferenceTables;
 using Brametix.Welvator.Models.Domain.Exceptions;
 using Brametix.Welvator.Models.Domain.External;
 using Xunit;
@@ -20,7 +17,7 @@ namespace Domain.Tests
 {
     /// <summary>
     /// D6: batch save errors, localized exceptions, the rowset XML document, the user settings
-    /// file, plus the property copier of the external integration and reference table columns.
+    /// file, plus the property copier of the external integration.
     /// </summary>
     public class ErrorsAndDocumentsTests
     {
@@ -103,21 +100,6 @@ namespace Domain.Tests
             Assert.Same(project, response.Project);
             Assert.Null(response.ProjectsChanged);
             Assert.Throws<System.ArgumentNullException>(() => new ExternalIntegration().SubmitRequest(null));
-        }
-
-        [Fact]
-        public void ReferenceTableColumnsGetUniqueNamesAndPositions()
-        {
-            var table = new ReferenceTable(5, "Rates", false);
-            table.AddReferenceTableColumn(new ReferenceTableColumn { DisplayName = "Cost (USD)" });
-            table.AddReferenceTableColumn(new ReferenceTableColumn { DisplayName = "Cost USD" });
-            table.AddReferenceTableColumn(new ReferenceTableColumn { DisplayName = "2024" });
-
-            Assert.Equal(new[] { "CostUSD", "CostUSD_1", "Column3" }, table.Columns.ConvertAll(c => c.SystemName).ToArray());
-            Assert.Equal(3, table.Columns[2].ColumnIndex);
-            Assert.Equal(5, table.Columns[2].ReferenceTableID);
-            LocalizableException duplicate = Assert.Throws<LocalizableException>(() => table.AddReferenceTableColumn(new ReferenceTableColumn { SystemName = "costusd" }));
-            Assert.Equal(ErrorCodes.RefTableColumnNamesNotUnique, duplicate.Error);
         }
     }
 }

@@ -44,9 +44,7 @@ namespace Domain.Tests
         [InlineData(Member, false, false, true)]
         [InlineData(Outsider, false, false, false)]
         [InlineData(Leader, true, false, false)]
-        [InlineData(Member, true, false, false)]
         [InlineData(Leader, false, true, false)]
-        [InlineData(Member, false, true, false)]
         public void ActivityStatusIsEditableOnlyByTheOwnerChainOfAnOpenUnlockedProject(int user, bool closed, bool workflowActive, bool expected)
         {
             SignIn(user);

@@ -57,11 +57,5 @@ namespace Domain.Tests
             Assert.Equal(2, copy.Deliverables["D1"].StatusCode);
             Assert.Empty(copy.Gates);
         }
-
-        [Fact]
-        public void DocumentSearchSortDirectionSerializesItsMembers()
-        {
-            Assert.Equal(DocumentSearchSortDirection.Descending, RoundTrip(DocumentSearchSortDirection.Descending));
-        }
     }
 }

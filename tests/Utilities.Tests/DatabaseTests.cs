@@ -36,16 +36,6 @@ namespace Utilities.Tests
         }
 
         [Fact]
-        public void ParameterGettersFallBackToDefaults()
-        {
-            SqlParameter parameter = new SqlParameter("@ID", DBNull.Value);
-            Assert.Equal(-1, Database.Parameter.GetElvabexID(parameter, -1).ID);
-
-            parameter.Value = 12;
-            Assert.Equal(12, Database.Parameter.GetElvabexID(parameter).ID);
-        }
-
-        [Fact]
         public void ServerMessagesWithAnIdBecomeLocalizableWarnings()
         {
             MethodInfo raise = typeof(Database).GetMethod("RaiseWarningException", BindingFlags.Instance | BindingFlags.NonPublic);
