@@ -90,8 +90,6 @@ namespace StandIn.MSProject
 
 		public MenuStrip Menu { get { return _menu; } }
 
-		public ListBox ResourceList { get { return _resources; } }
-
 		public Cell ActiveCell
 		{
 			get

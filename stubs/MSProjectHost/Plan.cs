@@ -233,7 +233,7 @@ namespace StandIn.MSProject
 
 		public string Name { get { return Get(PjField.pjTaskName); } set { SetField(PjField.pjTaskName, value); } }
 
-		public string Notes { get; set; }
+		public string Notes { get; set; } = string.Empty;
 
 		public int ID { get { return this == Plan.SummaryTask ? 0 : Plan.TaskList.IndexOf(this) + 1; } }
 
@@ -389,7 +389,7 @@ namespace StandIn.MSProject
 			}
 
 			Level = (int?)element.Attribute("level") ?? 1;
-			Notes = (string)element.Element("notes");
+			Notes = (string)element.Element("notes") ?? string.Empty;
 			foreach (XElement field in element.Elements("field"))
 			{
 				_fields[(PjField)Enum.Parse(typeof(PjField), (string)field.Attribute("name"))] = field.Value;

@@ -28,7 +28,6 @@ namespace StandIn.MSProject
 			DisplayAlerts = true;
 			Calculation = PjCalculation.pjAutomatic;
 			Macros = new List<string>();
-			Views = new List<string>();
 			Width = 1000;
 			Height = 700;
 		}
@@ -53,11 +52,6 @@ namespace StandIn.MSProject
 
 		/// <summary>The names passed to Macro, in call order.</summary>
 		public List<string> Macros { get; private set; }
-
-		/// <summary>The views applied with ViewApply, in call order.</summary>
-		public List<string> Views { get; private set; }
-
-		public CommandBarsStandIn CommandBarsStandIn { get { return _commandBars; } }
 
 		public Project ActiveProject
 		{
@@ -138,9 +132,9 @@ namespace StandIn.MSProject
 			return true;
 		}
 
+		/// <summary>The stand-in shows one sheet, so there is no other view to switch to.</summary>
 		public bool ViewApply(object Name, object SinglePane, object Toggle)
 		{
-			Views.Add(Convert.ToString(Name, CultureInfo.InvariantCulture));
 			return true;
 		}
 

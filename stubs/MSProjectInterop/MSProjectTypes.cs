@@ -188,7 +188,6 @@ namespace Microsoft.Office.Interop.MSProject
 
 	public enum PjCustomFieldAttribute
 	{
-		pjFieldAttributeNone = 0,
 		pjFieldAttributeValueList = 1,
 	}
 

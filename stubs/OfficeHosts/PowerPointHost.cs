@@ -10,10 +10,10 @@ namespace StandIn.OfficeHosts
     {
         private readonly List<string> _macroCalls = new List<string>();
 
-        public PowerPointApplication(string path, string version = "16.0")
+        public PowerPointApplication(string path)
         {
             ActivePresentation = new PowerPointPresentation(path);
-            Version = version;
+            Version = "16.0";
         }
 
         public P.Presentation ActivePresentation { get; private set; }

@@ -9,10 +9,10 @@ namespace StandIn.OfficeHosts
     {
         private readonly List<string> _macroCalls = new List<string>();
 
-        public WordApplication(string path, string version = "16.0")
+        public WordApplication(string path)
         {
             ActiveDocument = new WordDocument(path);
-            Version = version;
+            Version = "16.0";
         }
 
         public W.Document ActiveDocument { get; private set; }

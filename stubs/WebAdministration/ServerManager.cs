@@ -60,12 +60,6 @@ namespace Microsoft.Web.Administration
         {
             _attributes[attributeName] = value;
         }
-
-        public object GetAttributeValue(string attributeName)
-        {
-            object value;
-            return _attributes.TryGetValue(attributeName, out value) ? value : null;
-        }
     }
 
     public class ApplicationPoolProcessModel

@@ -32,8 +32,6 @@ namespace Microsoft.Office.Core
 
     public interface CommandBar
     {
-        string Name { get; }
-
         bool Visible { get; set; }
 
         CommandBarControls Controls { get; }
@@ -43,8 +41,6 @@ namespace Microsoft.Office.Core
 
     public interface CommandBarControls : IEnumerable
     {
-        int Count { get; }
-
         CommandBarControl this[object Index] { get; }
 
         CommandBarControl Add(object Type, object Id, object Parameter, object Before, object Temporary);

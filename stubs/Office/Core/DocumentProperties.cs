@@ -15,9 +15,7 @@ namespace Microsoft.Office.Core
 
     public enum MsoTriState
     {
-        msoTriStateMixed = -2,
-        msoTrue = -1,
-        msoFalse = 0
+        msoTriStateMixed = -2
     }
 
     public interface DocumentProperties : IEnumerable

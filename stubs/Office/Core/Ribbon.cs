@@ -10,16 +10,10 @@ namespace Microsoft.Office.Core
     public interface IRibbonControl
     {
         string Id { get; }
-
-        object Context { get; }
-
-        string Tag { get; }
     }
 
     public interface IRibbonUI
     {
-        void Invalidate();
-
         void InvalidateControl(string ControlID);
     }
 }

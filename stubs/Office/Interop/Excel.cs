@@ -63,8 +63,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Sheets : IEnumerable
     {
-        int Count { get; }
-
         object this[object Index] { get; }
 
         object Add(object Before, object After, object Count, object Type);
@@ -173,8 +171,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public enum XlLineStyle
     {
-        xlContinuous = 1,
-        xlLineStyleNone = -4142
+        xlContinuous = 1
     }
 
     public enum XlBorderWeight

@@ -41,16 +41,12 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Attachments : IEnumerable
     {
-        int Count { get; }
-
         Attachment Add(object Source, object Type, object Position, object DisplayName);
     }
 
     public interface Attachment
     {
         string FileName { get; }
-
-        string PathName { get; }
     }
 
     public enum OlItemType

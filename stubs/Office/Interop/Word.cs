@@ -39,7 +39,6 @@ namespace Microsoft.Office.Interop.Word
     public enum WdDocumentKind
     {
         wdDocumentNotSpecified = 0,
-        wdDocumentLetter = 1,
         wdDocumentEmail = 2
     }
 

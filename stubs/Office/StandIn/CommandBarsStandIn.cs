@@ -126,11 +126,6 @@ namespace StandIn.Office
         {
             public readonly List<Control> Items = new List<Control>();
 
-            public int Count
-            {
-                get { return Items.Count; }
-            }
-
             public CommandBarControl this[object Index]
             {
                 get

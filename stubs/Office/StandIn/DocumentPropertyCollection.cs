@@ -25,11 +25,6 @@ namespace StandIn.Office
 
         private readonly List<Property> _items = new List<Property>();
 
-        public int Count
-        {
-            get { return _items.Count; }
-        }
-
         public DocumentProperty this[object Index]
         {
             get
@@ -57,7 +52,7 @@ namespace StandIn.Office
 
         public DocumentProperty Add(string Name, bool LinkToContent, object Type, object Value, object LinkSource)
         {
-            Property property = new Property(this, Name, (MsoDocProperties)Convert.ToInt32(Type, CultureInfo.InvariantCulture), Value);
+            Property property = new Property(this, Name, Value);
             _items.Add(property);
             return property;
         }
@@ -97,19 +92,19 @@ namespace StandIn.Office
                 {
                     case "i4":
                     case "int":
-                        _items.Add(new Property(this, (string)property.Attribute("name"), MsoDocProperties.msoPropertyTypeNumber, int.Parse(text, CultureInfo.InvariantCulture)));
+                        _items.Add(new Property(this, (string)property.Attribute("name"), int.Parse(text, CultureInfo.InvariantCulture)));
                         break;
                     case "r8":
-                        _items.Add(new Property(this, (string)property.Attribute("name"), MsoDocProperties.msoPropertyTypeFloat, double.Parse(text, CultureInfo.InvariantCulture)));
+                        _items.Add(new Property(this, (string)property.Attribute("name"), double.Parse(text, CultureInfo.InvariantCulture)));
                         break;
                     case "bool":
-                        _items.Add(new Property(this, (string)property.Attribute("name"), MsoDocProperties.msoPropertyTypeBoolean, text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase)));
+                        _items.Add(new Property(this, (string)property.Attribute("name"), text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase)));
                         break;
                     case "filetime":
-                        _items.Add(new Property(this, (string)property.Attribute("name"), MsoDocProperties.msoPropertyTypeDate, DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal)));
+                        _items.Add(new Property(this, (string)property.Attribute("name"), DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal)));
                         break;
                     default:
-                        _items.Add(new Property(this, (string)property.Attribute("name"), MsoDocProperties.msoPropertyTypeString, text));
+                        _items.Add(new Property(this, (string)property.Attribute("name"), text));
                         break;
                 }
             }
@@ -183,17 +178,14 @@ namespace StandIn.Office
         {
             private readonly DocumentPropertyCollection _owner;
 
-            public Property(DocumentPropertyCollection owner, string name, MsoDocProperties type, object value)
+            public Property(DocumentPropertyCollection owner, string name, object value)
             {
                 _owner = owner;
                 Name = name;
-                Type = type;
                 Value = value;
             }
 
             public string Name { get; private set; }
-
-            public MsoDocProperties Type { get; private set; }
 
             public object Value { get; set; }
 

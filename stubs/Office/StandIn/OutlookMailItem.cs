@@ -78,17 +78,12 @@ namespace StandIn.Office
         {
             private readonly List<Attachment> _items = new List<Attachment>();
 
-            public int Count
-            {
-                get { return _items.Count; }
-            }
-
             public Attachment Add(object Source, object Type, object Position, object DisplayName)
             {
                 // As in Outlook, the file is copied into the item when it is attached; a missing file throws.
                 string path = (string)Source;
                 string name = DisplayName as string;
-                AttachmentItem item = new AttachmentItem(string.IsNullOrEmpty(name) ? System.IO.Path.GetFileName(path) : name, path, File.ReadAllBytes(path));
+                AttachmentItem item = new AttachmentItem(string.IsNullOrEmpty(name) ? System.IO.Path.GetFileName(path) : name, File.ReadAllBytes(path));
                 _items.Add(item);
                 return item;
             }
@@ -101,16 +96,13 @@ namespace StandIn.Office
 
         private sealed class AttachmentItem : Attachment
         {
-            public AttachmentItem(string fileName, string pathName, byte[] content)
+            public AttachmentItem(string fileName, byte[] content)
             {
                 FileName = fileName;
-                PathName = pathName;
                 Content = content;
             }
 
             public string FileName { get; private set; }
-
-            public string PathName { get; private set; }
 
             public byte[] Content { get; private set; }
         }

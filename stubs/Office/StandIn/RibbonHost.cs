@@ -28,13 +28,8 @@ namespace StandIn.Office
             }
         }
 
-        /// <summary>Raised when the add-in invalidates the ribbon (control id, or null for the whole ribbon).</summary>
+        /// <summary>Raised when the add-in invalidates the ribbon (the control id).</summary>
         public event Action<string> Invalidated;
-
-        public XElement CustomUI
-        {
-            get { return _customUI; }
-        }
 
         /// <summary>The ids of the ribbon's buttons, in document order.</summary>
         public IList<string> ButtonIds
@@ -55,7 +50,7 @@ namespace StandIn.Office
                 string onAction = (string)button.Attribute("onAction");
                 if (onAction != null)
                 {
-                    Invoke(onAction, new RibbonControl(id, (string)button.Attribute("tag")));
+                    Invoke(onAction, new RibbonControl(id));
                 }
             }
         }
@@ -66,7 +61,7 @@ namespace StandIn.Office
             string getEnabled = (string)button.Attribute("getEnabled");
             if (getEnabled != null)
             {
-                return (bool)Invoke(getEnabled, new RibbonControl(id, (string)button.Attribute("tag")));
+                return (bool)Invoke(getEnabled, new RibbonControl(id));
             }
 
             return (bool?)button.Attribute("enabled") ?? true;
@@ -78,21 +73,12 @@ namespace StandIn.Office
             string getImage = (string)button.Attribute("getImage");
             if (getImage != null)
             {
-                return Invoke(getImage, new RibbonControl(id, (string)button.Attribute("tag")));
+                return Invoke(getImage, new RibbonControl(id));
             }
 
             string image = (string)button.Attribute("image");
             string loadImage = (string)_customUI.Attribute("loadImage");
             return (image != null && loadImage != null) ? Invoke(loadImage, image) : null;
-        }
-
-        public void Invalidate()
-        {
-            Action<string> handler = Invalidated;
-            if (handler != null)
-            {
-                handler(null);
-            }
         }
 
         public void InvalidateControl(string ControlID)
@@ -140,20 +126,12 @@ namespace StandIn.Office
 
         private sealed class RibbonControl : IRibbonControl
         {
-            public RibbonControl(string id, string tag)
+            public RibbonControl(string id)
             {
                 Id = id;
-                Tag = tag;
             }
 
             public string Id { get; private set; }
-
-            public object Context
-            {
-                get { return null; }
-            }
-
-            public string Tag { get; private set; }
         }
     }
 }

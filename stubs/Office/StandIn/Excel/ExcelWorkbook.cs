@@ -172,11 +172,6 @@ namespace StandIn.Office.Excel
 
             public List<ExcelWorksheet> Items { get; } = new List<ExcelWorksheet>();
 
-            public int Count
-            {
-                get { return Items.Count; }
-            }
-
             public object this[object Index]
             {
                 get
