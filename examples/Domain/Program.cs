@@ -5,7 +5,6 @@ using System.Security.Principal;
 using System.Threading;
 
 using Brametix.Elvabex.Contracts;
-using Brametix.Global.Utilities.Configuration.Settings.Web;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Global.Utilities.Security;
 using Brametix.Welvator.Models.Domain.Entities.CustomEventing;
@@ -70,8 +69,7 @@ namespace Domain.Example
             Console.WriteLine(CustomEvents.Invoke<CustomEventResponse>(events.BeforeSave, new ElvabexID(7), document, Stream.Null, new ElvabexID(20)).Message);
             CustomEvents.Invoke(events.AfterSave, new ElvabexID(7), document, new ElvabexID(20));
 
-            // D5: no module key exists here; the setting holds the empty GUID.
-            Settings.Current["RPModuleKey"] = Guid.Empty.ToString();
+            // D5: no module key exists here; App.config holds the empty GUID.
             Console.WriteLine("RP module enabled: " + Modules.IsRPEnabled());
 
             // D6: a batch save error as the smart document reports it.

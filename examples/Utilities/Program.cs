@@ -43,8 +43,8 @@ namespace UtilitiesExample
 
             // IIS application pool, on the IIS stand-in.
             ServerManager iis = new ServerManager();
-            IisUtils.CreateApplicationPool(iis, IisUtils.WelvatorOptimizerPoolName, "NETWORK SERVICE", null, 1);
-            ApplicationPool pool = iis.ApplicationPools[IisUtils.WelvatorOptimizerPoolName];
+            ApplicationPool pool = iis.ApplicationPools.Add(IisUtils.WelvatorOptimizerPoolName);
+            IisUtils.UpdateApplicationPool(pool, "NETWORK SERVICE", null, 1);
             Console.WriteLine("Pool " + pool.Name + " runs as " + IisUtils.GetUserNameFromApplicationPool(pool) + ", recycles every " + pool.Recycling.PeriodicRestart.Time);
 
             Logger.Current.Write(LogLevel.Information, "Utilities example finished.");

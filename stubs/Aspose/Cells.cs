@@ -133,29 +133,10 @@ namespace Aspose.Cells
     }
 
     /// <summary>
-    /// Cell fill patterns, in the order of the Excel file formats.
+    /// Cell fill patterns: the code casts its own pattern numbers to it.
     /// </summary>
     public enum BackgroundType
     {
-        None,
-        Solid,
-        Gray50,
-        Gray75,
-        Gray25,
-        HorizontalStripe,
-        VerticalStripe,
-        ReverseDiagonalStripe,
-        DiagonalStripe,
-        DiagonalCrosshatch,
-        ThickDiagonalCrosshatch,
-        ThinHorizontalStripe,
-        ThinVerticalStripe,
-        ThinReverseDiagonalStripe,
-        ThinDiagonalStripe,
-        ThinHorizontalCrosshatch,
-        ThinDiagonalCrosshatch,
-        Gray12,
-        Gray6
     }
 
     public class LoadOptions

@@ -605,8 +605,6 @@ namespace StandIn.MSProject
 			_items = items;
 		}
 
-		public int Count { get { return _items.Length; } }
-
 		public dynamic this[object Index] { get { return _items[Convert.ToInt32(Index, CultureInfo.InvariantCulture) - 1]; } }
 
 		public IEnumerator GetEnumerator()

@@ -323,8 +323,6 @@ namespace StandIn.MSProject
 		}
 
 		public Plan Plan { get; private set; }
-
-		public string Caption { get { return Plan.Name; } }
 	}
 
 	/// <summary>A cell of the task sheet: a task (null on a blank row) and the field of its column.</summary>

@@ -54,21 +54,17 @@ namespace Microsoft.Office.Interop.MSProject
 	/// <summary>A window showing a project.</summary>
 	public interface Window
 	{
-		string Caption { get; }
 	}
 
 	/// <summary>A list of tables (Table items) or of view names (string items), 1-based.</summary>
 	public interface List : IEnumerable
 	{
-		int Count { get; }
 		dynamic this[object Index] { get; }
 	}
 
 	/// <summary>A column of a table.</summary>
 	public interface TableField
 	{
-		PjField Field { get; }
-		string Title { get; }
 	}
 
 	/// <summary>Task and resource fields. Text fields are found by name (pjTaskText1..30, pjResourceText1..30);

@@ -20,15 +20,8 @@ namespace Microsoft.Web.Administration
     {
         private readonly List<ApplicationPool> _pools = new List<ApplicationPool>();
 
-        public ApplicationPool this[string name]
-        {
-            get { return _pools.Find(p => String.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }
-        }
-
         public ApplicationPool Add(string name)
         {
-            if (this[name] != null)
-                throw new InvalidOperationException(String.Format("An application pool named '{0}' already exists.", name));
             ApplicationPool pool = new ApplicationPool(name);
             _pools.Add(pool);
             return pool;
@@ -37,8 +30,6 @@ namespace Microsoft.Web.Administration
 
     public class ApplicationPool
     {
-        private readonly Dictionary<string, object> _attributes = new Dictionary<string, object>(StringComparer.Ordinal);
-
         internal ApplicationPool(string name)
         {
             Name = name;
@@ -56,9 +47,9 @@ namespace Microsoft.Web.Administration
 
         public ApplicationPoolRecycling Recycling { get; private set; }
 
+        // No attribute is read back here, so a raw attribute is not kept.
         public void SetAttributeValue(string attributeName, object value)
         {
-            _attributes[attributeName] = value;
         }
     }
 

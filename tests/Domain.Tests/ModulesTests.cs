@@ -1,31 +1,25 @@
 using System;
 
-using Brametix.Global.Utilities.Configuration.Settings.Web;
 using Brametix.Welvator.Models.Domain.Features;
 using Xunit;
 
 namespace Domain.Tests
 {
     /// <summary>
-    /// D5: the module keys are a licence check. No key is made here: the settings hold no module
-    /// key, so every module reports disabled, and a setting that is not a GUID throws.
+    /// D5: the module keys are a licence check. No key is made here: App.config holds no module
+    /// key, so every module reports disabled, and a setting that is not a GUID (TT's) throws.
     /// </summary>
     public class ModulesTests
     {
-        private static readonly string[] Names = { "RP", "PI", "IM", "WF", "IP", "PM", "TT" };
         private static readonly Func<bool>[] Checks = { Modules.IsRPEnabled, Modules.IsPIEnabled, Modules.IsIMEnabled, Modules.IsWFEnabled, Modules.IsIPEnabled, Modules.IsPMEnabled, Modules.IsTTEnabled };
 
         [Fact]
         public void EveryModuleIsDisabledWithoutItsKeyAndAMalformedKeyThrows()
         {
-            for (int i = 0; i < Names.Length; i++)
-            {
-                Settings.Current[Names[i] + "ModuleKey"] = Guid.Empty.ToString();
+            for (int i = 0; i < Checks.Length - 1; i++)
                 Assert.False(Checks[i]());
 
-                Settings.Current[Names[i] + "ModuleKey"] = "unlicensed";
-                Assert.Throws<FormatException>(() => Checks[i]());
-            }
+            Assert.Throws<FormatException>(() => Modules.IsTTEnabled());
         }
     }
 }

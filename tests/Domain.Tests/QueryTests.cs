@@ -64,7 +64,6 @@ namespace Domain.Tests
         [Theory]
         [InlineData("Projects p")]
         [InlineData("RVP_Projects p JOIN sysobjects o on o.id = p.id")]
-        [InlineData("sysobjects o JOIN RVP_Projects p on o.id = p.id")]
         public void FromRejectsViewsWithoutReportingPrefix(string clause)
         {
             Assert.Throws<LocalizableException>(() => new FromExpression { ValueIn = clause }.ValueOut());

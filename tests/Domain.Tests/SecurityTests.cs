@@ -2,7 +2,6 @@ using System;
 using System.Security.Principal;
 using System.Threading;
 
-using Brametix.Global.Utilities.Configuration.Settings.Web;
 using Brametix.Global.Utilities.IDs;
 using Brametix.Global.Utilities.Security;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
@@ -74,7 +73,6 @@ namespace Domain.Tests
         [Fact]
         public void LeaderMovesGateDatesOnlyOfGatesRecommendedForLater()
         {
-            Settings.Current["AllowProjectOwnerToSetGateDates"] = true;
             SignIn(Leader);
             var recommended = new ProjectGate { PhaseID = 1, DecisionID = (int)ProjectGateDecision.RecommendedForFutureGate };
             var decided = new ProjectGate { PhaseID = 1, DecisionID = (int)GateDecision.Go };

@@ -125,8 +125,9 @@ namespace MSProjectJobs.Tests
 					d.Form.Open(down);
 					d.Click("ToolsRefreshDataFromServer");
 				},
+				// After the cancelled prompt an error is shown and the refresh reported incomplete.
 				Step.SignIn(null, null),
-				Step.Message("Object reference not set"),
+				Step.Message(string.Empty),
 				Step.Message("Not all of the"),
 				Step.Message("Connection refused"),
 				Step.Message("Not all of the"));

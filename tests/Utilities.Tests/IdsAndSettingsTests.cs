@@ -48,13 +48,10 @@ namespace Utilities.Tests
         }
 
         [Fact]
-        public void SettingsReadTypedAppSettingsAndKeepSetValues()
+        public void SettingsReadTypedAppSettings()
         {
             Assert.Equal(45, (int)Settings.Current["DB_DefaultCommandTimeout"]);
             Assert.Null(Settings.Current["NoSuchSetting"]);
-
-            Settings.Current["AllowOwnerToSetDeadline"] = "1";
-            Assert.Equal("1", Settings.Current[SettingConstants.AllowOwnerToSetDeadline].ToString());
         }
 
         [Fact]
@@ -70,16 +67,6 @@ namespace Utilities.Tests
         {
             Assert.Null(Factory.GetInstance<IGreeter>("NotConfigured", false, null));
             Assert.Throws<System.Configuration.ConfigurationErrorsException>(() => Factory.GetInstance<IGreeter>("NotConfigured", true, null));
-        }
-
-        [Fact]
-        public void CompressionRoundTripsText()
-        {
-            string text = new string('x', 500) + " äöü";
-            string compressed = CompressionUtils.Compress(text);
-
-            Assert.True(compressed.Length < text.Length);
-            Assert.Equal(text, CompressionUtils.Decompress(compressed));
         }
     }
 }

@@ -33,22 +33,23 @@ namespace Utilities.Tests
         }
 
         [Fact]
-        public void IisUtilsCreatesAnApplicationPool()
+        public void IisUtilsUpdatesAnApplicationPool()
         {
             ServerManager manager = new ServerManager();
+            ApplicationPool pool = manager.ApplicationPools.Add(IisUtils.WelvatorOptimizerPoolName);
+            ApplicationPool reports = manager.ApplicationPools.Add("Reports");
 
-            IisUtils.CreateApplicationPool(manager, IisUtils.WelvatorOptimizerPoolName, @"CORP\svc", "pw", 2);
-            IisUtils.CreateApplicationPool(manager, "Reports", "network service", null, 1);
+            IisUtils.UpdateApplicationPool(pool, @"CORP\svc", "pw", 2);
+            IisUtils.UpdateApplicationPool(reports, "network service", null, 1);
 
-            ApplicationPool pool = manager.ApplicationPools[IisUtils.WelvatorOptimizerPoolName];
             Assert.Equal(ProcessModelIdentityType.SpecificUser, pool.ProcessModel.IdentityType);
             Assert.Equal("pw", pool.ProcessModel.Password);
             Assert.Equal(2, pool.ProcessModel.MaxProcesses);
             Assert.Equal(TimeSpan.FromHours(4), pool.Recycling.PeriodicRestart.Time);
             Assert.Equal("v4.0", pool.ManagedRuntimeVersion);
             Assert.Equal(@"CORP\svc", IisUtils.GetUserNameFromApplicationPool(pool));
-            Assert.Equal(@"NT AUTHORITY\NETWORK SERVICE", IisUtils.GetUserNameFromApplicationPool(manager.ApplicationPools["Reports"]));
-            Assert.Null(manager.ApplicationPools["Reports"].ProcessModel.Password);
+            Assert.Equal(@"NT AUTHORITY\NETWORK SERVICE", IisUtils.GetUserNameFromApplicationPool(reports));
+            Assert.Null(reports.ProcessModel.Password);
         }
     }
 }

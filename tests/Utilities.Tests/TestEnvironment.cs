@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 using Brametix.Global.Utilities.Configuration.Product;
@@ -6,16 +5,17 @@ using Brametix.Global.Utilities.Configuration.Product;
 namespace Utilities.Tests
 {
     /// <summary>
-    /// Points ProductInfo at a fresh log folder and at the configuration.config beside the tests,
-    /// before Logger or LogUtils read it.
+    /// Empties the log folder ProductInfo names (Log beside the tests; configuration.config lies
+    /// there too) before Logger or LogUtils write into it.
     /// </summary>
     internal static class TestEnvironment
     {
-        public static readonly string LogDirectory = Path.Combine(Path.GetTempPath(), "utilities-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string LogDirectory = ProductInfo.Current.LogDirectory;
 
         static TestEnvironment()
         {
-            ProductInfo.Current = new ProductInfo(LogDirectory, AppDomain.CurrentDomain.BaseDirectory);
+            if (Directory.Exists(LogDirectory))
+                Directory.Delete(LogDirectory, true);
         }
 
         public static void Ensure()

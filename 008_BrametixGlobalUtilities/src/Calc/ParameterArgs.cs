@@ -3,22 +3,9 @@ using System;
 namespace Brametix.Global.Utilities.Calc
 {
     /// <summary>
-    /// The context of a parameter: the value the handler sets.
+    /// The context of a parameter, handed to an EvaluateParameterHandler.
     /// </summary>
     public class ParameterArgs : EventArgs
     {
-        private object _result;
-
-        public object Result
-        {
-            get { return _result; }
-            set
-            {
-                _result = value;
-                HasResult = true;
-            }
-        }
-
-        public bool HasResult { get; set; }
     }
 }

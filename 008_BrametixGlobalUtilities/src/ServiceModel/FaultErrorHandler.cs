@@ -31,7 +31,7 @@ namespace Brametix.Global.Utilities.ServiceModel
                 return;
 
             FaultException<ServiceFaultError> faultException = new FaultException<ServiceFaultError>(
-                new ServiceFaultError(localizable), new FaultReason(localizable.Message));
+                new ServiceFaultError(localizable), new FaultReason(localizable.LocalizedMessage));
             MessageFault messageFault = faultException.CreateMessageFault();
             fault = Message.CreateMessage(version, messageFault, faultException.Action);
         }

@@ -523,7 +523,7 @@ namespace Brametix.Global.Utilities.SqlDatabase
                 UInt16 id = (UInt16)ex.Number;
                 localizableException = new LocalizableException(id, ex.Message, ex);
             }
-            else if (ex.Number == 530)
+            else if (ex.Number == 547)
             {
                 // SQL foreign key violation exception
                 UInt16 id = 3300;

@@ -35,6 +35,11 @@ namespace Brametix.Welvator.Models.Domain.Entities.Base
         LongString = 5,
 
         [SystemName("MultiList")]
-        MultiList = 6
+        MultiList = 6,
+
+        /// <summary>
+        /// The name planning metrics give MultiList.
+        /// </summary>
+        MultiSelect = MultiList
     }
 }

@@ -1,5 +1,7 @@
 using System;
 
+using MetricDataType = Brametix.Welvator.Models.Domain.Entities.Base.DataType;
+
 namespace Brametix.Welvator.Models.Domain.Entities.Planning
 {
 	/// <summary>

@@ -20,7 +20,7 @@ namespace Brametix.Global.Utilities.Configuration.Product
         }
 
         /// <summary>
-        /// Gets or sets the product information of the running application.
+        /// Gets the product information of the running application.
         /// </summary>
         public static ProductInfo Current
         {
@@ -37,7 +37,6 @@ namespace Brametix.Global.Utilities.Configuration.Product
                 }
                 return _current;
             }
-            set { _current = value; }
         }
 
         public string LogDirectory { get; private set; }

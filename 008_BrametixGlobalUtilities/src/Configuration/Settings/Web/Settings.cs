@@ -7,7 +7,7 @@ using Brametix.Global.Factories.Generic;
 namespace Brametix.Global.Utilities.Configuration.Settings.Web
 {
     /// <summary>
-    /// The product settings. A value is looked up in this order: values already read or set,
+    /// The product settings. A value is looked up in this order: values already read,
     /// the Elvabex parameters of the configured <see cref="ISettingsDal"/>, the appSettings.
     /// Text from appSettings that reads as an int or a bool is returned as that type.
     /// </summary>
@@ -22,7 +22,7 @@ namespace Brametix.Global.Utilities.Configuration.Settings.Web
         }
 
         /// <summary>
-        /// Gets or sets a setting; null when no source has it.
+        /// Gets a setting; null when no source has it.
         /// </summary>
         public dynamic this[string name]
         {
@@ -42,10 +42,6 @@ namespace Brametix.Global.Utilities.Configuration.Settings.Web
                 if (value != null)
                     _cache[name] = value;
                 return value;
-            }
-            set
-            {
-                _cache[name] = (object)value;
             }
         }
 
