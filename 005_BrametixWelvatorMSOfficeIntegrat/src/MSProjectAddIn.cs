@@ -1409,7 +1409,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 						CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_RefreshPlanOnOpen", "NEVER");
 
 						// Ask before refreshing
-						string text = Resources.RefreshMessage;
+						string text = string.Format(Resources.RefreshMessage,
+							_session.EntityNames.Values["Welvator"]);
 						string caption = string.Format(Resources.RefreshCaption,
 							_session.EntityNames.Values["Welvator"]);
 						MessageBoxButtons buttons = MessageBoxButtons.OKCancel;

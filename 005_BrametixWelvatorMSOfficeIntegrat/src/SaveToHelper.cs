@@ -85,7 +85,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
             // Plans opened from the internet cache are treated as having no usable saved location.
             // They get a Save As into a fresh folder instead of a plain save and copy.
-            bool inTempDirectory = projectPath.Contains( Environment.GetFolderPath( Environment.SpecialFolder.InternetCache ) );
+            string internetCache = Environment.GetFolderPath( Environment.SpecialFolder.InternetCache );
+            if ( internetCache == "" ) internetCache = "\0"; // Mono has no internet cache folder: no path is in it
+            bool inTempDirectory = projectPath.Contains( internetCache );
 
             // If the current project is not in the internet cache, save it and copy it.
             // Otherwise perform "Save As" into a new temp folder and copy that file.

@@ -41,11 +41,15 @@ namespace MSProjectJobs.Tests
 		{
 			using (Desk desk = new Desk())
 			{
-				desk.Run(desk.LinkedPlan(200, 301), d =>
+				string plan = desk.LinkedPlan(200, 301);
+				desk.Run(plan, d =>
 				{
 					d.Click("SaveAsProjectPlan");
 					DocumentVersion version = d.Service.Versions.Single();
 					Assert.Equal(new object[] { 301, false, "Checked", "Plan.mpp" }, new object[] { version.DocumentID, version.IsDeliverable, version.Comments, version.FileName });
+					// The plan file that was opened holds the saved plan, and stays the open plan.
+					Assert.Equal(version.Content, System.IO.File.ReadAllBytes(plan));
+					Assert.Equal(plan, d.Plan.FullName);
 					Assert.Contains("Review Schedule", System.Text.Encoding.UTF8.GetString(version.Content));
 					Assert.Contains("PMActivity13", version.Tasks.Activities.Keys);
 					Assert.Equal(new[] { "ELVABEXBeforeSave", "ELVABEXAfterSave" }, d.App.Macros);
@@ -250,7 +254,13 @@ namespace MSProjectJobs.Tests
 					d.App.Close(d.App.Plans[1]);
 					d.App.Close(d.App.Plans[0]);
 					Assert.DoesNotContain(true, d.Form.Ribbon.ButtonIds.Select(d.Form.Ribbon.IsEnabled));
-				});
+
+					// A plan set to ask: the prompt names the server; Cancel refreshes nothing.
+					d.Form.Open(desk.LinkedPlan(200, 0, "ASK"));
+					Assert.Equal(2, d.App.Macros.Count);
+					Assert.Equal("NEVER", Property(d, "ELVABEX_SYS_RefreshPlanOnOpen"));
+				},
+				Step.Message("This will refresh all information from", "Cancel", text => Assert.DoesNotContain("{0}", text)));
 			}
 		}
 
