@@ -56,12 +56,14 @@ namespace OfficeAddin.Tests
         }
 
         /// <summary>O2: Save &amp; Send saves the version, then opens an Outlook mail with the file attached and a link to the item.</summary>
-        [Fact]
-        public void SaveAndSend_LinkedDocument_MailLinksItemWithFileAttached()
+        [Theory]
+        [InlineData("Plan.docx", "DD", 200, "DeliverableDocument", "Project Plan")]
+        [InlineData("Schedule.xlsx", "AD", 300, "ActivityDocument", "Draft Schedule")]
+        public void SaveAndSend_LinkedDocument_MailLinksItemWithFileAttached(string sample, string page, int documentId, string label, string item)
         {
             using (Desk desk = new Desk())
             {
-                desk.Open("Plan.docx");
+                desk.Open(sample);
                 int mailsBefore = ApplicationClass.DisplayedItems.Count;
                 bool clicked = false;
                 desk.Save(form =>
@@ -76,10 +78,11 @@ namespace OfficeAddin.Tests
                 Assert.Empty(desk.Errors);
                 Assert.Single(desk.Service.Versions);
                 OutlookMailItem mail = ApplicationClass.DisplayedItems.Skip(mailsBefore).Single();
-                Assert.StartsWith("Project Plan, Anna Owner (", mail.Subject);
+                Assert.StartsWith(item + ", Anna Owner (", mail.Subject);
                 Assert.EndsWith(") - Sample Project", mail.Subject);
-                Assert.Contains(desk.Server.Url + "?P=DD&PID=100&DID=200", mail.HTMLBody);
-                Assert.Equal("Plan.docx", mail.Attachments.Cast<Attachment>().Single().FileName);
+                Assert.Contains(desk.Server.Url + "?P=" + page + "&PID=100&DID=" + documentId, mail.HTMLBody);
+                Assert.Contains(desk.Module.Arm.GetString(label) + ": " + item + "<br/>", mail.HTMLBody);
+                Assert.Equal(sample, mail.Attachments.Cast<Attachment>().Single().FileName);
                 Assert.True(File.Exists(mail.DisplayedFile));
             }
         }
@@ -156,6 +159,36 @@ namespace OfficeAddin.Tests
                 Assert.Equal(new[] { desk.Module.Arm.GetString("UploadedExceededMaxFileSize") }, desk.Errors);
                 Assert.Empty(desk.Service.Versions);
                 Assert.Empty(desk.Service.Transfers);
+            }
+        }
+
+        /// <summary>A version the server refuses: the error is shown, and the dialog can be used again.</summary>
+        [Fact]
+        public void Save_ServerRefusesVersion_FormUsableAgain()
+        {
+            using (Desk desk = new Desk())
+            {
+                desk.Open("Plan.docx");
+                bool clicked = false;
+                bool[] enabled = null;
+                desk.Save(form =>
+                {
+                    if (!clicked && Desk.Loaded(form))
+                    {
+                        clicked = true;
+                        desk.Service.Data.Projects[0].Phases[0].Deliverables[0].CanSaveToWelvator = false;
+                        Desk.Click(form, "btnSave");
+                    }
+                    else if (desk.Errors.Count > 0 && Desk.Loaded(form))
+                    {
+                        enabled = new[] { Desk.Find<Button>(form, "btnSave").Enabled, Desk.Find<Button>(form, "btnSaveandSend").Enabled };
+                        Desk.Click(form, "btnCancel");
+                    }
+                });
+
+                Assert.Equal(new[] { desk.Module.Arm.GetString("ErrorSavingDocument") }, desk.Errors);
+                Assert.Equal(new[] { true, true }, enabled);
+                Assert.Empty(desk.Service.Versions);
             }
         }
 

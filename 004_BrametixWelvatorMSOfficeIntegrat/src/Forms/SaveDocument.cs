@@ -129,8 +129,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms
                 {
                     SetControlsEnabledStatus(false);
                     SaveDeliverableOrActivityToWelvator();
-                    // This runs after every return from the save, including the early returns for
-                    // oversize files, cancelled authentication and server errors.
+                    // This re-enables the edit controls after every return from the save; the early
+                    // returns (oversize file, cancelled authentication, server error) re-enable the buttons.
                     SetControlsEnabledStatus(true);
                 }
                 );
@@ -305,11 +305,13 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms
                 DocumentViewModel result = (DocumentViewModel)AddinModule.CurrentInstance.WebHelper.CallMvcService<DocumentViewModel>(HttpMethod.Post, this._serverUrl, url, _model, extraHeaders);
                 if (AddinModule.CurrentInstance.WebHelper.AuthenticationCancelled)
                 {
+                    DisableForm(false);
                     AddinModule.CurrentInstance.UiHelper.CloseBusyForm();
                     return;
                 }
                 if (result.HasError)
                 {
+                    DisableForm(false);
                     AddinModule.CurrentInstance.UiHelper.CloseBusyForm();
                     AddinModule.CurrentInstance.UiHelper.ShowError(AddinModule.CurrentInstance.Arm.GetString("ErrorSavingDocument"), result.Message);
                     return;
@@ -364,6 +366,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms
             }
             catch (Exception ex)
             {
+                DisableForm(false);
                 AddinModule.CurrentInstance.UiHelper.CloseBusyForm();
                 AddinModule.CurrentInstance.UiHelper.ShowError(AddinModule.CurrentInstance.Arm.GetString("ErrorSavingDocument"), ex.ToString());
             }
@@ -452,7 +455,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms
                 body.AppendLine(string.Format(arm.GetString("DocumentCreatedForProjectActivity"), txtProject.Text) + "<br/>");
                 body.AppendLine(arm.GetString("FollowLinkDocumentActivity") + "<br/><br/>");
                 body.AppendLine(arm.GetString("Project") + ": " + txtProject.Text + "<br/>");
-                body.AppendLine(arm.GetString("ActivityDocument") + ": " + txtDeliverable.Text + "<br/>");
+                body.AppendLine(arm.GetString("ActivityDocument") + ": " + txtActivity.Text + "<br/>");
                 body.AppendLine(arm.GetString("Author") + ": " + txtAuthor.Text + "<br/>");
                 body.AppendLine(arm.GetString("Date") + ": " + System.DateTime.Now.ToShortDateString() + "<br/>");
                 body.AppendLine(arm.GetString("Link") + ": <a href=" + link + ">" + link + "</a>");
