@@ -106,6 +106,8 @@ namespace OfficeAddin.Tests
                     else if (form is SaveTo && (step == 1 || step == 4) && Desk.Find<ListView>(form, "lvDocuments").Items.Count > 0)
                     {
                         step++;
+                        // The list fills its group, with all three columns in view.
+                        Assert.Equal(Desk.Find<GroupBox>(form, "gbDocuments").DisplayRectangle, Desk.Find<ListView>(form, "lvDocuments").Bounds);
                         string name = step == 2 ? "Draft Schedule" : "Project Plan";
                         Desk.Find<ListView>(form, "lvDocuments").Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == name).Selected = true;
                         Desk.Click(form, "btnOK");
