@@ -46,22 +46,25 @@ namespace Brametix.Welvator.Office
             try
             {
                 // Each toolkit gets its own License object, and a null field means that toolkit is
-                // not yet licensed. If SetLicense throws, the field stays set but the flag stays
-                // false, so a later call skips that toolkit and retries the rest.
+                // not yet licensed. A field is set only after its SetLicense succeeds, so a later
+                // call retries every toolkit whose licence failed.
                 if (Equals(_licCells, null))
                 {
-                    _licCells = new Aspose.Cells.License();
-                    _licCells.SetLicense("Aspose.Total.lic");
+                    var licCells = new Aspose.Cells.License();
+                    licCells.SetLicense("Aspose.Total.lic");
+                    _licCells = licCells;
                 }
                 if (Equals(_licWord, null))
                 {
-                    _licWord = new Aspose.Words.License();
-                    _licWord.SetLicense("Aspose.Total.lic");
+                    var licWord = new Aspose.Words.License();
+                    licWord.SetLicense("Aspose.Total.lic");
+                    _licWord = licWord;
                 }
                 if (Equals(_licSlides, null))
                 {
-                    _licSlides = new Aspose.Slides.License();
-                    _licSlides.SetLicense("Aspose.Total.lic");
+                    var licSlides = new Aspose.Slides.License();
+                    licSlides.SetLicense("Aspose.Total.lic");
+                    _licSlides = licSlides;
                 }
                 // This is set only after all three SetLicense calls succeed, so a failed call
                 // leaves the next LicenseAspose call to retry.

@@ -49,22 +49,18 @@ namespace Office.Tests
         public void ExcelWordAndPowerPointStopAtTheLicenceCheckEveryTime()
         {
             string[] paths = { Files.Path("budget.xlsx"), Files.Docx(), Files.Path("slides.pptx") };
-            Exception last = null;
 
-            for (int round = 0; round < 3; round++)
+            // No toolkit is ever licensed, so every call (the fourth and later too) stops at the
+            // first SetLicense, Cells'.
+            for (int round = 0; round < 2; round++)
             {
                 foreach (string path in paths)
                 {
-                    last = Record.Exception(() => new OfficeUtils(path));
-                    Assert.True(last is FileNotFoundException || last is InvalidOperationException, path + ": " + last);
-                    Assert.Contains("licen", last.Message);
+                    Exception error = Record.Exception(() => new OfficeUtils(path));
+                    Assert.IsType<FileNotFoundException>(error);
+                    Assert.StartsWith("Aspose.Cells: the licence file", error.Message);
                 }
             }
-
-            // By now AsposeLicensing has marked licensing as established, and the documents
-            // themselves still refuse.
-            Assert.IsType<InvalidOperationException>(last);
-            Assert.Contains("not licensed", last.Message);
         }
 
         [Fact]
