@@ -98,7 +98,7 @@ namespace Interop.DsoFile
                 {
                     foreach (string name in _summary.CustomProperties.NameSet())
                     {
-                        properties.Load(name, _summary.CustomProperties[name]);
+                        properties.Load(name, _summary.CustomProperties[name], null);
                     }
                 }
             }
@@ -119,7 +119,7 @@ namespace Interop.DsoFile
 
                         foreach (XElement property in document.Root.Elements(CustomPropertiesSchema + "property"))
                         {
-                            properties.Load((string)property.Attribute("name"), ReadVariant(property.Elements().FirstOrDefault()));
+                            properties.Load((string)property.Attribute("name"), ReadVariant(property.Elements().FirstOrDefault()), property.Elements().FirstOrDefault());
                         }
                     }
                 }
@@ -145,11 +145,13 @@ namespace Interop.DsoFile
 
             if (_storage != null)
             {
-                NPOI.HPSF.CustomProperties custom = new NPOI.HPSF.CustomProperties();
+                // The properties as read keep their types; only those given a value are put anew.
+                NPOI.HPSF.CustomProperties custom = _summary.CustomProperties ?? new NPOI.HPSF.CustomProperties();
 
                 foreach (DocumentProperty property in _properties)
                 {
-                    PutValue(custom, property.Name, property.Value);
+                    if (property.Written)
+                        PutValue(custom, property.Name, property.Value);
                 }
 
                 _summary.CustomProperties = custom;
@@ -171,7 +173,7 @@ namespace Interop.DsoFile
                         new XAttribute("fmtid", "{D5CDD505-2E9C-101B-9397-08002B2CF9AE}"),
                         new XAttribute("pid", pid++),
                         new XAttribute("name", property.Name),
-                        WriteVariant(property.Value)));
+                        property.Stored == null ? WriteVariant(property.Value) : new XElement(property.Stored)));
                 }
 
                 using (Package package = Package.Open(_fileName, FileMode.Open, FileAccess.ReadWrite))
@@ -341,10 +343,16 @@ namespace Interop.DsoFile
                 return _items.GetEnumerator();
             }
 
-            internal void Load(string name, object value)
+            /// <summary>
+            /// A property as the file holds it; stored is its OOXML value element, written back
+            /// unchanged until the property is given a value.
+            /// </summary>
+            internal void Load(string name, object value, XElement stored)
             {
                 DocumentProperty property = new DocumentProperty(name);
                 property.Value = DocumentProperty.IsSupported(value) ? value : Convert.ToString(value);
+                property.Written = false;
+                property.Stored = stored;
                 _items.Add(property);
             }
         }
@@ -359,6 +367,10 @@ namespace Interop.DsoFile
             }
 
             public string Name { get; private set; }
+
+            internal bool Written { get; set; }
+
+            internal XElement Stored { get; set; }
 
             /// <summary>
             /// Text, whole numbers, doubles, booleans and dates are the types a property can hold.
@@ -378,6 +390,8 @@ namespace Interop.DsoFile
                     }
 
                     _value = value;
+                    Written = true;
+                    Stored = null;
                 }
             }
 

@@ -20,7 +20,7 @@ namespace Office.Tests
             return System.IO.Path.Combine(Folder, Guid.NewGuid().ToString("N") + "-" + name);
         }
 
-        /// <summary>A Word package with one paragraph.</summary>
+        /// <summary>A Word package with one paragraph and a custom property.</summary>
         public static string Docx()
         {
             string path = Path("report.docx");
@@ -33,6 +33,14 @@ namespace Office.Tests
                     writer.Write("<w:document xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'><w:body><w:p><w:r><w:t>Report</w:t></w:r></w:p></w:body></w:document>");
                 }
                 package.CreateRelationship(part.Uri, TargetMode.Internal, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument");
+
+                // One custom property of a type the add-in never writes.
+                PackagePart custom = package.CreatePart(new Uri("/docProps/custom.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.custom-properties+xml");
+                using (StreamWriter writer = new StreamWriter(custom.GetStream()))
+                {
+                    writer.Write("<Properties xmlns='http://schemas.openxmlformats.org/officeDocument/2006/custom-properties' xmlns:vt='http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes'><property fmtid='{D5CDD505-2E9C-101B-9397-08002B2CF9AE}' pid='2' name='Seats'><vt:ui4>12</vt:ui4></property></Properties>");
+                }
+                package.CreateRelationship(custom.Uri, TargetMode.Internal, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/custom-properties");
             }
 
             return path;

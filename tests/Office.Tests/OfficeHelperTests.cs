@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Packaging;
 using Brametix.Welvator.Office.Utilities;
 using Xunit;
 
@@ -36,6 +37,13 @@ namespace Office.Tests
             Assert.Equal("3", OfficeHelper.GetCustomProperty(docx, "Revision"));
             Assert.Equal("Ada", OfficeHelper.GetCustomProperty(xls, "owner"));
             Assert.Equal(3, OfficeHelper.GetCustomProperty(xls, "Revision"));
+
+            // The property the write did not touch keeps its type.
+            using (Package package = Package.Open(docx, FileMode.Open, FileAccess.Read))
+            {
+                string custom = new StreamReader(package.GetPart(new Uri("/docProps/custom.xml", UriKind.Relative)).GetStream()).ReadToEnd();
+                Assert.Contains("<vt:ui4>12</vt:ui4>", custom);
+            }
         }
 
         [Fact]
