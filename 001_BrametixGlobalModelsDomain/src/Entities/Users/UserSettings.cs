@@ -112,6 +112,8 @@ namespace Brametix.Global.Models.Domain.Entities.Users
         public void SetUtilityUser(string user, string userName)
         {
             XmlNode xmlNode = _userSettings.SelectSingleNode(string.Format("/ns:config-user-data/ns:utilities/ns:ntfs-security/ns:{0}", user), _namespaceManager);
+            if (xmlNode == null)
+                return;
             // RemoveAll drops the element's own attributes as well as its child users.
             xmlNode.RemoveAll();
 
@@ -134,6 +136,8 @@ namespace Brametix.Global.Models.Domain.Entities.Users
         public void SetUtilityUserMultipleValue(string user, IList<string> userNames)
         {
             XmlNode xmlNode = _userSettings.SelectSingleNode(string.Format("/ns:config-user-data/ns:utilities/ns:ntfs-security/ns:{0}", user), _namespaceManager);
+            if (xmlNode == null)
+                return;
             xmlNode.RemoveAll();
 
             // An empty list leaves the element with no users, and GetUtilityUser then returns an
