@@ -68,13 +68,13 @@ namespace Brametix.Welvator.Models.Domain.Entities.Configuration
             // only allow alphanumeric characters and underscores for system name.
             Regex reIsAlphaNumeric = new Regex(@"^([A-Za-z0-9_]+)$", RegexOptions.IgnoreCase);
             // Checks run in order and the first failing code is returned; 0 means valid.
-            // SystemName, Name, FromName and ToName must be non-null, because IsMatch and Trim
-            // throw on null.
-            if (!reIsAlphaNumeric.IsMatch(SystemName))
+            // A null SystemName or Name returns its code. FromName and ToName must be non-null,
+            // because Trim throws on null.
+            if (SystemName == null || !reIsAlphaNumeric.IsMatch(SystemName))
             {
                 return 512; //Global_InvalidSystemName
             }
-            if (Name.Trim().Length <= 0)
+            if (Name == null || Name.Trim().Length <= 0)
             {
                 return 1821; //GlobalLinkNameRequired
             }
