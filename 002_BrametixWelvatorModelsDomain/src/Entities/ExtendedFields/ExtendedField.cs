@@ -225,10 +225,9 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                         // instead of clearing it. The string slots, by contrast, are set to null.
                         if (value != null)
                         {
-                            // The setter expects a string and parses it with the current culture.
-                            // Passing a boxed decimal throws InvalidCastException, and text such
-                            // as "1,5" parses differently by locale.
-                            NumberValue = decimal.Parse((string)value);
+                            // A string is parsed with the current culture, so text such as "1,5"
+                            // parses differently by locale.
+                            NumberValue = Convert.ToDecimal(value);
                         }
                         break;
                     case 3: // Date
@@ -237,7 +236,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                             // The date is parsed with the current culture. For example,
                             // "03/04/2020" means 3 April or 4 March depending on the server
                             // locale.
-                            DateValue = DateTime.Parse((string)value);
+                            DateValue = Convert.ToDateTime(value);
                         }
                         break;
                     case 5: // LongString
