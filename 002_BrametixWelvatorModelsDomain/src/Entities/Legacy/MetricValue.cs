@@ -13,8 +13,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
     public abstract class MetricValue : EntityBase
     {
         /// <summary>
-        /// Kept in a field because Type has only a getter; it is fixed by the constructor and
-        /// cannot be set later.
+        /// Kept in a field because Type has only a public getter; it is fixed by the constructor and
+        /// cannot be set later by callers.
         /// </summary>
         private DataType _type;
 
@@ -59,6 +59,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
         public DataType Type
         {
             get { return _type; }
+            private set { _type = value; }
         }
     }
 
