@@ -12,7 +12,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 		private string _notes;
 
 		/// <summary>
-		/// Parent task is null here, so ParentDeliverableID throws until a parent is supplied.
+		/// Parent task is null here, so ParentDeliverableID returns an empty ID.
 		/// </summary>
 		public NonWelvatorTask(ElvabexID id) : this(id, null, null) { }
 
@@ -34,6 +34,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 				// reports its own deliverable instead.
 				ActivityTask att = _parentTask as ActivityTask;
 				ElvabexID parentID = ElvabexID.Empty;
+				if (_parentTask == null)
+					return parentID;
 				if (att == null)
 					parentID = _parentTask.ID;
 				else
