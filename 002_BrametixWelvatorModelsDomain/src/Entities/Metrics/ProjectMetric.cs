@@ -204,10 +204,9 @@ namespace Brametix.Welvator.Models.Domain.Entities.Metrics
 
                     break;
                 default:
-                    // Every type that is not a number or date is compared through StringValue
+                    // Every type that is not a number or date is compared through its Value string
                     // without regard to case, so "Yes" and "yes" count as unchanged.
-                    // LongStringValue and MultiSelectValue are not compared here.
-                    if (String.Compare(StringValue, metricToCompareTo.StringValue, true) != 0)
+                    if (String.Compare((String)Value, (String)metricToCompareTo.Value, true) != 0)
                     {
                         isValueChanged = true;
                     }
