@@ -22,6 +22,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Planning
             get
             {
                 var sb = new StringBuilder();
+                var index = 0;
 
                 foreach (var value in this.ListValues)
                 {
@@ -29,7 +30,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Planning
 
                     // The separator goes after every value except the last, so the result never
                     // ends with a pipe.
-                    if (value != this.ListValues.Last())
+                    if (++index != this.ListValues.Count)
                     {
                         sb.Append("|");
                     }
