@@ -54,8 +54,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
 		#region Constructors (2)
 		
 		/// <summary>
-		/// Both collections are created here, but data contract deserialization skips constructors,
-		/// so the dictionary is null after it.
+		/// Both collections are created here; data contract deserialization skips constructors,
+		/// so the dictionary is created by OnDeserializing instead.
 		/// </summary>
 		public PMDeliverable()
 		{
@@ -225,6 +225,12 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
         public void AddActivity( PMActivity activity )
         {
             _activities[ activity.SystemName ] = activity;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing( StreamingContext context )
+        {
+            _activities = new Dictionary<string, PMActivity>();
         }
 
 		/// <summary>
