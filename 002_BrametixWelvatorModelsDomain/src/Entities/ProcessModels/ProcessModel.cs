@@ -24,7 +24,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
 
         /// <summary>
         /// Keyed by phase ID and never serialized. After DataContract deserialization no
-        /// constructor runs, so this stays null and reading Phases throws.
+        /// constructor runs, so this stays null until Phases or AddPhase creates it.
         /// </summary>
         private Dictionary<ElvabexID, PMPhase> _phases;
 
@@ -123,7 +123,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
         {
             get
             {
-                return _phases.Values;
+                return (_phases ?? (_phases = new Dictionary<ElvabexID, PMPhase>())).Values;
             }
         }
 
@@ -156,7 +156,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
         /// <param name="phase">PMPhase to add to the process model.</param>
         public void AddPhase(PMPhase phase)
         {
-            _phases[phase.ID] = phase;
+            (_phases ?? (_phases = new Dictionary<ElvabexID, PMPhase>()))[phase.ID] = phase;
         }
 
         /// <summary>
