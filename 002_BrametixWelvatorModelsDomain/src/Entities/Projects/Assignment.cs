@@ -88,8 +88,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
 
 
         /// <summary>
-        /// The value is worked out from the two dates and has no setter, so it is sent out but
-        /// cannot be set by the client.
+        /// The value is worked out from the two dates and has only an empty private setter, so it
+        /// is sent out but cannot be set by the client.
         /// </summary>
         [DataMember]
         public Boolean DueDatePrecedesFinishDate
@@ -111,6 +111,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
                 }
 
             }
+            private set { }
         }
 
         [DataMember]
