@@ -105,11 +105,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
         /// </summary>
         public void AddActivity(Activity activity)
         {
-            // The activity ID is cast to int and used as a list index, so the list must already
-            // hold that position. List<T> indexer assignment throws ArgumentOutOfRangeException
-            // otherwise, for example ID 3 on an empty list. An existing activity at that index is
-            // replaced, not shifted.
-            this.Activities[(int)activity.ID] = activity;
+            // The activity is appended to the list; its ID is carried on the activity itself.
+            this.Activities.Add(activity);
         }
 
         #endregion
