@@ -91,7 +91,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                 foreach (var sView in viewArr)
                 {
                     // Validate view name
-                    valid = CheckViewName(sView);
+                    valid = CheckViewName(sView) && IsSingleView(sView);
 
                     if (!valid)
                         throw new LocalizableException(ILLEGAL_VIEW_NAME_MESSAGE);
@@ -99,6 +99,17 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
             }
             else
             {
+                // Sources inside a subquery, e.g. in an ON condition, cannot be checked by name.
+                if (Regex.IsMatch(m_sValueIn, @"\bSELECT\b", RegexOptions.IgnoreCase))
+                    throw new LocalizableException(ILLEGAL_VIEW_NAME_MESSAGE);
+
+                // Every comma-listed view must also carry an approved prefix.
+                foreach (var sView in m_sValueIn.Split(','))
+                {
+                    if (!CheckViewName(sView))
+                        throw new LocalizableException(ILLEGAL_VIEW_NAME_MESSAGE);
+                }
+
                 //loop to handle multiple joins
                 foreach (Match mJoin in mc)
                 {
@@ -337,6 +348,14 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
             // The anchored alternatives can match at most once, so Count == 1 means a prefix
             // match.
             return mc.Count == 1;
+        }
+
+        /// <summary>
+        /// True when the segment holds one view name with an optional alias and nothing else.
+        /// </summary>
+        private bool IsSingleView(string sSegment)
+        {
+            return Regex.IsMatch(sSegment, @"^\s*\w+(\s+(AS\s+)?(\w+|\[[^\]]+\]))?\s*$", RegexOptions.IgnoreCase);
         }
 
         /// <summary>
