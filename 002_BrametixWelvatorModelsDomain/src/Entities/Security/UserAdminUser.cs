@@ -127,12 +127,11 @@ namespace Brametix.Welvator.Models.Domain.Entities.Security
                 StringBuilder sb = new StringBuilder();
 
                 APORoleIds.ForEach(role =>{ 
-                    sb.Append(role);
-
-                    // A pipe is left out for every value equal to the last one, so a duplicate of
-                    // the last id loses its separator, e.g. 5, 2, 5 gives "52|5".
-                    if( role != APORoleIds.Last())
+                    // A pipe goes before every id except the first, e.g. 5, 2, 5 gives "5|2|5".
+                    if( sb.Length > 0)
                         sb.Append("|");
+
+                    sb.Append(role);
                     }
                 );
                 return sb.ToString();
