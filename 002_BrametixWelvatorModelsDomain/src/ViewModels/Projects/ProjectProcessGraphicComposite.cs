@@ -114,6 +114,7 @@ namespace Brametix.Welvator.Models.Domain.ViewModels.Projects
         }
 
 
+        [DataMember]
         public Boolean ShowThumbnail
         {
             get { return _showThumbnail; }
@@ -121,6 +122,7 @@ namespace Brametix.Welvator.Models.Domain.ViewModels.Projects
 
         }
 
+        [DataMember]
         public ProjectImage Thumbnail
         {
             get { return _tumbnailURL; }
