@@ -272,6 +272,7 @@ namespace Brametix.Welvator.Models.Domain.ViewModels.Security
     /// Defaults apply to every new tree: multiselect on, expanded to level 2, selection mode 3,
     /// table names empty.
     /// </summary>
+    [Serializable]
     public class Parameters
     {
         public bool required = false;
