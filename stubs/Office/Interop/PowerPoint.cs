@@ -34,6 +34,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public enum PpSaveAsFileType
     {
-        ppSaveAsDefault = 11
+        ppSaveAsPresentation = 1,
+        ppSaveAsDefault = 11,
+        ppSaveAsOpenXMLPresentation = 24,
+        ppSaveAsOpenXMLPresentationMacroEnabled = 25
     }
 }

@@ -320,6 +320,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
                         {
                             AddinModule.CurrentInstance.UiHelper.ShowError(AddinModule.CurrentInstance.Arm.GetString("FileFormatWarning"), null);
                         }
+                        else
+                        {
+                            throw;
+                        }
                     }
                 }
 
@@ -373,7 +377,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
                         }
                     }
 
-                    pptBook.SaveAs(sPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTriStateMixed);
+                    pptBook.SaveAs(sPath, GetPowerPointSaveFormat(sPath), MsoTriState.msoTriStateMixed);
                 }
 
                 sFileFullName = pptBook.FullName;
@@ -704,6 +708,25 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
             }
 
             return (int)W.WdSaveFormat.wdFormatDocument;
+        }
+
+        /// <summary>
+        /// Maps the extension to a PowerPoint save format. Anything other than the two 2007
+        /// extensions saves in the legacy presentation format.
+        /// </summary>
+        private P.PpSaveAsFileType GetPowerPointSaveFormat(string sPath)
+        {
+            string sExt = System.IO.Path.GetExtension(sPath).ToLower();
+            if (sExt == Constants.APP_EXT_PPT07)
+            {
+                return P.PpSaveAsFileType.ppSaveAsOpenXMLPresentation;
+            }
+            else if (sExt == Constants.APP_EXT_MACROPPT07)
+            {
+                return P.PpSaveAsFileType.ppSaveAsOpenXMLPresentationMacroEnabled;
+            }
+
+            return P.PpSaveAsFileType.ppSaveAsPresentation;
         }
 
         public string AppendFileExtension(string sFilename, string sExtension)
