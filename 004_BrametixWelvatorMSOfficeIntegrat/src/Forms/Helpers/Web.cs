@@ -170,6 +170,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
             catch (WebException wex)
             {
                 hwrResp = (HttpWebResponse)wex.Response;
+                if (hwrResp == null)
+                {
+                    throw;
+                }
                 if (hwrResp.StatusCode == HttpStatusCode.Unauthorized) //401 returned from the server indicates bad or unknown credentials
                 {
                     Web.Instance.LoginFailed = true;
@@ -330,22 +334,32 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
             catch (WebException wex)
             {
                 webResponse = (HttpWebResponse)wex.Response;
+                if (webResponse == null)
+                {
+                    return false;
+                }
                 if (webResponse.StatusCode == HttpStatusCode.Unauthorized) //401 returned from the server indicates bad or unknown credentials
                 {
+                    webResponse.Close();
                     LoginFailed = true;
+                    Password = null;
+                    Username = null;
                     // As in CallMvcService, a 401 retries the upload with LoginFailed set, which
                     // makes CreateHttpWebRequest ask for credentials.
                     return CallWebServiceForUpload(method, rootServerUrl, filePath);
                 }
+                webResponse.Close();
+                return false;
             }
 
+            webResponse.Close();
             return true;
         }
 
         /// <summary>
 		/// Gets the server URL from the Document Properties.
 		/// 
-		/// Guaranteed to end with a trailing slash ('/').
+		/// Guaranteed to end with a trailing slash ('/') when a server is found; null otherwise.
 		/// </summary>
 		public string Server
 		{
@@ -362,6 +376,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
 				{
 					//Sometimes we still can't get the current server info so we stop the workflow and display a message showing the problem
 					UI.Instance.ShowError(AddinModule.CurrentInstance.Arm.GetString("ErrorReadingDocumentProperties"));
+					return null;
 				}
 
 				_server = _server.Trim();
@@ -443,7 +458,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
 
             object response = CallMvcService<string>(HttpMethod.Post, rootServerUrl, serviceUrl, entity);
 
-            return response.ToString();
+            return response == null ? null : response.ToString();
         }
 
         #region User Interface Stuff
