@@ -531,8 +531,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             return required;
         }
         /// <summary>
-        /// Index 5 is read without a length check, so a non-empty string with fewer than six fields
-        /// throws IndexOutOfRangeException. Enum.Parse also throws on a value that is neither a
+        /// A string with fewer than six fields gives NonDeterminable. Enum.Parse throws on a value
+        /// that is neither a
         /// defined name nor a number.
         /// </summary>
         internal static WelvatorEntityType GetEntityTypeFromMiscData(MSProjectSession session, Task task)
@@ -543,7 +543,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
 
                 string[] miscDataArray = miscData.Split("|".ToCharArray());
-                if(!(String.IsNullOrEmpty(miscDataArray[5].ToString())))
+                if(miscDataArray.Length >= 6 && !(String.IsNullOrEmpty(miscDataArray[5].ToString())))
                 {
                     entityType = WelvatorEntityType.NonDeterminable;
                     entityType = (WelvatorEntityType)Enum.Parse(typeof(WelvatorEntityType), miscDataArray[5].ToString());
