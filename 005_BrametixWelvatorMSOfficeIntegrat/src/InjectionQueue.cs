@@ -242,9 +242,13 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             int itemPosition = 0;
             string deliverableUsi = deliverable.SystemName;
 
-            // The line number is 0 when the deliverable's parent is not in the plan. Tasks.Add
-            // then gets position 0.
+            // The line number is 0 when the deliverable's parent is not in the plan; nothing is
+            // added then.
             itemPosition = GetItemLineNumber(item, deliverableUsi, false, welvatorData, taskList);
+            if (itemPosition == 0)
+            {
+                return;
+            }
             itemIndent = GetItemIndent(deliverableUsi, false, welvatorData, taskList);
 
             MSProject.Task insertedTask = taskList.Add(deliverable.Name, itemPosition);
@@ -420,6 +424,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             string activityUsi = activity.SystemName;
 
             itemPosition = GetItemLineNumber(item, activityUsi, false, welvatorData, taskList);
+            if (itemPosition == 0)
+            {
+                return;
+            }
             itemIndent = GetItemIndent(activity.SystemName, false, welvatorData, taskList);
 
             MSProject.Task insertedTask = taskList.Add(activity.Name, itemPosition);
@@ -509,7 +517,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             }
             else if (RefreshHelper.GetEntityType(usi, welvatorData, CurrentSession) == WelvatorEntityType.Activity)
             {
-                return parentTask.OutlineLevel;
+                return parentTask != null ? parentTask.OutlineLevel : 0;
             }
             else
             {
