@@ -261,9 +261,14 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         {
             ProjectIntegrationWebClient client = new ProjectIntegrationWebClient(url);
             List<AssignmentStatus> assignmentStatuses = client.GetAssignmentStatusCodes();
-            // The server list replaces the whole in-memory list. Fixed defaults absent from the
-            // server are lost, nothing is saved, and StatusCodesRefreshed stays false.
-            _statusCodes.Values = assignmentStatuses;
+            // Each server entry is merged into the current list, so fixed defaults absent from the
+            // server are kept. The flag is set only after the save.
+            foreach (AssignmentStatus assignmentStatus in assignmentStatuses)
+            {
+                UpdateStatusCodeValue(assignmentStatus);
+            }
+            _statusCodes.Save();
+            StatusCodesRefreshed = true;
         }
 
         /// <summary>
