@@ -73,9 +73,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         /// <returns>An array of ProcessModelData.</returns>
         public ProcessModelData[] GetProcessModels(string searchString)
         {
-            // A search string containing characters such as '&' or '#' is not escaped, so it can
+            // A search string containing characters such as '&' or '#' is escaped so it cannot
             // split or cut off the query.
-            string url = _url + _serviceName + string.Format("/GetProcessModels?searchString={0}", searchString);
+            string url = _url + _serviceName + string.Format("/GetProcessModels?searchString={0}", Uri.EscapeDataString(searchString ?? string.Empty));
             return _webHelper.CallMvcService<ProcessModelData[]>(HttpMethod.Post, _url, url);
         }
 
@@ -151,7 +151,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         /// <returns>An array of UserData</returns>
         public UserData[] GetTeamMembers(int projectID, int projectDocumentItemID, bool isDeliverable, string searchString)
         {
-            string url = _url + _serviceName + string.Format("/GetTeamMembers?projectID={0}&projectDocumentItemID={1}&isDeliverable={2}&searchString={3}", projectID, projectDocumentItemID, isDeliverable, searchString);
+            string url = _url + _serviceName + string.Format("/GetTeamMembers?projectID={0}&projectDocumentItemID={1}&isDeliverable={2}&searchString={3}", projectID, projectDocumentItemID, isDeliverable, Uri.EscapeDataString(searchString ?? string.Empty));
             return _webHelper.CallMvcService<UserData[]>(HttpMethod.Post, _url, url);
         }
 
