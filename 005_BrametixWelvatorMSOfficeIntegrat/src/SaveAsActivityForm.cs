@@ -154,6 +154,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         /// </summary>
         private void SaveActivity( bool sendEmail )
         {
+            if ( _activityData == null )
+            {
+                return;
+            }
+
             //  check if a different project has been opened by another user
             if ( _activityData.ProjectID != CustomPropertyHelper.GetIntegerCustomProperty( "ELVABEX_SYS_ProjectID" ) )
             {
@@ -166,6 +171,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             try
             {
                 bool doSave = true;
+                int statusCode = _taskStatusCode;
                 // Cancel and Help are disabled too, so the dialog cannot be dismissed while the
                 // server call is running. Refresh repaints before the blocking call.
                 EnableButtons( false );
@@ -177,7 +183,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 if ( MarkAsCompleteCheckBox.Checked == true )
                 {
                     // Marking complete overrides the status code read from the plan task.
-                    _taskStatusCode = (int)CustomFieldHelper.WelvatorStatusCode.Complete;
+                    statusCode = (int)CustomFieldHelper.WelvatorStatusCode.Complete;
 
                     // A disabled box means the task was already Complete when the dialog loaded.
                     if ( !MarkAsCompleteCheckBox.Enabled )
@@ -201,7 +207,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 {
                     // A positive ID means the new version was stored. Zero or less is treated as a
                     // failure. Comments and notes are trimmed, the author is not.
-                    int newVersionID = _presenter.Save( AuthorTextBox.Text, CommentsTextBox.Text.Trim(), PublishCheckBox.Checked, _taskStatusCode, NotesTextBox.Text.Trim() );
+                    int newVersionID = _presenter.Save( AuthorTextBox.Text, CommentsTextBox.Text.Trim(), PublishCheckBox.Checked, statusCode, NotesTextBox.Text.Trim() );
                     
                     // The buttons are re-enabled on both outcomes, before any email is sent.
                     EnableButtons( true );
