@@ -143,6 +143,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                         PublishCheckBox.Enabled = false;
                     }
                 }
+                else
+                {
+                    DisableSave();
+                }
             }
             catch (Exception ex)
             {
@@ -192,6 +196,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             try
             {
                 bool bContinue = true;
+                int statusCode = _taskStatusCode;
                 
                 // The save blocks the UI thread. Buttons are disabled and the form is repainted
                 // first so the status text and wait cursor show while the server call runs.
@@ -203,7 +208,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 // Ticking completion replaces the status code read from the task.
                 if (MarkAsCompleteCheckBox.Checked)
                 {
-                    _taskStatusCode = (int)CTMS_DELIVERABLE_STATUS.cdsCompleted;
+                    statusCode = (int)CTMS_DELIVERABLE_STATUS.cdsCompleted;
                     // Checked and disabled together only comes from a deliverable already
                     // completed at load, so the user confirms before a further version is
                     // uploaded.
@@ -230,7 +235,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                     // failure, and processError tells a cancelled save from a failed one for the
                     // status text.
                     int filenameID = _presenter.Save(AuthorTextBox.Text, CommentsTextBox.Text.Trim(), 
-                        PublishCheckBox.Checked, _taskStatusCode, NotesTextBox.Text.Trim(), out processError);
+                        PublishCheckBox.Checked, statusCode, NotesTextBox.Text.Trim(), out processError);
                     
                     // Buttons are re-enabled before the outcome is checked, so both the success
                     // and failure paths leave them usable.
