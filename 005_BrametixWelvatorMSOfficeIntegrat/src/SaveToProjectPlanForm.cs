@@ -121,7 +121,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 					MessageBox.Show(outerE.Message);
 				}
 			}
-			else
+			else if (CustomPropertyHelper.GetStringCustomProperty("ELVABEX_SYS_SERVER").Length > 0)
 			{
 				MessageBox.Show(string.Format(Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources.InvalidURL, url));
 			}
