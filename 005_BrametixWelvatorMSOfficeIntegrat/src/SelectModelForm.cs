@@ -146,6 +146,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				MessageBox.Show(Properties.Resources.InvalidURL);
 			}
 			EnableButtons(true);
+			OKButton.Enabled = (SelectModelListBox.Visible ? SelectModelListBox.SelectedItem : UnfilteredModelListBox.SelectedItem) != null;
 			ToolStripStatusLabel.Text = Resources.StatusBarReady;
 			Cursor = Cursors.Default;
 			Refresh();
@@ -206,6 +207,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 		private void OKButton_Click(object sender, EventArgs e)
 		{
 			bool showMessage = true;
+
+			if ((SelectModelListBox.Visible ? SelectModelListBox.SelectedItem : UnfilteredModelListBox.SelectedItem) == null)
+			{
+				return;
+			}
 
 			// Existing tasks are removed only after the user confirms; Cancel skips the insert
 			// entirely.
@@ -523,6 +529,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				{
 					OKButton.Enabled = true;
 				}
+				else
+				{
+					OKButton.Enabled = false;
+				}
 			}
 			else
 			{
@@ -532,6 +542,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				if (SelectModelListBox.SelectedItem != null)
 				{
 					OKButton.Enabled = true;
+				}
+				else
+				{
+					OKButton.Enabled = false;
 				}
 			}
 		}
