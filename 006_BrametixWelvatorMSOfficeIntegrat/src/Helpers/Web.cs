@@ -36,6 +36,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
         private bool _isMSProject;
 
         /// <summary>
+        /// Serializer for server information, built once and reused
+        /// </summary>
+        private static XmlSerializer _serverInformationSerializer;
+
+        /// <summary>
         /// Constructor
         /// </summary>
         public Web(IAddinResourceManager resourceManager, bool isMSProject)
@@ -102,7 +107,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             HttpWebRequest request = CreateHttpWebRequest(method, rootServerUrl, serviceUrl, false);
 
             //Add any request headers that have been passed in
-            if (requestHeaders != null)
+            if (requestHeaders != null && request != null)
             {
                 foreach (var kvp in requestHeaders)
                 {
@@ -114,8 +119,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             bool isErrorResponse = false;
             // CreateHttpWebRequest resets this flag and sets it again when the sign-in prompt or
             // SSO logon is cancelled, so it describes the request just built. In that case request
-            // is null, and the header loop above needs an empty or null header list to reach this
-            // check.
+            // is null, and the header loop above skips the null request so this check is
+            // reached.
             if (AuthenticationCancelled)
             {
                 return null;
@@ -159,6 +164,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
                     LoginFailed = true;
                     Password = null;
                     Username = null;
+                    SsoAuthorizationHeaderValue = null;
                     // Drops the caller's extra request headers: the retry sends only what
                     // CreateHttpWebRequest adds. Because the credentials were cleared above, the
                     // retry's CreateHttpWebRequest prompts again, and each further 401 recurses
@@ -222,9 +228,12 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             }
             catch (WebException webException)
             {
-                // The cast assumes the WebException carries an HTTP response; a failure with no
-                // response, such as a name lookup or connection error, leaves this null and the
-                // StatusCode read in handleErrorResponse throws.
+                // A failure with no response, such as a name lookup or connection error, is
+                // passed on as it is.
+                if (webException.Response == null)
+                {
+                    throw;
+                }
                 using (var exceptionResponse = (HttpWebResponse)webException.Response)
                 {
                     dynamic webServiceResult = handleErrorResponse(exceptionResponse);
@@ -339,6 +348,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             }
             catch (WebException webException)
             {
+                if (webException.Response == null)
+                {
+                    return false;
+                }
                 using (HttpWebResponse exceptionResponse = (HttpWebResponse)webException.Response)
                 {
                     //If username/password is invalid, prompt user for a valid username/password
@@ -347,9 +360,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
                         LoginFailed = true;
                         Password = null;
                         Username = null;
+                        SsoAuthorizationHeaderValue = null;
                         return CallWebServiceForUpload(method, rootServerUrl, filePath, transferSubfolder);
                     }
                     exceptionResponse.Close();
+                    return false;
                 }
             }
             return true;
@@ -422,12 +437,16 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
 
                 // The root element must match this name and XML namespace, or deserialization
                 // fails.
-                return new XmlSerializer(typeof(ServerInformation), new XmlRootAttribute
+                if (_serverInformationSerializer == null)
                 {
-                    ElementName = "ServerInformation",
-                    Namespace = "http://brametix.com/elvabex/",
-                    IsNullable = true
-                })
+                    _serverInformationSerializer = new XmlSerializer(typeof(ServerInformation), new XmlRootAttribute
+                    {
+                        ElementName = "ServerInformation",
+                        Namespace = "http://brametix.com/elvabex/",
+                        IsNullable = true
+                    });
+                }
+                return _serverInformationSerializer
                     .Deserialize(new StringReader(result)) as ServerInformation;
             }
         }
@@ -443,9 +462,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             String serviceUrl = String.Format("{0}Universal/Settings/GetSetting", rootServerUrl);
             var dto = new Brametix.Welvator.MSOfficeIntegration.Shared.Helpers.DTO<string>(key);
 
-            // ToString on the dynamic result throws a RuntimeBinderException if the service
-            // returned an empty or null body.
-            return CallMvcService<string>(HttpMethod.Post, rootServerUrl, serviceUrl, dto).ToString();
+            // A null result, from a cancelled sign-in or an empty body, is returned as null.
+            dynamic setting = CallMvcService<string>(HttpMethod.Post, rootServerUrl, serviceUrl, dto);
+            return setting == null ? null : setting.ToString();
         }
         
         /// <summary>
