@@ -176,6 +176,27 @@ namespace Aspose.Cells
         public bool ExportCellName { get; set; }
     }
 
+    public class XlsSaveOptions : SaveOptions
+    {
+        public XlsSaveOptions() : base(SaveFormat.Excel97To2003)
+        {
+        }
+    }
+
+    public class TxtSaveOptions : SaveOptions
+    {
+        public TxtSaveOptions(SaveFormat saveFormat) : base(saveFormat)
+        {
+        }
+    }
+
+    public class PdfSaveOptions : SaveOptions
+    {
+        public PdfSaveOptions() : base(SaveFormat.Pdf)
+        {
+        }
+    }
+
     public class ExportTableOptions
     {
         public bool ExportAsString { get; set; }

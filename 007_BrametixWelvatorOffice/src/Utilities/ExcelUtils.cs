@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using LoadOptions = Aspose.Cells.LoadOptions;
+using SaveOptions = Aspose.Cells.SaveOptions;
 
 namespace Brametix.Welvator.Office.Utilities
 {
@@ -666,7 +667,7 @@ namespace Brametix.Welvator.Office.Utilities
                     // The table's column names are written as a header row at A1, and the data
                     // starts on the row below. No rows are inserted, so existing cells there are
                     // overwritten.
-                    _worksheet.Cells.ImportDataTable(dataTable, true, 0, 0, numDataRows, numDatacols, false);
+                    _worksheet.Cells.ImportDataTable(dataTable, true, 0, 0, dataTable.Rows.Count, dataTable.Columns.Count, false);
                 }
             }
         }
@@ -805,6 +806,10 @@ namespace Brametix.Welvator.Office.Utilities
             if (_workbook != null)
             {
                 Worksheet worksheet = _workbook.Worksheets[worksheetName];
+                if (worksheet == null)
+                {
+                    return null;
+                }
                 int maxRows = worksheet.Cells.MaxDataRow;
                 int maxColumns = worksheet.Cells.MaxDataColumn;
 
@@ -847,8 +852,7 @@ namespace Brametix.Welvator.Office.Utilities
             {
                 // The save format comes from the path's extension, and an unsupported extension
                 // throws before anything is written.
-                OoxmlSaveOptions oSaveOpts = new OoxmlSaveOptions(GetSaveFormatFromFile(_documentPath));
-                oSaveOpts.ExportCellName = true;
+                SaveOptions oSaveOpts = CreateSaveOptions(_documentPath);
 
                 // Set before saving so that formulas are recalculated when the file is opened.
                 _workbook.Settings.ReCalculateOnOpen = true;
@@ -868,8 +872,7 @@ namespace Brametix.Welvator.Office.Utilities
             if (_workbook != null)
             {
                 // Same format rule as Save, but taken from the target path.
-                OoxmlSaveOptions oSaveOpts = new OoxmlSaveOptions(GetSaveFormatFromFile(filePath));
-                oSaveOpts.ExportCellName = true;
+                SaveOptions oSaveOpts = CreateSaveOptions(filePath);
 
                 _workbook.Settings.ReCalculateOnOpen = true;
                 _workbook.Save(filePath, oSaveOpts);
@@ -1170,6 +1173,27 @@ namespace Brametix.Welvator.Office.Utilities
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Returns save options matching the format of the given file's extension.
+        /// </summary>
+        private SaveOptions CreateSaveOptions(string filePath)
+        {
+            SaveFormat format = GetSaveFormatFromFile(filePath);
+            switch (format)
+            {
+                case SaveFormat.Excel97To2003:
+                    return new XlsSaveOptions();
+                case SaveFormat.Csv:
+                    return new TxtSaveOptions(SaveFormat.Csv);
+                case SaveFormat.Pdf:
+                    return new PdfSaveOptions();
+                default:
+                    OoxmlSaveOptions ooxmlOpts = new OoxmlSaveOptions(format);
+                    ooxmlOpts.ExportCellName = true;
+                    return ooxmlOpts;
+            }
+        }
 
         /// <summary>
         /// Returns the appropriate SaveFormat for the given file's extension, assuming it is of a supported format.
