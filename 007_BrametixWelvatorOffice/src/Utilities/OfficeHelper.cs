@@ -54,9 +54,8 @@ namespace Brametix.Welvator.Office.Utilities
             _stream = stream;
 
             // The temp file keeps the source extension so DSOFile sees the right format.
-            // GetTempFileName also creates a zero-byte .tmp file, which this renamed path does not
-            // cover.
-            _filePath = Path.ChangeExtension(Path.GetTempFileName(), Path.GetExtension(fileName));
+            // A random name in the temp folder is used, so no extra file is created for it.
+            _filePath = Path.Combine(Path.GetTempPath(), Path.ChangeExtension(Path.GetRandomFileName(), Path.GetExtension(fileName)));
             _deleteFileOnDispose = true;
 
             using (Stream output = new FileStream(_filePath, FileMode.OpenOrCreate, FileAccess.Write))
