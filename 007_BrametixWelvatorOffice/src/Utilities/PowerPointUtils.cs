@@ -156,9 +156,10 @@ namespace Brametix.Welvator.Office.Utilities
                     saveAsType = SaveFormat.Pptx;
                 }
 
-                // SaveAs does not update _documentPath, and AsposePIInject still injects into the
-                // original path, not filePath.
+                // SaveAs updates _documentPath to filePath, so AsposePIInject injects into the
+                // new copy, not the original path.
                 _presentation.Save(filePath, saveAsType);
+                _documentPath = filePath;
             }
 
             // Inject our PinPoint ID's into the document
