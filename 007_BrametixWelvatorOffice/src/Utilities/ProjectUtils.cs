@@ -52,8 +52,26 @@ namespace Brametix.Welvator.Office.Utilities
         /// <exception cref="ArgumentException" />
         public object GetCustomProperty(string propertyName)
         {
-            // This reads from the file on disk even when a stream was given to the constructor.
-            return OfficeHelper.GetCustomProperty(_documentPath, propertyName);
+            // When a stream was given to the constructor, its contents are copied to a temporary
+            // file with the same extension and the property is read from there.
+            if (_fileStream == null)
+                return OfficeHelper.GetCustomProperty(_documentPath, propertyName);
+
+            string tempPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + Path.GetExtension(_documentPath));
+            long position = _fileStream.Position;
+            try
+            {
+                _fileStream.Position = 0;
+                using (FileStream tempFile = File.Create(tempPath))
+                    _fileStream.CopyTo(tempFile);
+                return OfficeHelper.GetCustomProperty(tempPath, propertyName);
+            }
+            finally
+            {
+                _fileStream.Position = position;
+                if (File.Exists(tempPath))
+                    File.Delete(tempPath);
+            }
         }
 
         /// <summary>
