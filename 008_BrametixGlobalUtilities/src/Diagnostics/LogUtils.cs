@@ -300,15 +300,15 @@ namespace Brametix.Global.Utilities.Diagnostics
                 // entry written below needs a path to point to.
                 if ((destinations & LogDestinations.File) > 0 || (destinations & LogDestinations.FileWithLink) > 0)
                 {
-                    EnsureLogDirectory();
                     logFilePath = GetLogFileName(type);
                     try
                     {
+                        EnsureLogDirectory();
                         // Each call writes the whole message to a new file named by timestamp and
                         // severity, so files hold one message each rather than a growing log. Two
                         // calls in the same millisecond with the same type share a name, and the
-                        // later write replaces the earlier file.
-                        File.WriteAllText(logFilePath, fullMessage);
+                        // later message is appended to the earlier file.
+                        File.AppendAllText(logFilePath, File.Exists(logFilePath) ? Environment.NewLine + fullMessage : fullMessage);
                         // A successful write re-arms the event log report, so the next file
                         // failure after a recovery is reported again.
                         _logFileErrorToEventLog = true;
