@@ -17,8 +17,10 @@ namespace Brametix.Global.Utilities.Enumerations
         public static string GetDescription(Enum value)
         {
             // A value with no named member, such as a flags combination or a number outside the
-            // enum, gives a null field, and the next line then throws.
+            // enum, gives a null field, and then falls back to its string form.
             FieldInfo fi = value.GetType().GetField(value.ToString());
+            if (fi == null)
+                return value.ToString();
 
             var attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
