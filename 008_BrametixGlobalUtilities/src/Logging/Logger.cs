@@ -32,15 +32,8 @@ namespace Brametix.Global.Utilities.Logging
 		/// </summary>
 		static Logger()
 		{
-		    log4net.GlobalContext.Properties["LogDirectory"] = ProductInfo.Current.LogDirectory;
-
-		    FileInfo fileInfo = new FileInfo(System.IO.Path.Combine(ProductInfo.Current.ConfigurationDirectory, @"configuration.config"));
-
-		    XmlConfigurator.Configure(fileInfo);
-
-			// ProductInfo.Current is already used above without a null check, so the fallback
-			// folder under the working directory is only reached if Current changes between these
-			// reads.
+			// ProductInfo.Current is read once; when it is not available the fallback folder
+			// under the working directory is used.
 			ProductInfo productInfo = ProductInfo.Current;
 
 			// determine the log file directory. 
@@ -52,6 +45,15 @@ namespace Brametix.Global.Utilities.Logging
 			else
 			{
 				LogDirectory = Path.Combine(Environment.CurrentDirectory, "Log");
+			}
+
+		    log4net.GlobalContext.Properties["LogDirectory"] = LogDirectory;
+
+			if (productInfo != null)
+			{
+			    FileInfo fileInfo = new FileInfo(System.IO.Path.Combine(productInfo.ConfigurationDirectory, @"configuration.config"));
+
+			    XmlConfigurator.Configure(fileInfo);
 			}
 		}
 		#endregion Static members
