@@ -154,7 +154,7 @@ namespace Brametix.Global.Utilities.Serialization
                 if (!string.IsNullOrEmpty(styleSheetLocation))
                 {
                     // Create the processing instruction.
-                    string data = string.Format("type='text/xsl' href='{0}'", Directory.GetCurrentDirectory() + "\\Stylesheets\\occupancy_main.xsl");
+                    string data = string.Format("type='text/xsl' href='{0}'", styleSheetLocation);
 
                     XmlProcessingInstruction xmlPI = doc.CreateProcessingInstruction("xml-stylesheet", data);
 
