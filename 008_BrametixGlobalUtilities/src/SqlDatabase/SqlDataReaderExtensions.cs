@@ -27,7 +27,9 @@ namespace Brametix.Global.Utilities.SqlDatabase
 
         public static char GetChar(this SqlDataReader reader, int column, char defaultValue)
         {
-            return !reader.IsDBNull(column) ? reader.GetChar(column) : defaultValue;
+            if (reader.IsDBNull(column)) { return defaultValue; }
+            string value = reader.GetString(column);
+            return value.Length > 0 ? value[0] : defaultValue;
         }
 
         public static DateTime GetDateTime(this SqlDataReader reader, int column, DateTime defaultValue)
