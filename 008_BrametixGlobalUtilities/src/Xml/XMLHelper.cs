@@ -243,9 +243,8 @@ namespace Brametix.Global.Utilities.Xml
         {
             var result = new XmlDocument();
             result.XmlResolver = null;
-            // Trim is called on the argument, so null throws instead of giving an empty document;
-            // whitespace only gives an empty document.
-            if (!String.IsNullOrEmpty(sXML.Trim()))
+            // Null, empty or whitespace only gives an empty document.
+            if (!String.IsNullOrEmpty(sXML) && !String.IsNullOrEmpty(sXML.Trim()))
             {
                 result.LoadXml(sXML);
             }
@@ -259,7 +258,7 @@ namespace Brametix.Global.Utilities.Xml
         public static System.Xml.Linq.XDocument CreateXDocument(string sXML)
         {
             var result = new System.Xml.Linq.XDocument();
-            // Like CreateXmlDocument, null throws and whitespace only gives an empty document.
+            // Unlike CreateXmlDocument, null throws; whitespace only gives an empty document.
             if (!String.IsNullOrEmpty(sXML.Trim()))
             {
                 result = System.Xml.Linq.XDocument.Parse(sXML);
