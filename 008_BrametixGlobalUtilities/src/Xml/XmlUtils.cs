@@ -137,10 +137,9 @@ namespace Brametix.Global.Utilities.Xml
             // We could attach more functions in here.
             if (_functionName.Equals("equals", StringComparison.Ordinal))
             {
-                // The third argument is cast directly to StringComparison, so 0 means ordinal with
-                // case (Ordinal), 5 means OrdinalIgnoreCase, and a non-zero value does not always
-                // ignore case.
-                bool retVal = args[0].ToString().Equals(args[1].ToString(), (StringComparison)Convert.ToInt32(args[2]));
+                // The third argument selects the comparison: 0 compares with case (CurrentCulture),
+                // any non-zero value ignores case (CurrentCultureIgnoreCase).
+                bool retVal = args[0].ToString().Equals(args[1].ToString(), Convert.ToInt32(args[2]) == 0 ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase);
                 return retVal;
             }
 
