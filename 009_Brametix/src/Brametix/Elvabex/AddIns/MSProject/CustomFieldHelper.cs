@@ -670,8 +670,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
         }
 
         /// <summary>
-        /// The entity type is the sixth pipe-separated field. Returns NonDeterminable only when the
-        /// record is empty. A record with fewer than six fields throws IndexOutOfRangeException,
+        /// The entity type is the sixth pipe-separated field. Returns NonDeterminable when the
+        /// record is empty or has fewer than six fields,
         /// and a non-numeric, unknown-name value throws from Enum.Parse.
         /// </summary>
         internal static WelvatorEntityType GetEntityTypeFromMiscData(MSProjectSession session, Task task)
@@ -684,7 +684,10 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 string[] miscData = miscDataRaw.Split("|".ToCharArray());
 
                 taskType = WelvatorEntityType.NonDeterminable;
-                taskType = (WelvatorEntityType)Enum.Parse(typeof(WelvatorEntityType), miscData[5].ToString());
+                if (miscData.Length >= 6)
+                {
+                    taskType = (WelvatorEntityType)Enum.Parse(typeof(WelvatorEntityType), miscData[5].ToString());
+                }
             }
 
             return taskType;
