@@ -196,6 +196,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
 
 			string deliverableUsi = deliverable.SystemName;
 			lineNumber = GetItemLineNumber(item, deliverableUsi, false, welvatorData, taskList);
+			if (lineNumber == 0)
+				return;
 			indentLevel = GetItemIndent(deliverableUsi, false, welvatorData, taskList);
 
 			Task addedTask = taskList.Add(deliverable.Name, lineNumber);
@@ -349,6 +351,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
 			string activityUsi = activity.SystemName;
 
 			lineNumber = GetItemLineNumber(item, activityUsi, false, welvatorData, taskList);
+			if (lineNumber == 0)
+				return;
 			indentLevel = GetItemIndent(activity.SystemName, false, welvatorData, taskList);
 
 			Task addedTask = taskList.Add(activity.Name, lineNumber);
@@ -417,7 +421,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
 					return 0;
 			}
 			else if (RefreshHelper.GetEntityType(usi, welvatorData, CurrentSession) == WelvatorEntityType.Activity)
-				return parent.OutlineLevel;
+				return parent != null ? parent.OutlineLevel : 0;
 			else
 			{
 				// Gates and any other type take the level of their parent, or 0 when none is
