@@ -39,7 +39,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
 
         /// <summary>
         /// Set by BeforeTaskNewEvent and read in BeforeTaskChangeEvent. It is null until the first
-        /// new-task event, so the Count check there needs that event to have fired first.
+        /// new-task event, and the check there skips the sweep while it is null.
         /// </summary>
         private List<Int32> _newRowIDs;
 
@@ -701,6 +701,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
             // Temporarily remove event handler for cell change events, will reinsert it after all needed cutom fields are updated
             ((_EProjectApp2_Event)(this.Application))
                 .ProjectBeforeTaskChange -= this._event_ChangeTaskEvent;
+            try
+            {
             // Status and owner rules apply only when the plan is bound to a server project,
             // meaning ELVABEX_SYS_ProjectID is positive.
             if (_session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID") > 0)
@@ -1033,7 +1035,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     // Each recorded row whose USI duplicates an existing one gets a new USI, so
                     // two rows never share an identifier. The list is then cleared so the sweep
                     // runs once.
-                    if (_newRowIDs.Count > 0 && row == 0)
+                    if (_newRowIDs != null && _newRowIDs.Count > 0 && row == 0)
                     {
                         Dictionary<string, Int32> nonWelvatorUsis = CustomFieldHelper.GetNonWelvatorTasksUsi(_session);
                         foreach (int r in _newRowIDs)
@@ -1057,9 +1059,13 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     }
                 }
             }
+            }
+            finally
+            {
             // Reinsert event handler for cell changes after all needed custom fields are updated
             ((_EProjectApp2_Event)(this.Application))
                 .ProjectBeforeTaskChange += this._event_ChangeTaskEvent;
+            }
         }
 
         /// <summary>
@@ -1463,6 +1469,12 @@ namespace Brametix.Elvabex.AddIns.MSProject
             }
             catch (Exception ex)
             {
+                // Keep exactly one cell-change handler attached after a failed refresh
+                ((_EProjectApp2_Event)(this.Application))
+                    .ProjectBeforeTaskChange -= this._event_ChangeTaskEvent;
+                ((_EProjectApp2_Event)(this.Application))
+                    .ProjectBeforeTaskChange += this._event_ChangeTaskEvent;
+
                 string caption = Properties.Resources.ErrorCaption;
                 caption = string.Format(caption, _session.EntityNames.Values["Welvator"]);
 
