@@ -328,13 +328,14 @@ namespace Brametix.Elvabex.AddIns.MSProject
 					// present for the whole loop.
 					targetTaskID = RetrieveTaskFromProject(usi).ID;
 
-					if (loopTask.ID > targetTaskID)
+					if (loopTask != null && loopTask.ID > targetTaskID)
 					{
 						// check to see if we've gotten to the last task in the subtree
 						// ReSharper disable PossiblyUnassignedProperty
 						if (loopTask == lastChildTask)
 						{
-							// yes we have, exit the build delete tree
+							// yes we have, add it and exit the build delete tree
+							returnList.Add(loopTask);
 							break;
 						}
 						// ReSharper restore PossiblyUnassignedProperty
@@ -353,7 +354,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
 				// cycle through tasks in the project these are all the tasks to delete; build the delete queue
 				foreach (Task loopTask in this.CurrentSession.CurrentProject.Tasks)
 				{
-					// Null rows are skipped here, unlike in the stage branch above.
+					// Null rows are skipped here, as in the stage branch above.
 					if (loopTask != null && loopTask.ID > targetTaskID)
 					{
 						returnList.Add(loopTask);
@@ -364,8 +365,6 @@ namespace Brametix.Elvabex.AddIns.MSProject
 						{
 							break;
 						}
-
-						returnList.Add(loopTask);
 					}
 				}
 			}
