@@ -401,9 +401,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
         }
 
         /// <summary>
-        /// Returns the first gate's SystemName as soon as any stage has a different PhaseID, even
-        /// if a later stage matches it. Returns empty when there are no gates, no stages, or every
-        /// stage shares that gate's PhaseID.
+        /// Returns the first gate's SystemName when no stage shares its PhaseID. Returns empty when
+        /// there are no gates or some stage shares that gate's PhaseID.
         /// </summary>
         internal static string GetGateFirstGateUsi(ProjectTaskData welvatorData)
         {
@@ -416,11 +415,12 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     foreach (string usiStage in welvatorData.Stages.Keys)
                     {
                         StageTaskData stage = welvatorData.Stages[usiStage];
-                        if (iGate == 0 && gate.PhaseID != stage.PhaseID)
+                        if (iGate == 0 && gate.PhaseID == stage.PhaseID)
                         {
-                            return gate.SystemName;
+                            return string.Empty;
                         }
                     }
+                    return gate.SystemName;
                 }
                 iGate++;
             }
