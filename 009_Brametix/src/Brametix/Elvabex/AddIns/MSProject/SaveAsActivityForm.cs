@@ -210,6 +210,11 @@ namespace Brametix.Elvabex.AddIns.MSProject
         {
             // Guard against saving to the wrong Project.  This can happen if the user loads an Activity, then changes the
             // custom properties to point to another Project or server and clicks 'Save' or 'Save and Send' afterwards.
+            if (this._activityData == null)
+            {
+                return;
+            }
+
             if (this._activityData.ProjectID != CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID"))
             {
                 // Environment.NewLine is passed as a format argument so the resource text can
