@@ -78,9 +78,14 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 try
                 {
                     Uri url = new Uri(val);
+                    bool listed = ServerUrlComboBox.Items.Contains(url.ToString());
                     ServerUrlComboBox.Text = url.ToString();
                     _mru.Add(url);
                     _mru.Save();
+                    if (!listed)
+                    {
+                        GoButton_Click(this, e);
+                    }
                 }
                 catch (UriFormatException)
                 {
@@ -91,10 +96,9 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     MessageBox.Show(ex.Message);
                 }
             }
-            else
+            else if (CustomPropertyHelper.GetStringCustomProperty("ELVABEX_SYS_SERVER").Length > 0)
             {
-                // An empty stored server still shows the invalid URL message, with an empty value
-                // in it.
+                // A stored server of blanks shows the invalid URL message.
                 MessageBox.Show(string.Format(Props.Resources.InvalidURL, val));
             }
         }
