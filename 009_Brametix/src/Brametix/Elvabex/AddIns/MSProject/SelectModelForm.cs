@@ -112,6 +112,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
 
             // Buttons, status and cursor are restored whether the search succeeded or not.
             EnableButtons(true);
+            OKButton.Enabled = (SelectModelListBox.Visible ? SelectModelListBox.SelectedItem : UnfilteredModelListBox.SelectedItem) != null;
             ToolStripStatusLabel.Text = Res.StatusBarReady;
             this.Cursor = Cursors.Default;
             Refresh();
@@ -180,7 +181,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
 
             // Existing tasks are removed only after the user confirms. Cancel sets proceed to
             // false and leaves the plan untouched.
-            if (_session.CurrentProject.Tasks.Count > 0)
+            if (_session.CurrentProject.Tasks.Count > 0 && (SelectModelListBox.Visible ? SelectModelListBox.SelectedItem : UnfilteredModelListBox.SelectedItem) != null)
             {
                 var caption = string.Format(Brametix.Elvabex.AddIns.MSProject.Properties.Resources.ErrorCaption, _session.EntityNames.Values["Welvator"]);
                 var message = string.Format(Brametix.Elvabex.AddIns.MSProject.Properties.Resources.ModelAlreadyExistsMessage, Environment.NewLine);
@@ -478,6 +479,10 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 {
                     OKButton.Enabled = true;
                 }
+                else
+                {
+                    OKButton.Enabled = false;
+                }
             }
             else
             {
@@ -486,6 +491,10 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 if (SelectModelListBox.SelectedItem != null)
                 {
                     OKButton.Enabled = true;
+                }
+                else
+                {
+                    OKButton.Enabled = false;
                 }
             }
         }
