@@ -292,7 +292,7 @@ namespace Brametix.Shared.AddIns
             try
             {
                 XElement v = GetValueXml(name);
-                return (T)Convert.ChangeType(v.Value, typeof(T));
+                return (T)Convert.ChangeType(v.Value, typeof(T), CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -318,7 +318,7 @@ namespace Brametix.Shared.AddIns
                     Range range = sheet.get_Range(ValueListRangeNamePrefix + name);
                     foreach (Range r in range.Cells)
                     {
-                        values.Add((string)r.Value2);
+                        values.Add(r.Value2 == null ? null : Convert.ToString(r.Value2, CultureInfo.InvariantCulture));
                     }
                 }
                 catch
@@ -533,14 +533,23 @@ namespace Brametix.Shared.AddIns
                 {
                     // Adding a sheet activates it, so the previous active sheet is remembered and
                     // activated again afterwards.
-                    Worksheet fromSheet = (Worksheet)(Application.ActiveSheet ?? Application.Worksheets[1]);
+                    object activeSheet = Application.ActiveSheet;
+                    Worksheet fromSheet = activeSheet as Worksheet ?? (activeSheet == null ? (Worksheet)Application.Worksheets[1] : null);
+                    Chart fromChart = activeSheet as Chart;
 
                     hiddenSheet = (Worksheet)Application.Worksheets.Add(Type.Missing, Type.Missing, 1, XlSheetType.xlWorksheet);
                     hiddenSheet.Name = HiddenSheetName;
                     // Very hidden sheets do not appear in the Unhide dialog.
                     hiddenSheet.Visible = XlSheetVisibility.xlSheetVeryHidden;
 
-                    fromSheet.Activate();
+                    if (fromSheet != null)
+                    {
+                        fromSheet.Activate();
+                    }
+                    else if (fromChart != null)
+                    {
+                        fromChart.Activate();
+                    }
                 }
             }
 

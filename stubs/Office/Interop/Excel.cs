@@ -87,6 +87,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Chart
     {
+        void Activate();
     }
 
     public interface Names : IEnumerable
