@@ -61,6 +61,13 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 			this.TeamMembers = new List<TeamMember>();
 		    this.Metrics = new List<ProjectMetric>();
 		}
+
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			_nonWelvatorTasks = new List<NonWelvatorTask>();
+			_phases = new List<Phase>();
+		}
 		#endregion
 
 		#region Properties
