@@ -711,7 +711,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			ComAwareEventInfo eventInfo = new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeTaskChange");
 			eventInfo.RemoveEventHandler(Application, _event_ChangeTaskEvent);
 
-
+			try
+			{
 			// Status and owner rules apply only when the plan is linked to a server project.
 			if (_session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID") > 0)
 			{
@@ -1051,10 +1052,13 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 					_newRowIDs.Clear();
 				}
 			}
-
+			}
+			finally
+			{
 			// Reattach Event
 			eventInfo = new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeTaskChange");
 			eventInfo.AddEventHandler(Application, _event_ChangeTaskEvent);
+			}
 		}
 
 		/// <summary>
@@ -1428,6 +1432,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			}
 			catch (Exception ex)
 			{
+				// Keep exactly one cell-change handler attached after a failed refresh
+				ComAwareEventInfo eventInfo = new ComAwareEventInfo(typeof(_EProjectApp2_Event), "ProjectBeforeTaskChange");
+				eventInfo.RemoveEventHandler(Application, _event_ChangeTaskEvent);
+				eventInfo.AddEventHandler(Application, _event_ChangeTaskEvent);
+
 				string caption = Resources.ErrorCaption;
 				caption = string.Format(caption, _session.EntityNames.Values["Welvator"]);
 				DialogResult diagResult = MessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
