@@ -108,9 +108,14 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				try
 				{
 					Uri TempUrl = new Uri(url);
+					bool listed = this.ServerUrlComboBox.Items.Contains(TempUrl.ToString());
 					this.ServerUrlComboBox.Text = TempUrl.ToString();
 					_mru.Add(TempUrl);
 					_mru.Save();
+					if (!listed)
+					{
+						GoButton_Click(this, e);
+					}
 				}
 				catch (UriFormatException)
 				{
