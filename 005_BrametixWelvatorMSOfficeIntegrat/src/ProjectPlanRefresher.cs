@@ -218,10 +218,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 {
                     startingTaskID = this.RetrieveTaskFromProject(usi).ID;
 
-                    if(pjTask.ID > startingTaskID)
+                    if(pjTask != null && pjTask.ID > startingTaskID)
                     {
                         if (pjTask == taskChild)
                         {
+                            deleteTasks.Add(pjTask);
                             break;
                         }
                         deleteTasks.Add(pjTask);
@@ -243,8 +244,6 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                         {
                             break;
                         }
-
-                        deleteTasks.Add(pjTask);
                     }
                 }    
             }
