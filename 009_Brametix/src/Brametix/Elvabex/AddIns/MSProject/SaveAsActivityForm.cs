@@ -231,6 +231,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
             try
             {
                 bool allowSave = true;
+                int statusCode = _taskStatusCode;
                 this.EnableButtons(false);
                 this.toolStripStatusLabel.Text = Properties.Resources.StatusBarContactingServer;
                 this.Cursor = Cursors.WaitCursor;
@@ -243,7 +244,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     // Only a checked box forces code 1. Otherwise the code keeps what
                     // GetThisProjectTaskStatus read, or 0 when no task matched or that method was
                     // not called.
-                    this._taskStatusCode = 1;
+                    statusCode = 1;
 
                     //// If the Mark As Complete checkbox is disabled, that means the Task Status was already complete.
                     //// So in this case prompt the user to indicate that publishing a deliverable will overwrite an already complete
@@ -267,7 +268,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 {
                     // Comments and notes are trimmed before saving, but the author text is passed
                     // as typed.
-                    int newActivityVersionID = this._presenter.Save(this.AuthorTextBox.Text, this.CommentsTextBox.Text.Trim(), this.PublishCheckBox.Checked, _taskStatusCode, this.NotesTextBox.Text.Trim());
+                    int newActivityVersionID = this._presenter.Save(this.AuthorTextBox.Text, this.CommentsTextBox.Text.Trim(), this.PublishCheckBox.Checked, statusCode, this.NotesTextBox.Text.Trim());
                     this.EnableButtons(true);
                     // A positive version ID means the save succeeded. Any other value is treated
                     // as a failure.

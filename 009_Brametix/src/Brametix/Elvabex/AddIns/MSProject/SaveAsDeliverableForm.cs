@@ -183,6 +183,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
             try
             {
                 bool proceed = true;
+                int statusCode = _taskStatusCode;
 
                 // Disable the buttons and contact the server.
                 EnableButtons(false);
@@ -196,7 +197,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 {
                     // Completion overrides the status code read from the task. Otherwise the code
                     // sent is the one read at load, or 0 if no matching task was found.
-                    _taskStatusCode = (int)WelvatorEntityStatus.Complete;
+                    statusCode = (int)WelvatorEntityStatus.Complete;
 
                     // A checked box that is also disabled comes from the load step that found the
                     // deliverable already complete, so this asks before uploading over it.
@@ -221,7 +222,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     // Send the text values to the Presenter.
                     bool cancelled = false;
                     // Author is sent untrimmed. Comments and notes are trimmed.
-                    int versionID = _presenter.Save(AuthorTextBox.Text, CommentsTextBox.Text.Trim(), PublishCheckBox.Checked, _taskStatusCode, NotesTextBox.Text.Trim(), out cancelled);
+                    int versionID = _presenter.Save(AuthorTextBox.Text, CommentsTextBox.Text.Trim(), PublishCheckBox.Checked, statusCode, NotesTextBox.Text.Trim(), out cancelled);
 
                     // Buttons are re-enabled on both outcomes, including just before the form
                     // closes on success.
