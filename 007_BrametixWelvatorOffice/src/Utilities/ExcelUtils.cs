@@ -876,6 +876,7 @@ namespace Brametix.Welvator.Office.Utilities
 
                 _workbook.Settings.ReCalculateOnOpen = true;
                 _workbook.Save(filePath, oSaveOpts);
+                _documentPath = filePath;
 
                 AsposePIInject();
             }

@@ -193,9 +193,10 @@ namespace Brametix.Welvator.Office.Utilities
         {
             if (_document != null)
             {
-                // Saving with a ".pdf" extension writes a PDF, but the in-memory document and the
-                // stored path stay the same, so a later Save still writes to the original file.
+                // Saving with a ".pdf" extension writes a PDF. The stored path becomes filePath,
+                // so AsposePIInject injects into the new copy.
                 _document.Save(filePath, GetSaveFormatFromFile(filePath));
+                _documentPath = filePath;
                 AsposePIInject();
             }
         }
