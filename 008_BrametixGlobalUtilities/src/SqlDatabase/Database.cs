@@ -631,7 +631,7 @@ namespace Brametix.Global.Utilities.SqlDatabase
             }
             public static char GetChar(SqlDataReader reader, int column, char defaultValue)
             {
-                return reader.IsDBNull(column) ? defaultValue : reader.GetChar(column);
+                return SqlDataReaderExtensions.GetChar(reader, column, defaultValue);
             }
             public static DateTime GetDateTime(SqlDataReader reader, int column)
             {
