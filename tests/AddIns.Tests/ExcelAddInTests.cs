@@ -44,6 +44,23 @@ namespace AddIns.Tests
         }
 
         [Fact]
+        public void ANumberReadsBackUnderADecimalCommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                _addIn.SetValue("Rate", 0.5);
+
+                Assert.Equal(0.5, _addIn.GetValue<double>("Rate"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void AMissingValueGivesTheDefault()
         {
             _addIn.SetValue("Other", "x");

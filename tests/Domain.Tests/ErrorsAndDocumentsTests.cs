@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
 
@@ -5,9 +6,12 @@ using Brametix.Global.Models.Domain.Entities.Users;
 using Brametix.Global.Models.Domain.Entities.Xml;
 using Brametix.Global.Models.Domain.Exceptions;
 using Brametix.Global.Models.Domain.Interfaces.Resources;
+using Brametix.Welvator.Models.Domain.Entities.Configuration;
 using Brametix.Welvator.Models.Domain.Entities.External;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
 using Brametix.Welvator.Models.Domain.Entities.Metrics;
+using Brametix.Welvator.Models.Domain.Entities.Planning;
+using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Exceptions;
 using Brametix.Welvator.Models.Domain.External;
 using Xunit;
@@ -70,6 +74,19 @@ namespace Domain.Tests
         }
 
         [Fact]
+        public void PipeJoinedListsKeepEverySeparator()
+        {
+            Assert.Equal("5|2|5", new UserAdminUser { APORoleIds = new List<int> { 5, 2, 5 } }.APERoleIDPipeDelimited);
+            Assert.Equal("A|B|A", new ListValueUpdate { ListValues = new List<string> { "A", "B", "A" } }.DelimitedListValues);
+        }
+
+        [Fact]
+        public void NewLinkTypeFailsOnItsSystemName()
+        {
+            Assert.Equal(512, new LinkType().ValidateLink());
+        }
+
+        [Fact]
         public void UserSettingsReadAndWriteTheUserDataFile()
         {
             string file = Path.Combine(Path.GetDirectoryName(typeof(UserSettings).Assembly.Location), "WelvatorUserData.xml");
@@ -84,6 +101,7 @@ namespace Domain.Tests
             settings.SetVariable("unknown", "d");
             settings.Save();
             settings.SetUtilityUser("reader", "svc");
+            settings.SetUtilityUser("writer", "svc");
 
             var reread = new UserSettings();
             Assert.Equal("c", reread.GetVariable("server"));

@@ -64,6 +64,9 @@ namespace Domain.Tests
         [Theory]
         [InlineData("Projects p")]
         [InlineData("RVP_Projects p JOIN sysobjects o on o.id = p.id")]
+        [InlineData("RV_Projects p CROSS APPLY Users u")]
+        [InlineData("RVP_Projects p JOIN RV_Users u on u.id = p.owner, Users")]
+        [InlineData("RVP_Projects p JOIN RV_Users u on u.id in (select id from Users)")]
         public void FromRejectsViewsWithoutReportingPrefix(string clause)
         {
             Assert.Throws<LocalizableException>(() => new FromExpression { ValueIn = clause }.ValueOut());

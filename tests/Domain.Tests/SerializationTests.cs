@@ -4,7 +4,12 @@ using System.Runtime.Serialization;
 
 using Brametix.Elvabex.Contracts;
 using Brametix.Global.Utilities.IDs;
+using Brametix.Welvator.Models.Domain.Entities.Base;
+using Brametix.Welvator.Models.Domain.Entities.ExtendedFields;
 using Brametix.Welvator.Models.Domain.Entities.Legacy;
+using Brametix.Welvator.Models.Domain.Entities.ProcessModels;
+using Assignment = Brametix.Welvator.Models.Domain.Entities.Projects.Assignment;
+using Project = Brametix.Welvator.Models.Domain.Entities.Legacy.Project;
 using Xunit;
 
 namespace Domain.Tests
@@ -56,6 +61,21 @@ namespace Domain.Tests
             Assert.Equal("Design", copy.Deliverables["D1"].Name);
             Assert.Equal(2, copy.Deliverables["D1"].StatusCode);
             Assert.Empty(copy.Gates);
+        }
+
+        [Fact]
+        public void EntitiesWithTypedValuesAndHiddenCollectionsRoundTrip()
+        {
+            Assert.Equal(1.5m, RoundTrip(new ExtendedField { DataTypeID = 2, NumberValue = 1.5m }).NumberValue);
+            Assert.Equal(DataType.Number, RoundTrip(new NumberMetricValue(new ElvabexID(5), "Cost", 1.5)).Type);
+            var assignment = new Assignment { Type = Assignment.AssignmentType.Activity, Deadline = new System.DateTime(2026, 1, 10), FinishDate = new System.DateTime(2026, 1, 12) };
+            Assert.True(RoundTrip(assignment).DueDatePrecedesFinishDate);
+
+            var deliverable = RoundTrip(new PMDeliverable("PMDeliverable1", "Design"));
+            deliverable.AddActivity(new PMActivity("PMActivity1", "Draft"));
+            Assert.Single(deliverable.Activities);
+            Assert.Empty(RoundTrip(new ProcessModel(new ElvabexID(1), "Model")).Phases);
+            Assert.Empty(RoundTrip(new Project()).Phases);
         }
     }
 }

@@ -121,6 +121,18 @@ namespace MSProject.Tests
         }
 
         [Fact]
+        public void ARowWithShortMiscDataIsNoServerEntity()
+        {
+            Settings.Default.StatusCodes = Settings.Default.EntityNames = string.Empty;
+            MSProjectSession session = NewSession();
+            AddTask(session, "Local", "GUID-1", 1, CustomFieldHelper.BuildDefaultNonWelvatorTaskMiscData());
+            Task odd = AddTask(session, "Odd", "GUID-2", 1, "1|0|1");
+
+            Assert.Equal(WelvatorEntityType.NonDeterminable, CustomFieldHelper.GetEntityTypeFromMiscData(session, odd));
+            Assert.Equal(new[] { "GUID-1" }, CustomFieldHelper.GetNonWelvatorTasksUsi(session).Keys);
+        }
+
+        [Fact]
         public void ConvertToDataContractFilesServerTasksByTypeAndRefusesSummaryDeliverables()
         {
             Settings.Default.StatusCodes = Settings.Default.EntityNames = string.Empty;
@@ -178,6 +190,26 @@ namespace MSProject.Tests
             // The activity's owner is not on the team: no owner, and the user ID becomes -1.
             Assert.Equal(string.Empty, CustomFieldHelper.GetTaskOwner(session, rows[3]));
             Assert.Equal(-1, CustomFieldHelper.GetUserIDFromMiscData(session, rows[3]));
+        }
+
+        [Fact]
+        public void InjectionQueueSkipsAnActivityWhoseDeliverableIsNotInThePlan()
+        {
+            Settings.Default.StatusCodes = Settings.Default.EntityNames = string.Empty;
+            MSProjectSession session = NewSession();
+            AddTask(session, "Stage", "PMStage1", 1, CustomFieldHelper.BuildStageMiscData());
+            AddTask(session, "Gate", "PMGate1", 1, CustomFieldHelper.BuildGateMiscData());
+
+            ProjectTaskData data = new ProjectTaskData();
+            data.Stages.Add("PMStage1", new StageTaskData { SystemName = "PMStage1", PhaseID = 10 });
+            ActivityTaskData activity = new ActivityTaskData { ID = 30, ParentID = 20, SystemName = "PMActivity1", Name = "Draft", StatusNotes = string.Empty, StatusName = "Not Started" };
+            data.Activities.Add(activity.SystemName, activity);
+
+            InjectionQueue queue = new InjectionQueue(session, new Dictionary<int, UserData>());
+            queue.TaskQueue.Add(new InjectionItem { ItemType = WelvatorEntityType.Activity, DataItem = activity });
+            queue.Process(data, _plan.Tasks);
+
+            Assert.Equal(new[] { "PMStage1", "PMGate1" }, _plan.Tasks.Cast<Task>().Select(t => CustomFieldHelper.GetTaskUsi(session, t)));
         }
 
         [Fact]

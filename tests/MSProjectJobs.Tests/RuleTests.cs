@@ -113,6 +113,58 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
+		public void StatusGuard_StaysOnAfterAFailedRefreshOnOpen()
+		{
+			using (Desk desk = new Desk())
+			{
+				desk.Run(desk.LinkedPlan(200, 0, "INITIALDOWNLOAD", server: "http://127.0.0.1:" + Server.FreePort() + "/"), d =>
+				{
+					PlanTask gate = JobTests.Task(d, "PMGate11");
+					string before = gate.GetField(PjField.pjTaskText28);
+					d.Form.EditCell(d.Form.RowOf(gate), PjField.pjTaskText28, "Completed");
+					Assert.Equal(before, gate.GetField(PjField.pjTaskText28));
+				},
+				Step.Message("Connection refused"),
+				Step.Message("Not all of the"));
+			}
+		}
+
+		[Fact]
+		public void Refresh_KeepsTheFixedStatusesTheServerLeavesOut()
+		{
+			using (Desk desk = new Desk())
+			{
+				desk.Service.Data.StatusCodes.RemoveAll(s => s.statusCode == 4);
+				desk.Run(desk.LinkedPlan(200, 0), d =>
+				{
+					d.Click("ToolsRefreshDataFromServer");
+					Assert.Contains("In Trouble", d.Plan.ValueLists[PjCustomField.pjCustomTaskText28]);
+				});
+			}
+		}
+
+		[Fact]
+		public void InsertModel_SearchesTheWholeTextAndNeedsAChosenModel()
+		{
+			using (Desk desk = new Desk())
+			{
+				desk.Service.Data.ProcessModels.Add(new Brametix.Elvabex.Contracts.ProcessModelData { ID = 20, IsActive = true, Name = "R&D Model", SystemName = "PMModel20" });
+				desk.Run(desk.LinkedPlan(200, 0), d => d.Click("InsertWelvatorModel"),
+				Step.Dialog("SelectModelForm", f =>
+				{
+					Step.Control<ComboBox>(f, "ServerUrlComboBox").Text = desk.Server.Url;
+					Step.Control<TextBox>(f, "SearchTextBox").Text = "R&D";
+					Step.Click(f, "GoButton");
+					ListBox models = Step.Control<ListBox>(f, "SelectModelListBox");
+					Assert.Equal(new[] { "R&D Model" }, models.Items.Cast<dynamic>().Select(m => (string)m.Name));
+					// Mono selects no item when the list is first bound: OK is on only with a model chosen.
+					Assert.Equal(models.SelectedItem != null, Step.Control<Button>(f, "OKButton").Enabled);
+					Step.Click(f, "CancelXButton");
+				}));
+			}
+		}
+
+		[Fact]
 		public void SignIn_CancelledPromptAndServerDown()
 		{
 			using (Desk desk = new Desk(basicAuth: true))

@@ -31,6 +31,21 @@ namespace Office.Tests
         }
 
         [Fact]
+        public void APropertySetThroughAStreamReadsBackFromIt()
+        {
+            byte[] plan = File.ReadAllBytes(Files.Mpp());
+            using (MemoryStream stream = new MemoryStream())
+            {
+                stream.Write(plan, 0, plan.Length);
+                OfficeUtils utils = new OfficeUtils(Files.Path("plan.mpp"), stream);
+
+                utils.SetCustomProperty("Owner", "Ada");
+
+                Assert.Equal("Ada", utils.GetCustomProperty("Owner"));
+            }
+        }
+
+        [Fact]
         public void RestampingKeepsTheSavedChoiceAndAPlanFromATemplateRefreshesOnFirstDownload()
         {
             string mpp = Files.Mpp();

@@ -53,5 +53,15 @@ namespace Utilities.Tests
             Assert.Equal("<r x=\"1\">\r\n  <c />\r\n</r>".Replace("\r\n", System.Environment.NewLine), stripped.ToString());
             Assert.Equal("concat(\"a'b\",'\"',\"c\")", XmlUtils.EncaseXpathString("a'b\"c"));
         }
+
+        [Fact]
+        public void XPathEqualsIgnoresCaseForAnyNonZeroFlag()
+        {
+            var equals = new XPathStringExtensionFunction("equals", 3, 3, null, System.Xml.XPath.XPathResultType.Boolean);
+
+            Assert.True((bool)equals.Invoke(null, new object[] { "Abc", "abc", 2.0 }, null));
+            Assert.True((bool)equals.Invoke(null, new object[] { "Abc", "abc", 9.0 }, null));
+            Assert.False((bool)equals.Invoke(null, new object[] { "Abc", "abc", 0.0 }, null));
+        }
     }
 }
