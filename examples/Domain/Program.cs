@@ -39,7 +39,7 @@ namespace Domain.Example
     {
         public static void Main()
         {
-            // D1: an integration contract through the DataContractSerializer.
+            // An integration contract through the DataContractSerializer.
             var plan = new ProjectTaskData { ID = 7, Name = "Plan" };
             plan.Activities.Add("A1", new ActivityTaskData { ID = 3, Name = "Draft" });
             var serializer = new DataContractSerializer(typeof(ProjectTaskData));
@@ -48,7 +48,7 @@ namespace Domain.Example
             stream.Position = 0;
             Console.WriteLine("contract: " + ((ProjectTaskData)serializer.ReadObject(stream)).Activities["A1"].Name);
 
-            // D2: the signed-in user 20 owns the activity of an open project led by user 10.
+            // The signed-in user 20 owns the activity of an open project led by user 10.
             Thread.CurrentPrincipal = new GenericPrincipal(new ElvabexIdentity("ann", new ElvabexID(20)), new string[0]);
             var project = new Project { TeamLeaderID = 10 };
             var activity = new ProjectActivity { Owner = new Brametix.Welvator.Models.Domain.Entities.Users.User(new ElvabexID(20)) };
@@ -56,23 +56,23 @@ namespace Domain.Example
             project.ProjectClosed = true;
             Console.WriteLine("after closing: " + ProjectSecurity.ActivityStatusIsEditable(project, new Stage(), activity.Deliverable, activity));
 
-            // D3: query guard and clauses.
+            // Query guard and clauses.
             string query = "select name from RV_Projects where a = 1; drop table x";
             Console.WriteLine("query allowed: " + new QueryParseHelper().CheckProhibitedKeywords(ref query));
             var where = new WhereExpression { ValueIn = "$Metric:p:Cost$ > 10" };
             where.Init(null, "SQL");
             Console.WriteLine("where: " + where.ValueOut());
 
-            // D4: the hooks from App.config.
+            // The hooks from App.config.
             IDocumentEvents events = CustomEvents.Current.Document;
             var document = new EventDocument { Filename = "plan.mpp" };
             Console.WriteLine(CustomEvents.Invoke<CustomEventResponse>(events.BeforeSave, new ElvabexID(7), document, Stream.Null, new ElvabexID(20)).Message);
             CustomEvents.Invoke(events.AfterSave, new ElvabexID(7), document, new ElvabexID(20));
 
-            // D5: no module key exists here; App.config holds the empty GUID.
+            // No module key exists here; App.config holds the empty GUID.
             Console.WriteLine("RP module enabled: " + Modules.IsRPEnabled());
 
-            // D6: a batch save error as the smart document reports it.
+            // A batch save error as the smart document reports it.
             var error = new MatrixBatchError { MatrixName = "Budget", RowID = 2, SystemName = "Cost", BadValue = "x", ErrorCode = 3151 };
             Console.WriteLine("error: " + error.DocumentError.Message);
         }

@@ -13,8 +13,8 @@ using NPOI.XSSF.UserModel;
 namespace OfficeUtilitiesExample
 {
     /// <summary>
-    /// U1: file type checks and custom properties of OOXML and legacy files through OfficeHelper.
-    /// U2: OfficeUtils on a Project file, and on Excel, Word and PowerPoint files, which stop at
+    /// File type checks and custom properties of OOXML and legacy files through OfficeHelper.
+    /// OfficeUtils on a Project file, and on Excel, Word and PowerPoint files, which stop at
     /// the Aspose licence check. The sample files are made in the folder given (or a temp folder).
     /// </summary>
     internal static class Program
@@ -36,7 +36,7 @@ namespace OfficeUtilitiesExample
             CreatePackage(docx, "/word/document.xml", "application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml", "<w:document xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'><w:body><w:p><w:r><w:t>Report</w:t></w:r></w:p></w:body></w:document>");
             CreatePackage(pptx, "/ppt/presentation.xml", "application/vnd.openxmlformats-officedocument.presentationml.presentation.main+xml", "<p:presentation xmlns:p='http://schemas.openxmlformats.org/presentationml/2006/main' />");
 
-            Console.WriteLine("U1: file types (Word, Excel, PowerPoint, Project, Outlook, any MS Office)");
+            Console.WriteLine("File types (Word, Excel, PowerPoint, Project, Outlook, any MS Office)");
             foreach (string name in new[] { "report.docx", "budget.XLSX", "slides.pptx", "plan.mpp", "mail.msg", "old.doc", "old.xls", "old.ppt", "notes.txt" })
             {
                 Console.WriteLine("  {0,-12} {1,-5} {2,-5} {3,-5} {4,-5} {5,-5} {6,-5}", name,
@@ -45,7 +45,7 @@ namespace OfficeUtilitiesExample
                     OfficeHelper.IsValidOutlookFile(name), OfficeHelper.IsValidMSOfficeFile(name));
             }
 
-            Console.WriteLine("U1: custom properties");
+            Console.WriteLine("Custom properties");
             foreach (string path in new[] { docx, xlsx, xls })
             {
                 OfficeHelper.CheckOfficeFileForReadability(path);
@@ -56,7 +56,7 @@ namespace OfficeUtilitiesExample
                     OfficeHelper.GetCustomProperty(path, "Missing") ?? "(null)");
             }
 
-            Console.WriteLine("U2: OfficeUtils on a Project file");
+            Console.WriteLine("OfficeUtils on a Project file");
             OfficeUtils plan = new OfficeUtils(mpp);
             plan.SetCustomPropertiesForOfficeIntegration(7, 42, 0, DocumentType.Deliverable, "http://127.0.0.1:8080/", true);
             foreach (string name in new[] { "Server", "ProjectID", "DeliverableID", "ActivityID", "RelatedFileID", "GateDocumentID", "TemplateLibraryID", "SaveFinishToDeadlineOnSave", "RefreshPlanOnOpen" })
@@ -64,7 +64,7 @@ namespace OfficeUtilitiesExample
                 Console.WriteLine("  ELVABEX_SYS_{0} = {1}", name, plan.GetCustomProperty("ELVABEX_SYS_" + name));
             }
 
-            Console.WriteLine("U2: OfficeUtils on Excel, Word and PowerPoint files (Aspose licence check)");
+            Console.WriteLine("OfficeUtils on Excel, Word and PowerPoint files (Aspose licence check)");
             for (int attempt = 1; attempt <= 2; attempt++)
             {
                 foreach (string path in new[] { xlsx, docx, pptx })

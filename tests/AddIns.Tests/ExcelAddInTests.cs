@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AddIns.Tests
 {
-    // A2: values, value lists, ranges, borders and chart events of ExcelAddIn on the stand-in Excel.
+    // Values, value lists, ranges, borders and chart events of ExcelAddIn on the stand-in Excel.
     public class ExcelAddInTests
     {
         private readonly ExcelApplication _excel = new ExcelApplication("16.0");

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AddIns.Tests
 {
-    // A3: the five most recent server addresses, kept in the user settings.
+    // The five most recent server addresses, kept in the user settings.
     public class MostRecentlyUsedServerUrlsTests : IDisposable
     {
         private readonly string _saved = Settings.Default.MostRecentlyUsedServerUrls;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AddIns.Tests
 {
-    // A1: start-up with the ribbon or the menus and toolbars, chosen by the host version.
+    // Start-up with the ribbon or the menus and toolbars, chosen by the host version.
     public class OfficeAddInTests : IDisposable
     {
         private readonly CommandBarsStandIn _bars = new CommandBarsStandIn("Menu Bar");

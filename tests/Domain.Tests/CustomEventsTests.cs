@@ -34,7 +34,7 @@ namespace Domain.Tests
     }
 
     /// <summary>
-    /// D4: CustomEvents registers the handlers named in the brametixCustomEvents section and
+    /// CustomEvents registers the handlers named in the brametixCustomEvents section and
     /// raises them.
     /// </summary>
     public class CustomEventsTests

@@ -20,7 +20,7 @@ using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 namespace Domain.Tests
 {
     /// <summary>
-    /// D6: batch save errors, localized exceptions, the rowset XML document, the user settings
+    /// Batch save errors, localized exceptions, the rowset XML document, the user settings
     /// file, plus the property copier of the external integration.
     /// </summary>
     public class ErrorsAndDocumentsTests

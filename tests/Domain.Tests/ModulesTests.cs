@@ -6,7 +6,7 @@ using Xunit;
 namespace Domain.Tests
 {
     /// <summary>
-    /// D5: the module keys are a licence check. No key is made here: App.config holds no module
+    /// The module keys are a licence check. No key is made here: App.config holds no module
     /// key, so every module reports disabled, and a setting that is not a GUID (TT's) throws.
     /// </summary>
     public class ModulesTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Domain.Tests
 {
     /// <summary>
-    /// D3: the keyword guard of user queries and the SQL each query clause produces.
+    /// The keyword guard of user queries and the SQL each query clause produces.
     /// </summary>
     public class QueryTests
     {

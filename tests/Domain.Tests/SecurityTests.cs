@@ -15,7 +15,7 @@ using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 namespace Domain.Tests
 {
     /// <summary>
-    /// D2: project, workflow and function rights for the team leader, a team member and an
+    /// Project, workflow and function rights for the team leader, a team member and an
     /// outsider.
     /// </summary>
     public class SecurityTests : IDisposable

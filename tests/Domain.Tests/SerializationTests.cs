@@ -15,7 +15,7 @@ using Xunit;
 namespace Domain.Tests
 {
     /// <summary>
-    /// D1: entities with ElvabexID members and the integration contracts go through the
+    /// Entities with ElvabexID members and the integration contracts go through the
     /// DataContractSerializer and come back equal.
     /// </summary>
     public class SerializationTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MSProjectJobs.Tests
 {
-	/// <summary>The jobs P1-P10, each as a user does it in MS Project with the add-in, against the server.</summary>
+	/// <summary>The jobs, each as a user does it in MS Project with the add-in, against the server.</summary>
 	public class JobTests
 	{
 		/// <summary>Chooses the process model in the model dialog, as a user who types the server's address.</summary>
@@ -37,7 +37,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P1_SaveAsActivityVersion()
+		public void SaveAsActivityVersion()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -67,7 +67,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P2_SaveAsDeliverableVersion()
+		public void SaveAsDeliverableVersion()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -88,7 +88,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P3_ChooseTheSaveTarget()
+		public void ChooseTheSaveTarget()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -114,7 +114,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P4_InsertProcessModel()
+		public void InsertProcessModel()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -141,7 +141,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P5_InsertTeamMembers()
+		public void InsertTeamMembers()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -166,7 +166,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P6_RefreshFromServer()
+		public void RefreshFromServer()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -186,7 +186,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P7_AboutAndHelp()
+		public void AboutAndHelp()
 		{
 			// On a Project 2007 host, through the add-in's menus.
 			using (Desk desk = new Desk(version: "12.0"))
@@ -204,7 +204,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P8_TaskChangeGuard()
+		public void TaskChangeGuard()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -232,7 +232,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P9_WindowActivateAndClose()
+		public void WindowActivateAndClose()
 		{
 			using (Desk desk = new Desk())
 			{
@@ -265,7 +265,7 @@ namespace MSProjectJobs.Tests
 		}
 
 		[Fact]
-		public void P10_ServerLogin()
+		public void ServerLogin()
 		{
 			using (Desk desk = new Desk(basicAuth: true))
 			{

@@ -8,12 +8,12 @@ using Xunit;
 namespace Office.Tests
 {
     /// <summary>
-    /// U1: file type checks and custom properties of OOXML and legacy files.
+    /// File type checks and custom properties of OOXML and legacy files.
     /// </summary>
     public class OfficeHelperTests
     {
         [Fact]
-        public void U1_TellsFileTypesApartAndKeepsCustomPropertiesOfOoxmlAndLegacyFiles()
+        public void TellsFileTypesApartAndKeepsCustomPropertiesOfOoxmlAndLegacyFiles()
         {
             Assert.True(OfficeHelper.IsValidWordFile("a.DOCX ", true, true));
             Assert.False(OfficeHelper.IsValidWordFile("a.doc", false, true));

@@ -8,12 +8,12 @@ using Xunit;
 namespace Office.Tests
 {
     /// <summary>
-    /// U2: OfficeUtils stamps Project files and stops at the Aspose licence check for the rest.
+    /// OfficeUtils stamps Project files and stops at the Aspose licence check for the rest.
     /// </summary>
     public class OfficeUtilsTests
     {
         [Fact]
-        public void U2_ProjectFileGetsTheIntegrationProperties()
+        public void ProjectFileGetsTheIntegrationProperties()
         {
             string mpp = Files.Mpp();
             OfficeUtils utils = new OfficeUtils(mpp);

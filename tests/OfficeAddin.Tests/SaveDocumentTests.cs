@@ -16,7 +16,7 @@ namespace OfficeAddin.Tests
 {
     public class SaveDocumentTests
     {
-        /// <summary>O1: the document's item is loaded, and Save runs the macros, links the file, saves and uploads it as a new version.</summary>
+        /// <summary>The document's item is loaded, and Save runs the macros, links the file, saves and uploads it as a new version.</summary>
         [Theory]
         [InlineData("Plan.docx", 200, true)]
         [InlineData("Schedule.xlsx", 300, false)]
@@ -55,7 +55,7 @@ namespace OfficeAddin.Tests
             }
         }
 
-        /// <summary>O2: Save &amp; Send saves the version, then opens an Outlook mail with the file attached and a link to the item.</summary>
+        /// <summary>Save &amp; Send saves the version, then opens an Outlook mail with the file attached and a link to the item.</summary>
         [Theory]
         [InlineData("Plan.docx", "DD", 200, "DeliverableDocument", "Project Plan")]
         [InlineData("Schedule.xlsx", "AD", 300, "ActivityDocument", "Draft Schedule")]
@@ -87,7 +87,7 @@ namespace OfficeAddin.Tests
             }
         }
 
-        /// <summary>O3: an Outlook mail linked to nothing goes through Save To first; Change… then picks another item, which gets the version.</summary>
+        /// <summary>An Outlook mail linked to nothing goes through Save To first; Change… then picks another item, which gets the version.</summary>
         [Fact]
         public void Change_MailWithoutLink_VersionGoesToItemPickedLast()
         {
