@@ -23,38 +23,38 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         {
             string resourceValue = String.Empty;
             resource.GetType();
-            var FieldType = typeof(PjField);
+            var fieldEnumType = typeof(PjField);
             // For example, a configured name of "Text5" resolves the member "pjResourceText5". The
             // prefix differs for tasks ("pjTask") and custom-field dropdowns ("pjCustomTask").
-            var TermProp = FieldType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserID);
-            resourceValue = resource.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldInfo = fieldEnumType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserID);
+            resourceValue = resource.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return resourceValue;
         }
         internal static String GetResourceLogin(MSProjectSession sessionMap, Resource resource)
         {
             string resourceValue = String.Empty;
             resource.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
-            resourceValue = resource.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
+            resourceValue = resource.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return resourceValue;
         }
         internal static String GetTaskUsi(MSProjectSession sessionMap, Task task)
         {
             string taskValue = String.Empty;
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspUsi);
-            taskValue = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspUsi);
+            taskValue = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return taskValue;
         }
         internal static String GetTaskOwner(MSProjectSession sessionMap, Task task)
         {
             string taskValue = String.Empty;
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
-            taskValue = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
+            taskValue = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return taskValue;
         }
         /// <summary>
@@ -67,86 +67,86 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         {
             string taskValue = String.Empty;
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
-            taskValue = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
+            taskValue = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return taskValue;
         }
         internal static String GetTaskStatusNotes(MSProjectSession sessionMap, Task task)
         {
             string taskValue = String.Empty;
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
-            taskValue = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
+            taskValue = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return taskValue;
         }
         internal static String GetTaskMiscData(MSProjectSession sessionMap, Task task)
         {
             string taskValue = String.Empty;
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspMiscData);
-            taskValue = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspMiscData);
+            taskValue = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             return taskValue;
         }
         internal static void SetResourceLogin(MSProjectSession sessionMap, Resource resource, String value)
         {
             resource.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
-            resource.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
+            resource.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static void SetResourceUserID(MSProjectSession sessionMap, Resource resource, String value)
         {
             resource.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserID);
-            resource.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserID);
+            resource.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static void SetTaskUsi(MSProjectSession sessionMap, Task task, String value)
         {
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspUsi);
-            task.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspUsi);
+            task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static void SetTaskOwner(MSProjectSession sessionMap, Task task, String value)
         {
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
-            task.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
+            task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static void SetTaskStatus(MSProjectSession sessionMap, Task task, String value)
         {
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
-            task.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
+            task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static void SetTaskStatusNotes(MSProjectSession sessionMap, Task task, String value)
         {
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
             // The first write passes the value unchanged. If Project rejects it, the write is
             // retried with CleanString's output. Any exception from that retry reaches the caller.
             try
             {
-                task.SetField((PjField)TermProp.GetValue(FieldType), value);
+                task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
             }
             catch
             {
-                task.SetField((PjField)TermProp.GetValue(FieldType), CleanString(value));
+                task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), CleanString(value));
             }
         }
         internal static void SetTaskMiscData(MSProjectSession sessionMap, Task task, String value)
         {
             task.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspMiscData);
-            task.SetField((PjField)TermProp.GetValue(FieldType), value);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspMiscData);
+            task.SetField((PjField)fieldInfo.GetValue(fieldEnumType), value);
         }
         internal static String CleanString(string input)
         {
@@ -165,55 +165,55 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         internal static PjField BuildWelvatorStatusColumn(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
-            var value = (PjField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatus);
+            var value = (PjField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         internal static PjCustomField BuildWelvatorStatusDropDown(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
-            var FieldType = typeof(PjCustomField);
-            var TermProp = FieldType.GetField("pjCustomTask" + sessionMap.CustomFields.SystemMspStatus);
-            var value = (PjCustomField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjCustomField);
+            var fieldInfo = fieldEnumType.GetField("pjCustomTask" + sessionMap.CustomFields.SystemMspStatus);
+            var value = (PjCustomField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         internal static PjField BuildWelvatorStatusNotesColumn(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
-            var value = (PjField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspStatusNotes);
+            var value = (PjField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         internal static PjField BuildWelvatorOwnerColumn(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
 
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
-            var value = (PjField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + sessionMap.CustomFields.SystemMspOwner);
+            var value = (PjField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         internal static PjCustomField BuildWelvatorOwnerDropDown(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
-            var FieldType = typeof(PjCustomField);
-            var TermProp = FieldType.GetField("pjCustomTask" + sessionMap.CustomFields.SystemMspOwner);
-            var value = (PjCustomField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjCustomField);
+            var fieldInfo = fieldEnumType.GetField("pjCustomTask" + sessionMap.CustomFields.SystemMspOwner);
+            var value = (PjCustomField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         internal static PjField BuildWelvatorLoginColumn(MSProjectSession sessionMap)
         {
             sessionMap.CurrentProject.TaskTables[1].TableFields.GetType();
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
-            var value = (PjField)TermProp.GetValue(FieldType);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjResource" + sessionMap.CustomFields.SystemMspUserLogin);
+            var value = (PjField)fieldInfo.GetValue(fieldEnumType);
             return value;
         }
         /// <summary>
         /// The packed layout has nine '|'-separated fields, in this order: routing, enroute,
-        /// notRequired, userId, statusCode, entityType, hasWorkflow, complete,
+        /// notRequired, userId, statusCode, entityType, hasWorkflow, workflowActive,
         /// requireActivitiesComplete. The GetXFromMiscData readers depend on these positions.
         /// </summary>
         internal static string BuildDeliverableMiscData(DeliverableTaskData deliverable)
@@ -224,7 +224,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             string deliverableenroute = "0";
             string hasworkflow = "0";
             string requireActivitiesComplete = "0";
-            string complete = "0";
+            string workflowActive = "0";
 
             if (deliverable.NotRequiredEnabled)
             {
@@ -238,10 +238,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 hasworkflow = "1";
             }
-            // Status code 7 is the only value that sets the complete flag.
-            if (deliverable.StatusCode == 7)
+            // Only a deliverable routed for stage-gate approval sets the workflow-active flag.
+            if (deliverable.StatusCode == (int)AssignmentStatusCode.RoutedForStageGateApproval)
             {
-                complete = "1";
+                workflowActive = "1";
             }
             if (deliverable.WorkflowRequireActivitiesComplete)
             {
@@ -268,14 +268,12 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			returnString.Append("|");
             returnString.Append(deliverable.StatusCode.ToString());
             returnString.Append("|");
-            // The name round trip produces the enum's integer value, which is the value
-            // GetEntityTypeFromMiscData parses back from index 5.
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.Deliverable));
-            returnString.Append(entityTypeInteger.ToString());
+            // The enum's integer value is what GetEntityTypeFromMiscData parses back from index 5.
+            returnString.Append(((int)WelvatorEntityType.Deliverable).ToString());
             returnString.Append("|");
             returnString.Append(hasworkflow);
             returnString.Append("|");
-            returnString.Append(complete);
+            returnString.Append(workflowActive);
             returnString.Append("|");
             returnString.Append(requireActivitiesComplete);
             return returnString.ToString();
@@ -287,14 +285,14 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         internal static string BuildActivityMiscData(ActivityTaskData activity)
         {
             string hasworkflow = "0";
-            string complete = "0";
+            string workflowActive = "0";
             if (activity.HasWorkflow)
             {
                 hasworkflow = "1";
             }
-            if (activity.StatusCode == 7)
+            if (activity.StatusCode == (int)AssignmentStatusCode.RoutedForStageGateApproval)
             {
-                complete = "1";
+                workflowActive = "1";
             }
             string notRequired = "0";
             if (activity.NotRequired)
@@ -317,12 +315,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			returnString.Append("|");
             returnString.Append(activity.StatusCode.ToString());
             returnString.Append("|");
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.Activity));
-            returnString.Append(entityTypeInteger.ToString());
+            returnString.Append(((int)WelvatorEntityType.Activity).ToString());
             returnString.Append("|");
             returnString.Append(hasworkflow);
             returnString.Append("|");
-            returnString.Append(complete);
+            returnString.Append(workflowActive);
 			return returnString.ToString();
 		}
         /// <summary>
@@ -340,8 +337,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			returnString.Append("0");
 			returnString.Append("|");
 			returnString.Append("0|");
-			int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.DeliverableSummary));
-            returnString.Append(entityTypeInteger.ToString());
+			returnString.Append(((int)WelvatorEntityType.DeliverableSummary).ToString());
             returnString.Append("|0|0");
             return returnString.ToString();
         }
@@ -358,8 +354,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             // type, not from this method.
             returnString.Append(task.StatusCode);
             returnString.Append("|");
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.NonWelvatorTask));
-            returnString.Append(entityTypeInteger.ToString());
+            returnString.Append(((int)WelvatorEntityType.NonWelvatorTask).ToString());
             returnString.Append("|0|0");
             return returnString.ToString();
         }
@@ -376,8 +371,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             returnString.Append("|");
             returnString.Append("0");
             returnString.Append("|0|");
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.NonWelvatorTask));
-            returnString.Append(entityTypeInteger.ToString());
+            returnString.Append(((int)WelvatorEntityType.NonWelvatorTask).ToString());
             returnString.Append("|0|0");
             return returnString.ToString();
         }
@@ -392,8 +386,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             returnString.Append("|");
             returnString.Append("0");
             returnString.Append("|0|");
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.Stage));
-            returnString.Append(entityTypeInteger.ToString());
+            returnString.Append(((int)WelvatorEntityType.Stage).ToString());
             returnString.Append("|0|0");
             return returnString.ToString();
         }
@@ -407,8 +400,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             returnString.Append("|");
             returnString.Append("0");
             returnString.Append("|0|");
-            int entityTypeInteger = (int)Enum.Parse(typeof(WelvatorEntityType), Enum.GetName(typeof(WelvatorEntityType), WelvatorEntityType.Gate));
-            returnString.Append(entityTypeInteger.ToString());
+            returnString.Append(((int)WelvatorEntityType.Gate).ToString());
             returnString.Append("|0|0");
             return returnString.ToString();
         }
@@ -441,94 +433,94 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         }
         internal static bool GetRoutingEnabledFromMiscData(MSProjectSession session, Task task)
         {
-            string routingEnabled = GetTaskMiscData(session, task);
-            bool routExternal = false;
-            if (!(String.IsNullOrEmpty(routingEnabled)))
+            string miscData = GetTaskMiscData(session, task);
+            bool routingEnabled = false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = routingEnabled.Split("|".ToCharArray());
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
                 // Split always returns at least one element, so this check always passes.
-                if (routingMiscData.Length >= 1)
+                if (miscDataParts.Length >= 1)
                 {
-                    if (routingMiscData[0] == "1")
-                        routExternal = true;
+                    if (miscDataParts[0] == "1")
+                        routingEnabled = true;
                 }
             }
-            return routExternal;
+            return routingEnabled;
         }
         internal static bool GetHasWorkflowFromMiscData(MSProjectSession session, Task task)
         {
-            string workflowPresent = GetTaskMiscData(session, task);
-            bool hasWorkflowExternal = false;
-            if (!(String.IsNullOrEmpty(workflowPresent)))
+            string miscData = GetTaskMiscData(session, task);
+            bool hasWorkflow = false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = workflowPresent.Split("|".ToCharArray());
-                if (routingMiscData.Length >= 7)
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
+                if (miscDataParts.Length >= 7)
                 {
-                    if (routingMiscData[6] == "1")
-                        hasWorkflowExternal = true;
+                    if (miscDataParts[6] == "1")
+                        hasWorkflow = true;
                 }
             }
-            return hasWorkflowExternal;
+            return hasWorkflow;
         }
         internal static bool GetWorkflowActiveFromMiscData(MSProjectSession session, Task task)
         {
-            string workflowcomplete = GetTaskMiscData(session, task);
-            bool active = false;
-            if (!(String.IsNullOrEmpty(workflowcomplete)))
+            string miscData = GetTaskMiscData(session, task);
+            bool workflowActive = false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = workflowcomplete.Split("|".ToCharArray());
-                if (routingMiscData.Length >= 8)
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
+                if (miscDataParts.Length >= 8)
                 {
-                    if (routingMiscData[7] == "1")
-                        active = true;
+                    if (miscDataParts[7] == "1")
+                        workflowActive = true;
                 }
             }
-            return active;
+            return workflowActive;
         }
         internal static bool GetWorkflowRequireActivitiesComplete(MSProjectSession session, Task task)
         {
-            string workflowRequireActivitiesComplete = GetTaskMiscData(session, task);
-            bool requireactivitiescomplete = false;
-            if (!(String.IsNullOrEmpty(workflowRequireActivitiesComplete)))
+            string miscData = GetTaskMiscData(session, task);
+            bool requireActivitiesComplete = false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = workflowRequireActivitiesComplete.Split("|".ToCharArray());
-                if (routingMiscData.Length >= 9)
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
+                if (miscDataParts.Length >= 9)
                 {
-                    if (routingMiscData[8] == "1")
-                        requireactivitiescomplete = true;
+                    if (miscDataParts[8] == "1")
+                        requireActivitiesComplete = true;
                 }
             }
-            return requireactivitiescomplete;
+            return requireActivitiesComplete;
         }
         internal static bool GetEnRouteFromMiscData(MSProjectSession session, Task task)
         {
-            string enRoute = GetTaskMiscData(session, task);
-            bool routInternal= false;
-            if (!(String.IsNullOrEmpty(enRoute)))
+            string miscData = GetTaskMiscData(session, task);
+            bool enRoute= false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = enRoute.Split("|".ToCharArray());
-                if (routingMiscData.Length >= 2)
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
+                if (miscDataParts.Length >= 2)
                 {
-                    if (routingMiscData[1] == "1")
-                        routInternal = true;
+                    if (miscDataParts[1] == "1")
+                        enRoute = true;
                 }
             }
-            return routInternal;
+            return enRoute;
         }
         internal static bool GetNotRequiredEnabledFromMiscData(MSProjectSession session, Task task)
         {
-            string notRequiredEnabled = GetTaskMiscData(session, task);
-            bool required = false;
-            if (!(String.IsNullOrEmpty(notRequiredEnabled)))
+            string miscData = GetTaskMiscData(session, task);
+            bool notRequiredEnabled = false;
+            if (!(String.IsNullOrEmpty(miscData)))
             {
-                string[] routingMiscData = notRequiredEnabled.Split("|".ToCharArray());
-                if (routingMiscData.Length >= 3)
+                string[] miscDataParts = miscData.Split("|".ToCharArray());
+                if (miscDataParts.Length >= 3)
                 {
-                    if (routingMiscData[2] == "1")
-                        required = true;
+                    if (miscDataParts[2] == "1")
+                        notRequiredEnabled = true;
                 }
             }
-            return required;
+            return notRequiredEnabled;
         }
         /// <summary>
         /// A string with fewer than six fields gives NonDeterminable. Enum.Parse throws on a value
@@ -543,10 +535,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
 
                 string[] miscDataArray = miscData.Split("|".ToCharArray());
-                if(miscDataArray.Length >= 6 && !(String.IsNullOrEmpty(miscDataArray[5].ToString())))
+                if(miscDataArray.Length >= 6 && !(String.IsNullOrEmpty(miscDataArray[5])))
                 {
-                    entityType = WelvatorEntityType.NonDeterminable;
-                    entityType = (WelvatorEntityType)Enum.Parse(typeof(WelvatorEntityType), miscDataArray[5].ToString());
+                    entityType = (WelvatorEntityType)Enum.Parse(typeof(WelvatorEntityType), miscDataArray[5]);
                 }
             }
             return entityType;
@@ -573,8 +564,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         {
             Dictionary<string, int> tasksUsi = new Dictionary<string, int>();
             Tasks tasks = session.CurrentProject.Tasks;
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
             foreach (Task task in tasks)
             {
                 if (task != null)
@@ -583,7 +574,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                     switch (entityType)
                     {
                         case WelvatorEntityType.NonWelvatorTask:
-                            string taskUsi = task.GetField((PjField)TermProp.GetValue(FieldType));
+                            string taskUsi = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
                             // The index is used to keep the earliest occurrence, so that later
                             // copies count as duplicates.
                             int taskIndex = Convert.ToInt32(task.GetField(PjField.pjTaskIndex));
@@ -621,8 +612,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             }
 
             bool foundBlankTask = false;
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
             int i = 1;
             int taskCount = session.CurrentProject.Tasks.Count;
             foreach (Task task in session.CurrentProject.Tasks)
@@ -668,9 +659,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         internal static bool IsDuplicateTaskUsi(Dictionary<string, int> tasksUsi, MSProjectSession session, Task task, ref string miscData)
         {
             bool retVal = false;
-            var FieldType = typeof(PjField);
-            var TermProp = FieldType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
-            string taskUsi = task.GetField((PjField)TermProp.GetValue(FieldType));
+            var fieldEnumType = typeof(PjField);
+            var fieldInfo = fieldEnumType.GetField("pjTask" + session.CustomFields.SystemMspUsi);
+            string taskUsi = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
             int taskIndex = Convert.ToInt32(task.GetField(PjField.pjTaskIndex));
             if (tasksUsi.ContainsKey(taskUsi))
             {
@@ -678,8 +669,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 {
                     retVal = true;
                     //Whoever got here first should keep the MiscData.
-                    TermProp = FieldType.GetField("pjTask" + session.CustomFields.SystemMspMiscData);
-                    miscData = task.GetField((PjField)TermProp.GetValue(FieldType));
+                    fieldInfo = fieldEnumType.GetField("pjTask" + session.CustomFields.SystemMspMiscData);
+                    miscData = task.GetField((PjField)fieldInfo.GetValue(fieldEnumType));
                 }
             }
             return retVal;

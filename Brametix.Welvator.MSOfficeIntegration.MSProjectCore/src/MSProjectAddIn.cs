@@ -138,7 +138,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
 		#endregion
 
-		#region Uodate Menus
+		#region Update Menus
 
 		/// <summary>
 		/// Renames menu captions to the server's configured entity names. Any failure is swallowed
@@ -672,16 +672,16 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				return;
 			}
 
-			bool deliverable = false;
-			bool action = false;
+			bool isDeliverable = false;
+			bool isActivity = false;
 			// A task whose USI carries none of the stage-gate markers is a project-level task.
 			// Such a task follows the simpler rule set further down.
-			bool project = true;
+			bool isProjectTask = true;
 			bool summaryTask = false;
 			bool isGate = false;
 
 			string usi = CustomFieldHelper.GetTaskUsi(_session, tsk);
-			int outlineNumber = Convert.ToInt32(tsk.GetField(PjField.pjTaskIndex));
+			int taskIndex = Convert.ToInt32(tsk.GetField(PjField.pjTaskIndex));
 
 			if (usi.Contains("PMGate"))
 			{
@@ -690,7 +690,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			if (usi.Contains("PMActivity") ||
 				usi.Contains("ProjectActivity"))
 			{
-				action = true;
+				isActivity = true;
 			}
 			if (usi.Contains("PMDeliverable") ||
 				usi.Contains("PMStage") ||
@@ -698,11 +698,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				usi.Contains("PMActivity") ||
 				usi.Contains("ProjectActivity"))
 			{
-				project = false;
+				isProjectTask = false;
 			}
 			if (usi.Contains("PMDeliverable"))
 			{
-				deliverable = true;
+				isDeliverable = true;
 			}
 
 			summaryTask = RefreshHelper.IsSummaryTask(usi);
@@ -721,7 +721,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 					CustomFieldHelper.GetTaskStatus(_session, tsk) != newValue.ToString())
 				{
 					bool hasErrors = false;
-					if (!project)
+					if (!isProjectTask)
 					{
 						// Summary and gate tasks never accept a status edit from Project. The edit
 						// is cancelled without a message.
@@ -755,7 +755,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 								hasErrors = true;
 								cancel = true;
 							}
-							else if ((deliverable || action) &&
+							else if ((isDeliverable || isActivity) &&
 								RefreshHelper.GetWelvatorStatusCodeFromStatusName(newValue.ToString(), _session) == (int)AssignmentStatusCode.RoutedForCompletionApproval)
 							{
 								string caption = string.Format(
@@ -769,7 +769,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 								hasErrors = true;
 								cancel = true;
 							}
-							else if ((deliverable || action) &&
+							else if ((isDeliverable || isActivity) &&
 								RefreshHelper.GetWelvatorStatusCodeFromStatusName(newValue.ToString(), _session) == (int)AssignmentStatusCode.RoutedForStageGateApproval)
 							{
 								string caption = string.Format(
@@ -813,7 +813,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 							}
 							else if (!CustomFieldHelper.GetNotRequiredEnabledFromMiscData(_session, tsk) &&
 									 RefreshHelper.GetWelvatorStatusCodeFromStatusName(newValue.ToString(), _session) == (int)AssignmentStatusCode.NotRequired &&
-									 deliverable != false)
+									 isDeliverable != false)
 							{
 								string caption = string.Format(
 									Resources.ErrorCaption,
@@ -826,7 +826,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 								hasErrors = true;
 								cancel = true;
 							}
-							else if (action &&
+							else if (isActivity &&
 									 CustomFieldHelper.GetWorkflowActiveFromMiscData(_session, tsk.OutlineParent.OutlineChildren[1]) &&
 									 CustomFieldHelper.GetWorkflowRequireActivitiesComplete(_session, tsk.OutlineParent.OutlineChildren[1]))
 							{
@@ -943,7 +943,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				if (fld.ToString() == "pjTask" + _session.CustomFields.SystemMspOwner &&
 					welvatorOwner != owner)
 				{
-					if (!project)
+					if (!isProjectTask)
 					{
 						if (!summaryTask && !isGate)
 						{
@@ -996,24 +996,24 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			// Update Inserted Project flags
 			if (_session.CustomProperties.GetStringCustomProperty("ELVABEX_SYS_PMSystemName").Length > 0)
 			{
-				bool useThiNewData = false;
+				bool isInsertedRow = false;
 
-				// Any failure while detecting inserted tasks is ignored. useThiNewData then keeps
+				// Any failure while detecting inserted tasks is ignored. isInsertedRow then keeps
 				// whatever it reached before the failure.
 				try
 				{
 					if (fld.ToString() == PjField.pjTaskSubprojectReadOnly.ToString())
 					{
 						tsk.SetField(PjField.pjTaskText30, InsertedProjectGUID);
-						useThiNewData = true;
+						isInsertedRow = true;
 					}
 					if (fld.ToString() == PjField.pjTaskSubproject.ToString())
 					{
-						useThiNewData = true;
+						isInsertedRow = true;
 					}
 					if (usi == InsertedProjectGUID)
 					{
-						useThiNewData = true;
+						isInsertedRow = true;
 					}
 
 					// Update the data if the Task is not on this project at all somewhere down inside an 
@@ -1021,10 +1021,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 					// MSProject nullifies certain parent/child references when there is a subproject in play.
 					object val = _session.CurrentProject.GetType().GetProperty("Project").GetValue(_session.CurrentProject, null);
 
-					string tString = val.ToString();
-					if (tsk.Project != tString)
+					string currentProjectName = val.ToString();
+					if (tsk.Project != currentProjectName)
 					{
-						useThiNewData = true;
+						isInsertedRow = true;
 					}
 				}
 				catch (Exception) { }
@@ -1032,19 +1032,19 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
 				// An unidentified task that is not part of an inserted project is registered as a
 				// new local task.
-				if (usi == string.Empty && !useThiNewData)
+				if (usi == string.Empty && !isInsertedRow)
 				{
 					CustomFieldHelper.CreateNewNonWelvatorTask(_session, tsk, string.Empty);
 				}
-				else if (_newRowIDs.Count > 0 && outlineNumber == 0)
+				else if (_newRowIDs.Count > 0 && taskIndex == 0)
 				{
-					Dictionary<string, int> nonAccUsis = CustomFieldHelper.GetNonWelvatorTasksUsi(_session);
+					Dictionary<string, int> nonWelvatorUsis = CustomFieldHelper.GetNonWelvatorTasksUsi(_session);
 					foreach (int newRowID in _newRowIDs)
 					{
 						string newUsi = string.Empty;
 
 						// Dummy check, we don't have the right as per the extreme hack, so let top level update work for now.
-						if (newRowID <= _session.CurrentProject.Tasks.Count && (_session.CurrentProject.Tasks[newRowID] != null && CustomFieldHelper.IsDuplicateTaskUsi(nonAccUsis, _session, _session.CurrentProject.Tasks[newRowID], ref newUsi)))
+						if (newRowID <= _session.CurrentProject.Tasks.Count && (_session.CurrentProject.Tasks[newRowID] != null && CustomFieldHelper.IsDuplicateTaskUsi(nonWelvatorUsis, _session, _session.CurrentProject.Tasks[newRowID], ref newUsi)))
 						{
 							CustomFieldHelper.CreateNewNonWelvatorTask(_session, _session.CurrentProject.Tasks[newRowID], newUsi);
 						}
@@ -1383,11 +1383,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 			{
 				int projectId = _session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
 				int deliverableId = _session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID");
-				int actionId = _session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID");
+				int activityId = _session.CustomProperties.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID");
 
 
 				// If any level not met, turn off automatic refresh on project open.
-				if (projectId <= 0 || (deliverableId <= 0 && actionId <= 0))
+				if (projectId <= 0 || (deliverableId <= 0 && activityId <= 0))
 				{
 					CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_RefreshPlanOnOpen", "NEVER");
 				}

@@ -206,7 +206,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 		/// </summary>
 		private void OKButton_Click(object sender, EventArgs e)
 		{
-			bool showMessage = true;
+			bool proceed = true;
 
 			if ((SelectModelListBox.Visible ? SelectModelListBox.SelectedItem : UnfilteredModelListBox.SelectedItem) == null)
 			{
@@ -236,7 +236,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				}
 				else
 				{
-					showMessage = false;
+					proceed = false;
 				}
 			}
 
@@ -258,7 +258,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
 			// Nothing is inserted without a selection in the visible list, and the dialog stays
 			// open in that case.
-			if (showMessage && selectedItem != null)
+			if (proceed && selectedItem != null)
 			{
 				try
 				{
@@ -287,24 +287,24 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 					this._session.CurrentProject.DisplayProjectSummaryTask = false;
 
 					//Build the columns the first time the document is generated.
-					var columnBuilt = false;
+					var buildColumns = false;
 					if (this._session.CustomProperties.Exists("ELVABEX_SYS_ColumnBuilt"))
 					{
 						// The stored flag reads "false" until the columns are built, so the result
 						// is inverted: "false" means build now and "true" means skip.
 						// Boolean.Parse throws on any other text, which lands in the catch below
 						// and reports the insert as incomplete.
-						columnBuilt = !Boolean.Parse(this._session.CustomProperties.GetStringCustomProperty("ELVABEX_SYS_ColumnBuilt"));
+						buildColumns = !Boolean.Parse(this._session.CustomProperties.GetStringCustomProperty("ELVABEX_SYS_ColumnBuilt"));
 					}
 					else
 					{
 						// The flag is written as "false" before building, so if BuildColumns
 						// throws, the next insert still sees "false" and builds again.
 						this._session.CustomProperties.SetCustomProperty("ELVABEX_SYS_ColumnBuilt", "false");
-						columnBuilt = true;
+						buildColumns = true;
 					}
 
-					if (columnBuilt)
+					if (buildColumns)
 					{
 						var builder = new ColumnBuilder(this._session);
 						builder.BuildColumns();
