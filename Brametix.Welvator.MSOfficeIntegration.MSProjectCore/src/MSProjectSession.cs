@@ -360,7 +360,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         /// </summary>
         internal void RefreshWindow()
         {
-            string projectViewApplyResource;
+            string errorCaption;
             int counter;
 
             try
@@ -397,8 +397,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 // This catch also uses EntityNames to build its caption. If the "Welvator" key is
                 // missing, the indexer throws from inside the catch.
-                projectViewApplyResource = string.Format(Resources.ErrorCaption, EntityNames.Values["Welvator"]);
-                MessageBox.Show(ex.Message, projectViewApplyResource, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                errorCaption = string.Format(Resources.ErrorCaption, EntityNames.Values["Welvator"]);
+                MessageBox.Show(ex.Message, errorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

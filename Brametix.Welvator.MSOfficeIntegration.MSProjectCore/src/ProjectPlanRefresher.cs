@@ -628,20 +628,15 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
         private void SetProperties()
         {
-            int projectID = 0;
-            // The TryParse leaves the ID at 0 if the property's text is not an integer, and the
-            // check below then rejects it.
-            int.TryParse(CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID").ToString(), out projectID);
+            int projectID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
             if (projectID <= 0)
             {
                 throw new Exception(Properties.Resources.InvalidProjectIDMessage);
             }
             this.ProjectID = projectID;
 
-            int deliverableID = 0;
-            int.TryParse(CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID").ToString(), out deliverableID);
-            int activityID = 0;
-            int.TryParse(CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID").ToString(), out activityID);
+            int deliverableID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID");
+            int activityID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID");
 
             // At least one of the two owning IDs must be positive.
             if (deliverableID <= 0 && activityID <= 0)

@@ -183,10 +183,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 if (task != null)
                 {
-                    string usiCustomerField = CustomFieldHelper.GetTaskUsi(session, task);
-                    if (!string.IsNullOrEmpty(usiCustomerField))
+                    string taskUsi = CustomFieldHelper.GetTaskUsi(session, task);
+                    if (!string.IsNullOrEmpty(taskUsi))
                     {
-                        if (usiCustomerField == usi)
+                        if (taskUsi == usi)
                         {
                             return true;
                         }
@@ -203,10 +203,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 if (task != null)
                 {
-                    string usiCustomerField = CustomFieldHelper.GetTaskUsi(session, task);
-                    if (!string.IsNullOrEmpty(usiCustomerField))
+                    string taskUsi = CustomFieldHelper.GetTaskUsi(session, task);
+                    if (!string.IsNullOrEmpty(taskUsi))
                     {
-                        if (usiCustomerField == usi)
+                        if (taskUsi == usi)
                         {
                             return task;
                         }

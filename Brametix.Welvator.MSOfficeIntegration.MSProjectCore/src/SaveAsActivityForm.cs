@@ -245,10 +245,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 // The caption is built from the same ErrorCaption resource as the other error
                 // boxes.
                 System.Globalization.CultureInfo Culture = System.Globalization.CultureInfo.CurrentCulture;
-                string message = Properties.Resources.ResourceManager.GetString("ErrorCaption", Culture );
-                message = string.Format( message, _session.EntityNames.Values["Welvator"] );
+                string caption = Properties.Resources.ResourceManager.GetString("ErrorCaption", Culture );
+                caption = string.Format( caption, _session.EntityNames.Values["Welvator"] );
 
-                DialogResult result = MessageBox.Show( ex.Message, message, MessageBoxButtons.OK, MessageBoxIcon.Stop );
+                DialogResult result = MessageBox.Show( ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Stop );
                 if ( result == DialogResult.OK )
                 {
                     // an error occured with the save

@@ -72,7 +72,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 _session.RunMacro("ELVABEXBeforeSave");
 
-                if (statusCode == 1)   // completed
+                if (statusCode == (int)CustomFieldHelper.WelvatorStatusCode.Complete)
                 {
                     _view.SetThisProjectTaskStatus(_session.EntityNames.Values["Completed"]);
                 }

@@ -22,7 +22,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
         internal int _taskStatusCode;
         internal DeliverableData _deliverableData;
 
-        // SAD-75298 - Don't change the status of the selected task if we cancel.
+        // Don't change the status of the selected task if we cancel.
         private string _originalTaskStatus;
 
         #region Form Controls, etc.
@@ -230,12 +230,12 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
                 if (bContinue)
                 {
-                    bool processError;
+                    bool saveCancelled;
                     // A positive return is the new file ID and means success. Zero or less is a
-                    // failure, and processError tells a cancelled save from a failed one for the
+                    // failure, and saveCancelled tells a cancelled save from a failed one for the
                     // status text.
                     int filenameID = _presenter.Save(AuthorTextBox.Text, CommentsTextBox.Text.Trim(), 
-                        PublishCheckBox.Checked, statusCode, NotesTextBox.Text.Trim(), out processError);
+                        PublishCheckBox.Checked, statusCode, NotesTextBox.Text.Trim(), out saveCancelled);
                     
                     // Buttons are re-enabled before the outcome is checked, so both the success
                     // and failure paths leave them usable.
@@ -258,7 +258,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                     {
                         // Restore the task status that was read when the form was loaded.
                         SetThisProjectTaskStatus( _originalTaskStatus);
-                        if (processError)
+                        if (saveCancelled)
                         {
                             toolStripStatusLabel.Text = Resources.SaveCancelled;
                         } else

@@ -73,9 +73,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 // reach the upload.
                 _session.RunMacro("ELVABEXBeforeSave");
 
-                // Status code 1 marks the project task as completed before the file is serialized,
-                // so the uploaded plan holds that status.
-                if (statusCode == 1)
+                // The completed status code marks the project task as completed before the file is
+                // serialized, so the uploaded plan holds that status.
+                if (statusCode == (int)CTMS_DELIVERABLE_STATUS.cdsCompleted)
                 {
                     _view.SetThisProjectTaskStatus(_session.EntityNames.Values["Completed"]);
                 }
@@ -84,9 +84,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
                 // The header ID is read from the ELVABEX_SYS_ProjectID custom property before any
                 // conversion.
-                int deliverableID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
+                int projectId = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
 
-                deliverableHeaderData.ID = deliverableID;
+                deliverableHeaderData.ID = projectId;
 
                 if (publish)
                 {

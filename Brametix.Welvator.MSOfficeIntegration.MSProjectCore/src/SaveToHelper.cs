@@ -15,6 +15,7 @@ using Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties;
 using Resources = Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources;
 
 using Brametix.Elvabex.Contracts;
+using Brametix.Welvator.Models.Domain.Enums;
 
 #endregion
 
@@ -139,31 +140,31 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                     // Set the message body  
                     _outlookMessage.Body = GetEmailBody( session, projectName, objectName, versionNumber );
                     // Create the path to a new item to save the file as and the attachment name
-                    string attachmentoLocation = Environment.GetEnvironmentVariable( "temp" ) + "\\" + session.CurrentProject.Name;
+                    string attachmentLocation = Environment.GetEnvironmentVariable( "temp" ) + "\\" + session.CurrentProject.Name;
                     // Unlike the check in CopyToTempFile, this one is case-sensitive. A name
                     // ending in ".MPP" gets a second extension here.
-                    if ( !attachmentoLocation.EndsWith( ".mpp" ) )
+                    if ( !attachmentLocation.EndsWith( ".mpp" ) )
                     {
-                        attachmentoLocation += ".mpp";
+                        attachmentLocation += ".mpp";
                     }
 
                     // File.Move fails if the destination exists, so a leftover file from an
                     // earlier send is removed first.
-                    if ( File.Exists( attachmentoLocation ) )
+                    if ( File.Exists( attachmentLocation ) )
                     {
-                        File.Delete( attachmentoLocation );
+                        File.Delete( attachmentLocation );
                     }
 
                     // The temp file is moved rather than copied, so TempFilePath no longer points
                     // at a file after this. It is cleared below.
-                    File.Move( TempFilePath, attachmentoLocation );
+                    File.Move( TempFilePath, attachmentLocation );
 
                     string displayName = session.CurrentProject.Name;
                     // Position 1 places the attachment at the start of the message body.
                     object position = 1;
 
                     // Attach the project file to the message  
-                    _outlookAttachment = _outlookMessage.Attachments.Add( attachmentoLocation, position, Type.Missing, displayName );
+                    _outlookAttachment = _outlookMessage.Attachments.Add( attachmentLocation, position, Type.Missing, displayName );
                     // Display the message so that the user can add other information and click send  
                     _outlookMessage.Display( true );
 
@@ -222,7 +223,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                         welvatorName, session.EntityNames.Values["Stage"]);
                 }
                 // Check if the deliverable is already in workflow review
-                if (activityData.WorkflowStatus == 3)
+                if (activityData.WorkflowStatus == (int)WorkflowEnums.WorkflowStates.Completed)
                 {
                     snErrorMsg = string.Format(Resources.DeliverableWorkflowCompleteError,
                         session.EntityNames.Values["Deliverable"], activityData.DeliverableName, Environment.NewLine);
@@ -265,7 +266,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                     }
                 }
                 // Check if the deliverable is already in workflow review
-                if (deliverableData.WorkflowStatus == 3)
+                if (deliverableData.WorkflowStatus == (int)WorkflowEnums.WorkflowStates.Completed)
                 {
                     snErrorMsg = string.Format(Resources.DeliverableWorkflowCompleteError,
                         session.EntityNames.Values["Deliverable"], deliverableData.Name, Environment.NewLine);
@@ -444,7 +445,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             string to = string.Empty;
             try
             {
-                int welvatorId = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
+                int projectId = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
                 int deliverableId = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID");
                 int activityId = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID");                
                 string url = CustomPropertyHelper.GetStringCustomProperty("ELVABEX_SYS_Server");
@@ -460,7 +461,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
                 }
 
                 ProjectIntegrationWebClient webClient = new ProjectIntegrationWebClient(url);
-                UserData[] teamMembers = webClient.GetProjectTeamMembers (welvatorId, id, isDeliverable);
+                UserData[] teamMembers = webClient.GetProjectTeamMembers (projectId, id, isDeliverable);
                 foreach (UserData member in teamMembers)
                 {
                     to = to + member.EmailAddress + "; ";

@@ -8,6 +8,7 @@ using System.ComponentModel;
 
 using Brametix.Shared.AddIns;
 using Brametix.Elvabex.Contracts;
+using Brametix.Welvator.Models.Domain.Enums;
 
 namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 {
@@ -216,12 +217,12 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 				{
 					// Only deliverable and activity nodes carry a Tag. The project and phase nodes
 					// have a null Tag and fall through to the invalid-selection message.
-					AssignmentItemData activity = (AssignmentItemData)this.ProjectPlansTreeView.SelectedNode.Tag;
-					if (activity != null)
+					AssignmentItemData selectedItem = (AssignmentItemData)this.ProjectPlansTreeView.SelectedNode.Tag;
+					if (selectedItem != null)
 					{
-						// Only items with TemplateType 6 can be linked. Others get a message and
-						// the dialog stays open.
-						if (activity.TemplateType != 6)
+						// Only project plan items can be linked. Others get a message and the
+						// dialog stays open.
+						if (selectedItem.TemplateType != (int)TemplateType.ProjectPlan)
 						{
 							string errorCaption = string.Format(Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources.ErrorCaption, _session.EntityNames.Values["Welvator"]);
 							MessageBox.Show(Brametix.Welvator.MSOfficeIntegration.MSProjectCore.Properties.Resources.InvalidTemplateTypeMessage, errorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -230,10 +231,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 						{
 							// A deliverable link writes 0 as the activity ID, so an earlier
 							// activity link is cleared.
-							if(activity.IsDeliverable)
+							if(selectedItem.IsDeliverable)
 							{
 								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_Server", this.ServerUrlComboBox.Text.Trim());
-								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_DeliverableID",   activity.ID);
+								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_DeliverableID",   selectedItem.ID);
 								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_ActivityID", 0);
 								SaveAsDeliverableForm dlg = new SaveAsDeliverableForm(this._session);
 								SaveAsDeliverablePresenter deliverablePresenter = new SaveAsDeliverablePresenter(this._session);
@@ -253,7 +254,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 								AssignmentItemData deliverable = (AssignmentItemData)this.ProjectPlansTreeView.SelectedNode.Parent.Tag;
 								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_Server", this.ServerUrlComboBox.Text.Trim());
 								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_DeliverableID", deliverable.ID);
-								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_ActivityID", activity.ID);
+								CustomPropertyHelper.SetCustomProperty("ELVABEX_SYS_ActivityID", selectedItem.ID);
 								SaveAsActivityForm dlg = new SaveAsActivityForm(this._session);
 								SaveAsActivityPresenter activityPresenter = new SaveAsActivityPresenter(this._session);
 								activityPresenter.View = dlg;

@@ -77,11 +77,11 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             if (!_session.EntityNamesRefreshed)
             {
                 // Refresh Entity Names
-                string projectNameBefore = _session.EntityNames.Values["Welvator"];
+                string welvatorNameBefore = _session.EntityNames.Values["Welvator"];
                 _session.UpdateEntityNameValues(url);
 
                 // Update the menus to the Entity Names that were returned from the service.
-                Globals._addin.UpdateMenus(projectNameBefore);
+                Globals._addin.UpdateMenus(welvatorNameBefore);
             }
 
             TaskData taskData = new TaskData(_session);
@@ -170,12 +170,12 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             {
                 if (task != null)
                 {
-                    string taskID = task.GetField(PjField.pjTaskText30);
+                    string taskUsi = task.GetField(PjField.pjTaskText30);
 
                     // A null Text30 value would throw here, and this loop has no try/catch.
-                    if (taskID.StartsWith("summary", StringComparison.OrdinalIgnoreCase))
+                    if (taskUsi.StartsWith("summary", StringComparison.OrdinalIgnoreCase))
                     {
-                        summaryTaskIDs.Add(taskID);
+                        summaryTaskIDs.Add(taskUsi);
                     }
                 }
             }
@@ -191,9 +191,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
                     if (task != null)
                     {
-                        string taskID = task.GetField(PjField.pjTaskText30);
+                        string taskUsi = task.GetField(PjField.pjTaskText30);
 
-                        if (summaryTaskIDs.Contains(taskID))
+                        if (summaryTaskIDs.Contains(taskUsi))
                         {
                             task.Delete();
                         }

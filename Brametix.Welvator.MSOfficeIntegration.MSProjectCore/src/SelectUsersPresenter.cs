@@ -259,9 +259,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore {
             #region Project ID
             // Both the project ID and the owning ID must be positive. Zero, which may also be the
             // value when a property is absent, is treated as invalid.
-            int projectID = 0;
-            int actID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
-            int.TryParse(actID.ToString(), out projectID);
+            int projectID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ProjectID");
             if (projectID <= 0) {
                 throw new Exception("Project ID is invalid.");
             }
@@ -269,11 +267,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore {
             #endregion
 
             #region Owning ID
-            int deliverableID = 0;
-            int activityID = 0;
-            int deID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID");
-            int.TryParse(deID.ToString(), out deliverableID);
-            int.TryParse(CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID").ToString(), out activityID);
+            int deliverableID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_DeliverableID");
+            int activityID = CustomPropertyHelper.GetIntegerCustomProperty("ELVABEX_SYS_ActivityID");
             // At least one owning ID must be positive. When both are positive, the activity is
             // used.
             if (deliverableID <= 0 && activityID <= 0) {

@@ -153,8 +153,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
       if (DateTime.TryParse(projectTask.Finish.ToString(), out finishDate))
       {
-        var projectedStartDateString = projectTask.GetField(session.FinishField);
-        if (projectedStartDateString == projectTask.Application.DateFormat(finishDate).ToString())
+        var projectedFinishDateString = projectTask.GetField(session.FinishField);
+        if (projectedFinishDateString == projectTask.Application.DateFormat(finishDate).ToString())
         {
           task.FinishDate = finishDate;
           if (setFinishToDeadline)
@@ -208,8 +208,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
       if (DateTime.TryParse(projectTask.Finish.ToString(), out finishDate))
       {
-        var projectedStartDateString = projectTask.GetField(session.FinishField);
-        if (projectedStartDateString == projectTask.Application.DateFormat(finishDate).ToString())
+        var projectedFinishDateString = projectTask.GetField(session.FinishField);
+        if (projectedFinishDateString == projectTask.Application.DateFormat(finishDate).ToString())
         {
           task.FinishDateString = finishDate.ToString("dd MM yyyy"); 
 
@@ -271,8 +271,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
       if (DateTime.TryParse(projectTask.Finish.ToString(), out finishDate))
       {
-        var projectedStartDateString = projectTask.GetField(session.FinishField);
-        if (projectedStartDateString == projectTask.Application.DateFormat(finishDate).ToString())
+        var projectedFinishDateString = projectTask.GetField(session.FinishField);
+        if (projectedFinishDateString == projectTask.Application.DateFormat(finishDate).ToString())
         {
           task.FinishDateString = finishDate.ToString("dd MM yyyy");
 
@@ -350,8 +350,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
 
       if (DateTime.TryParse(projectTask.Finish.ToString(), out finishDate))
       {
-        var projectedStartDateString = projectTask.GetField(session.FinishField);
-        if (projectedStartDateString == projectTask.Application.DateFormat(finishDate).ToString())
+        var projectedFinishDateString = projectTask.GetField(session.FinishField);
+        if (projectedFinishDateString == projectTask.Application.DateFormat(finishDate).ToString())
         {
           task.FinishDate = finishDate;
           if (setFinishToDeadline)

@@ -36,7 +36,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "I disagree with the proposal, but let's keep the warning enabled.")]
         internal SelectModelForm(MSProjectSession session)
         {
-            //Fix for ticket #13788 - Microsoft Project 2300045589 - Project object is still not Thread safe, we can referece this object in session.
+            //The Project object is still not Thread safe, we can referece this object in session.
             session.CurrentProject = Elvabex.AddIns.MSProject.Globals.ThisAddIn.Application.ActiveProject;
             _session = session;
             InitializeComponent();
@@ -198,7 +198,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     this.Cursor = Cursors.WaitCursor;
                     _presenter.CleanProjectPlan();
 
-                    //ticket #10338 - if the code runs to fast than something is going wrong with the clean up, in case something has to travel in between this two methods.
+                    //If the code runs to fast than something is going wrong with the clean up, in case something has to travel in between this two methods.
                     System.Threading.Thread.Sleep(500);
                 }
                 else
@@ -273,11 +273,11 @@ namespace Brametix.Elvabex.AddIns.MSProject
                         _session.CustomProperties.SetCustomProperty("ELVABEX_SYS_ColumnBuilt", "true");
                     }
 
-                    //ticket #10338 - Test for Driving Factor Outline Code after addding model, if execution is to fast than it is collapsed and project breaks.
+                    //Test for Driving Factor Outline Code after addding model, if execution is to fast than it is collapsed and project breaks.
                     System.Threading.Thread.Sleep(1000);
 
                     Close();
-                    _session.RefreshWindow(); // ticket #4647
+                    _session.RefreshWindow();
                 }
                 catch (Exception ex)
                 {
