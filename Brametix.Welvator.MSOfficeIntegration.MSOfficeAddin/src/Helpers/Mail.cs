@@ -11,8 +11,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Helpers
         /// </summary>
         public static void PopUpOutlookMailMessage(string subject, string body, string filePath)
         {
-            var msg = new Microsoft.Office.Interop.Outlook.ApplicationClass();
-            var mailItem = (Microsoft.Office.Interop.Outlook.MailItem)msg.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
+            var outlookApp = new Microsoft.Office.Interop.Outlook.ApplicationClass();
+            var mailItem = (Microsoft.Office.Interop.Outlook.MailItem)outlookApp.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
             mailItem.Subject = subject;
             mailItem.BodyFormat = OlBodyFormat.olFormatHTML;
             mailItem.HTMLBody = body;

@@ -264,8 +264,8 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
             }
             catch (ArgumentException ex)
             {
-                string localizedMessage = Path.GetFileName(serviceUrl);
-                throw new Exception(String.Format("There was an unexpected web server response: {0}", localizedMessage), ex);
+                string serviceName = Path.GetFileName(serviceUrl);
+                throw new Exception(String.Format("There was an unexpected web server response: {0}", serviceName), ex);
             }
 
             // Reached only after a successful response, so the re-prompt state from an earlier 401

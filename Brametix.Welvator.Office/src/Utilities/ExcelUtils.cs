@@ -1087,8 +1087,8 @@ namespace Brametix.Welvator.Office.Utilities
                     cellStyle.Pattern = (BackgroundType)docStyle.FillPattern;
                     cellStyle.Font.Color = docStyle.Color;
                     var cells = worksheet.Cells;
-                    var mergedRange = cells.CreateRange(startCell, endCell);
-                    mergedRange.ApplyStyle(cellStyle, flag);
+                    var styledRange = cells.CreateRange(startCell, endCell);
+                    styledRange.ApplyStyle(cellStyle, flag);
                 }
             }
         }
@@ -1119,8 +1119,8 @@ namespace Brametix.Welvator.Office.Utilities
                     int numRows = rowEndCell - rowStartCell + 1;
                     int numCols = colEndCell - colStartCell + 1;
                     Cells cells = worksheet.Cells;
-                    Range mergedRange = cells.CreateRange(rowStartCell, colStartCell, numRows, numCols);
-                    mergedRange.ApplyStyle(cellStyle, flag);
+                    Range styledRange = cells.CreateRange(rowStartCell, colStartCell, numRows, numCols);
+                    styledRange.ApplyStyle(cellStyle, flag);
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace Brametix.Welvator.Office.Utilities
 
             // In the package branch _stream stays null, so Save never writes back into the
             // caller's stream.
-            if (IsOpenOfficeFile(fileName))
+            if (IsOpenXmlFile(fileName))
             {
                 _package = Package.Open(stream, FileMode.Open, FileAccess.Read);
                 _filePath = fileName;
@@ -90,7 +90,7 @@ namespace Brametix.Welvator.Office.Utilities
             // OOXML files open read-only through System.IO.Packaging, and _dso stays null. The
             // instance SetCustomProperty and SetCustomProperties pass _dso on, so they cannot be
             // used on these files.
-            if (IsOpenOfficeFile(_filePath))
+            if (IsOpenXmlFile(_filePath))
             {
                 _package = Package.Open(_filePath, FileMode.Open, FileAccess.Read);
                 _dso = null;
@@ -113,7 +113,7 @@ namespace Brametix.Welvator.Office.Utilities
         /// </summary>
         public static void CheckOfficeFileForReadability(string filePath)
         {
-            if (IsOpenOfficeFile(filePath))
+            if (IsOpenXmlFile(filePath))
             {
                 using (Package package = Package.Open(filePath, FileMode.Open, FileAccess.Read))
                 {
@@ -187,7 +187,7 @@ namespace Brametix.Welvator.Office.Utilities
                 throw new ArgumentNullException("propertyName");
             }
 
-            if (IsOpenOfficeFile(filePath))
+            if (IsOpenXmlFile(filePath))
             {
                 return GetCustomPropertyInternal(filePath, propertyName);
             }
@@ -491,7 +491,7 @@ namespace Brametix.Welvator.Office.Utilities
             }
         }
 
-        private static bool IsOpenOfficeFile(string filePath)
+        private static bool IsOpenXmlFile(string filePath)
         {
             List<string> validOpenOfficeExtensions = new List<string>();
 

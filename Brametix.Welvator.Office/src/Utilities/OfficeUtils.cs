@@ -309,12 +309,11 @@ namespace Brametix.Welvator.Office.Utilities
             {
                 // An existing value is carried over as a string so that resaving keeps the user's
                 // choice; a file without the property gets "NO".
-                object projectPropertyValue1 = GetCustomProperty("ELVABEX_SYS_SaveFinishToDeadlineOnSave");
+                object saveFinishToDeadline = GetCustomProperty("ELVABEX_SYS_SaveFinishToDeadlineOnSave");
 
-                if (!Object.Equals(projectPropertyValue1, null))
+                if (!Object.Equals(saveFinishToDeadline, null))
                 {
-                    string projectPropertyValue1String = Global.Utilities.Resources.ResourceUtils.SafeString(projectPropertyValue1);
-                    properties["ELVABEX_SYS_SaveFinishToDeadlineOnSave"] = projectPropertyValue1String;
+                    properties["ELVABEX_SYS_SaveFinishToDeadlineOnSave"] = Global.Utilities.Resources.ResourceUtils.SafeString(saveFinishToDeadline);
                 }
                 else
                 {

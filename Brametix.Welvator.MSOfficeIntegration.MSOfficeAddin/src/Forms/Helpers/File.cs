@@ -405,10 +405,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
         private string EnsureProfileFolderExists()
         {
             // Environment.SpecialFolder.ApplicationData is the roaming profile folder.
-            string localAppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string brametixFolder = Path.Combine(localAppDataFolder, "Brametix");
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string brametixFolder = Path.Combine(appDataFolder, "Brametix");
             string msofficeintFolder = Path.Combine(brametixFolder, "MSOfficeIntegration");
-            string msOfficeRegistryFile = Path.Combine(msofficeintFolder, "Resource.resx");
+            string resourceFilePath = Path.Combine(msofficeintFolder, "Resource.resx");
 
             // Ensure the profile folder exists.
             if (!Directory.Exists(brametixFolder))
@@ -423,7 +423,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
 
             // Returns the path of the resource file, which may not exist yet; only the folders are
             // created.
-            return msOfficeRegistryFile;
+            return resourceFilePath;
         }
 
         /// <summary>

@@ -230,10 +230,10 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSOfficeAddin.Forms.Helpers
                 else if (PowerPointApp != null)
                 {
                     // Macro must be prefixed with PagetitleofActivePresentation!{Macroname} or it fails.
-                    string activeDocTitle = PowerPointApp.ActivePresentation.Name + "!" + Resources.Constants.MACRO_AFTER_SAVE;
+                    string qualifiedMacroName = PowerPointApp.ActivePresentation.Name + "!" + Resources.Constants.MACRO_AFTER_SAVE;
                     // Built the same way as the before-save name: the presentation name, then "!",
                     // then the macro name.
-                    PowerPointApp.Run(activeDocTitle, new object[1]);
+                    PowerPointApp.Run(qualifiedMacroName, new object[1]);
                 }
             }
             catch (Exception)
