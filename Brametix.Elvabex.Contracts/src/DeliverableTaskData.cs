@@ -161,7 +161,7 @@ namespace Brametix.Elvabex.Contracts
         [DataMember]
         public Boolean ShowInvalidDateWarning { get; set; }
 
-        #region PSCR-56666: Выбранный workflow документа
+        #region Выбранный workflow документа
 
         /// <summary>Gets or sets a value indicating whether this instance has workflow.</summary>
         /// <value><c>true</c> if this instance has workflow; otherwise, <c>false</c>.</value>

@@ -153,7 +153,7 @@ namespace Brametix.Elvabex.Contracts
         [FaultContract(typeof(ServiceFaultError))]
         ActivityData GetProjectActivity(Int32 activityID);
 
-        #region PSCR-55119 Поддержка настраиваемых полей в Content+
+        #region Поддержка настраиваемых полей в Content+
         /// <summary>
         /// Custom fields come back as a string-to-string map. Duplicate keys cannot appear, because
         /// Dictionary does not allow them, and every value is sent as text whatever type the field

@@ -134,7 +134,7 @@ namespace Brametix.Shared.AddIns
             }
 
             // Resets the next free list column to the first list column, 2.
-            SetValue<int>(NextListColumn, 2);
+            SetValue<int>(NextListColumn, MaxValueListColOffset);
         }
 
         public override RectangleF GetApplicationPosition()

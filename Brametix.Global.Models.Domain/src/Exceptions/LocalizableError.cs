@@ -897,7 +897,7 @@ namespace Brametix.Global.Models.Domain.Exceptions
         DB_ERR_INVALID_EXCEL_REPORT_ID = 50250,
 
         /// <summary>
-        /// the specified report name already exists (see #344, #473, #437)
+        /// the specified report name already exists
         /// </summary>
         DB_ERR_DUPLICATE_REPORT_NAME = 50251,
 

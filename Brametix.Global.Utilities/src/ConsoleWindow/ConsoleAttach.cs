@@ -15,11 +15,11 @@ namespace Brametix.Global.Utilities.ConsoleWindow
     {
         public static bool EnsureConsole(bool ownsConsole)
         {
-            // Attaches to the parent's console (uint.MaxValue is ATTACH_PARENT_PROCESS) and
-            // allocates a new one only when no console exists and attaching fails.
+            // Attaches to the parent's console and allocates a new one only when no console exists
+            // and attaching fails.
             if (!ownsConsole &&
                 Win32Native.GetConsoleWindow() == IntPtr.Zero &&
-                !Win32Native.AttachConsole(uint.MaxValue))
+                !Win32Native.AttachConsole(Win32Native.ATTACH_PARENT_PROCESS))
             {
                 ownsConsole = Win32Native.AllocConsole();
             }

@@ -19,7 +19,7 @@ namespace Brametix.Global.Utilities.Exceptions
         /// <param name="arguments">Optional substitution string for formatted context message.</param>
         [Obsolete("use Brametix.Welvator.Models.Domain.Exceptions.LocalizedException")]
         public LocalizableException(string message, params object[] arguments)
-            : this((ushort)Unknown, message, null, arguments)
+            : this(Unknown, message, null, arguments)
         {
         }
 
@@ -53,7 +53,7 @@ namespace Brametix.Global.Utilities.Exceptions
         /// <param name="arguments">Optional substitution string for formatted context message.</param>
         [Obsolete("use Brametix.Welvator.Models.Domain.Exceptions.LocalizedException")]
         public LocalizableException(string message, Exception inner, params object[] arguments)
-            : this((ushort)Unknown, message, inner, arguments)
+            : this(Unknown, message, inner, arguments)
         {
         }
 

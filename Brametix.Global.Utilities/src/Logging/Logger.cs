@@ -3,6 +3,7 @@ using System.IO;
 using Brametix.Global.Factories.Generic;
 using Brametix.Global.Factories.Interfaces;
 using Brametix.Global.Utilities.Configuration.Product;
+using Brametix.Global.Utilities.Configuration.Settings;
 using log4net;
 using log4net.Config;
 using log4net.Appender;
@@ -51,7 +52,7 @@ namespace Brametix.Global.Utilities.Logging
 
 			if (productInfo != null)
 			{
-			    FileInfo fileInfo = new FileInfo(System.IO.Path.Combine(productInfo.ConfigurationDirectory, @"configuration.config"));
+			    FileInfo fileInfo = new FileInfo(System.IO.Path.Combine(productInfo.ConfigurationDirectory, ConfigurationProber.CommonConfigurationFileName));
 
 			    XmlConfigurator.Configure(fileInfo);
 			}

@@ -67,7 +67,7 @@ namespace Brametix.Global.Utilities.SqlDatabase
                     var valueBuilder = new StringBuilder(value.ToString());
                     valueBuilder.Replace(verticalTab, string.Empty);
                     // Example: "a\vb" is sent as "ab".
-                    parameter.Value = (T)(object)valueBuilder.ToString();
+                    parameter.Value = valueBuilder.ToString();
                 }
                 else
                 {
