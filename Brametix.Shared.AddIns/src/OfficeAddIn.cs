@@ -33,7 +33,7 @@ namespace Brametix.Shared.AddIns
         /// Holds the most recently constructed add-in, so LoadImage reaches only the last instance
         /// created.
         /// </summary>
-        private static OfficeAddIn _this;
+        private static OfficeAddIn _current;
 
         protected OfficeAddIn(object application, Product product, IntPtr hwnd)
         {
@@ -43,7 +43,7 @@ namespace Brametix.Shared.AddIns
 
             // Set last, so LoadImage can use this instance only after the constructor has stored
             // every property.
-            _this = this;
+            _current = this;
         }
 
         public object Application { get; private set; }
@@ -70,17 +70,17 @@ namespace Brametix.Shared.AddIns
                 // only the toolbars section is read.
                 if (ApplicationVersion < 14)
                 {
-                    XElement menu = menusAndToolbars.Descendants(OfficeCommandBarsNS + "menus").FirstOrDefault();
-                    if (menu != null)
+                    XElement menus = menusAndToolbars.Descendants(OfficeCommandBarsNS + "menus").FirstOrDefault();
+                    if (menus != null)
                     {
-                        _menus = new SscMenus(CommandBars, Product, menu);
+                        _menus = new SscMenus(CommandBars, Product, menus);
                     }
                 }
 
-                XElement toolbar = menusAndToolbars.Descendants(OfficeCommandBarsNS + "toolbars").FirstOrDefault();
-                if (toolbar != null)
+                XElement toolbars = menusAndToolbars.Descendants(OfficeCommandBarsNS + "toolbars").FirstOrDefault();
+                if (toolbars != null)
                 {
-                    _toolbars = new SscToolbars(CommandBars, toolbar);
+                    _toolbars = new SscToolbars(CommandBars, toolbars);
                 }
             }
 
@@ -120,8 +120,8 @@ namespace Brametix.Shared.AddIns
 
         public static Image LoadImage(string name)
         {
-            // Throws if no add-in has been constructed yet, because _this is still null then.
-            return _this.GetImage(name);
+            // Throws if no add-in has been constructed yet, because _current is still null then.
+            return _current.GetImage(name);
         }
 
         // Retrieve the menu and toolbars for the workbook.

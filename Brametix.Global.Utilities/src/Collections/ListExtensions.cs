@@ -45,8 +45,6 @@ namespace Brametix.Global.Utilities.Collections
     public static IList<string> DeDupe(this IList<string> source)
     {
       if (source == null) return null;
-      CaseInsensitiveComparer comp = new CaseInsensitiveComparer();
-      ArrayList result = new ArrayList();
       Dictionary<string, string> tmpList = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
       List<string> stringListResult = new List<string>();
@@ -55,9 +53,9 @@ namespace Brametix.Global.Utilities.Collections
       {
         if (data == null || data.GetType() != string.Empty.GetType()) continue;
 
-        string value = (data != null) ? data.ToString().Trim() : string.Empty;
+        string value = (data != null) ? data.Trim() : string.Empty;
 
-        if (value.ToString().Length <= 0 || tmpList.ContainsKey(value)) continue;
+        if (value.Length <= 0 || tmpList.ContainsKey(value)) continue;
 
         tmpList.Add(value, value);
         stringListResult.Add(value);

@@ -244,23 +244,23 @@ namespace Brametix.Global.Utilities.Diagnostics
             // through. Under the default "Warning" level nothing is traced.
             if (LogUtils.SourceSwitch.ShouldTrace(TraceEventType.Verbose))
             {
-                int FrameCount = 1;
+                int frameIndex = 1;
                 // Frame 0 is this method itself, so the search starts at index 1, which is the
                 // immediate caller.
-                StackFrame stackFrame = new StackTrace(true).GetFrame(FrameCount);
+                StackFrame stackFrame = new StackTrace(true).GetFrame(frameIndex);
                 // This skips frames whose declaring type name ends in "bllbase", matched without
                 // regard to case, so the trace names the caller above that base layer and not the
                 // shared base method. Each pass builds a new stack trace, and if every frame up
                 // the stack matches, GetFrame returns null and the loop throws.
                 while (stackFrame.GetMethod().ReflectedType.FullName.ToLower().EndsWith("bllbase"))
                 {
-                    stackFrame = new StackTrace(true).GetFrame(++FrameCount);
+                    stackFrame = new StackTrace(true).GetFrame(++frameIndex);
                 }
-                string className = stackFrame.GetMethod().ReflectedType.FullName + ":" + stackFrame.GetMethod().Name;
+                string callerName = stackFrame.GetMethod().ReflectedType.FullName + ":" + stackFrame.GetMethod().Name;
 
                 // The message carries the current thread principal's identity name, which can be
                 // empty when no user is set for the thread.
-                Logging.Logger.Current.Write(Logging.LogLevel.Info, String.Format("[{0}] [{1}] :{2}",System.Threading.Thread.CurrentPrincipal.Identity.Name, className, additionalTraceText));
+                Logging.Logger.Current.Write(Logging.LogLevel.Info, String.Format("[{0}] [{1}] :{2}",System.Threading.Thread.CurrentPrincipal.Identity.Name, callerName, additionalTraceText));
             }
         }
         #endregion

@@ -15,14 +15,14 @@ namespace Brametix.Global.Utilities.IIS
         public static System.Version GetIISVersion()
         {
             // Detect IIS Version
-            using (RegistryKey newKey = Registry.LocalMachine.OpenSubKey(
+            using (RegistryKey inetStpKey = Registry.LocalMachine.OpenSubKey(
                 "Software\\Microsoft\\INETSTP", false))
             {
-                if (newKey != null)
+                if (inetStpKey != null)
                 {
                     // The registry values are DWORDs, so they unbox as int.
-                    int majorVersion = (int)newKey.GetValue("MajorVersion", -1);
-                    int minorVersion = (int)newKey.GetValue("MinorVersion", -1);
+                    int majorVersion = (int)inetStpKey.GetValue("MajorVersion", -1);
+                    int minorVersion = (int)inetStpKey.GetValue("MinorVersion", -1);
 
                     if (majorVersion != -1 && minorVersion != -1)
                     {
@@ -38,8 +38,8 @@ namespace Brametix.Global.Utilities.IIS
             string userName = string.Empty;
             // Built-in identities map to their account names; ApplicationPoolIdentity and other
             // types give an empty string.
-            var flag = pool.ProcessModel.IdentityType;
-            switch (flag)
+            var identityType = pool.ProcessModel.IdentityType;
+            switch (identityType)
             {
                 case ProcessModelIdentityType.LocalService:
                     userName = "NT AUTHORITY\\LOCAL SERVICE";

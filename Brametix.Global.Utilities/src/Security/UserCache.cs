@@ -72,10 +72,10 @@ namespace Brametix.Global.Utilities.Security
 
                     if (_cache.ContainsKey(userName))
                     {
-                        UserData cellData = _cache[userName];
-                        cellData.ExpirationTime = DateTime.Now.Add(SlidingExpiration);
+                        UserData entry = _cache[userName];
+                        entry.ExpirationTime = DateTime.Now.Add(SlidingExpiration);
 
-                        user = cellData.User;
+                        user = entry.User;
                     }
                 }
 
@@ -143,13 +143,13 @@ namespace Brametix.Global.Utilities.Security
 
                 if (_cache.ContainsKey(key))
                 {
-                    UserData cellData = _cache[key];
+                    UserData entry = _cache[key];
 
-                    if (passwordHash.Equals(cellData.PasswordHash, StringComparison.Ordinal))
+                    if (passwordHash.Equals(entry.PasswordHash, StringComparison.Ordinal))
                     {
-                        cellData.ExpirationTime = DateTime.Now.Add(SlidingExpiration);
+                        entry.ExpirationTime = DateTime.Now.Add(SlidingExpiration);
 
-                        user = cellData.User;
+                        user = entry.User;
                     }
                     else
                     {
@@ -172,7 +172,7 @@ namespace Brametix.Global.Utilities.Security
         {
             string key = GetKey(domainName, userName);
 
-            UserData cellData = new UserData()
+            UserData entry = new UserData()
             {
                 User = user,
                 PasswordHash = ComputeHash(password),
@@ -182,7 +182,7 @@ namespace Brametix.Global.Utilities.Security
             // LOCK
             lock (_lock)
             {
-                _cache[key] = cellData;
+                _cache[key] = entry;
 
                 RemoveExpiredItems();
             }

@@ -32,22 +32,22 @@ namespace Brametix.Global.Utilities.Serialization
 
             IFormatter formatter = new BinaryFormatter();
 
-            CSerializableDictionary<string, object> tempDictionary = new CSerializableDictionary<string, object>();
+            CSerializableDictionary<string, object> propertyValues = new CSerializableDictionary<string, object>();
             foreach (PropertyInfo staticProperty in staticType.GetProperties())
             {
                 string propertyName = staticProperty.Name;
                 object propertyValue = staticProperty.GetValue(staticProperty, null);
 
                 if (!object.Equals(propertyValue, null)
-                    && !tempDictionary.ContainsKey(propertyName))
+                    && !propertyValues.ContainsKey(propertyName))
                 {
-                    tempDictionary.Add(propertyName, propertyValue);
+                    propertyValues.Add(propertyName, propertyValue);
                 }
             }
 
             using (MemoryStream stream = new MemoryStream())
             {
-                formatter.Serialize(stream, tempDictionary);
+                formatter.Serialize(stream, propertyValues);
                 returnValue = Convert.ToBase64String(stream.GetBuffer());
             }
 
@@ -73,19 +73,19 @@ namespace Brametix.Global.Utilities.Serialization
 
             IFormatter formatter = new BinaryFormatter();
 
-            CSerializableDictionary<string, object> tempDictionary = null;
+            CSerializableDictionary<string, object> propertyValues = null;
             using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(inDataBase64)))
             {
-                tempDictionary = (CSerializableDictionary<string, object>)formatter.Deserialize(stream);
+                propertyValues = (CSerializableDictionary<string, object>)formatter.Deserialize(stream);
             }
 
             //setting static members
             foreach (PropertyInfo staticProperty in staticType.GetProperties())
             {
                 string propertyName = staticProperty.Name;
-                if (tempDictionary.ContainsKey(propertyName))
+                if (propertyValues.ContainsKey(propertyName))
                 {
-                    staticProperty.SetValue(staticProperty, tempDictionary[propertyName], null);
+                    staticProperty.SetValue(staticProperty, propertyValues[propertyName], null);
                 }
             }
         }

@@ -117,10 +117,10 @@ namespace Brametix.Global.Utilities.Xml
             {
                 return "";
             }
-            string[] comparison = { "-" };           
+            string[] dateSeparators = { "-" };           
             // Splits into at most three parts, so the day part keeps any time suffix, which is cut
             // off at the T below.
-            string[] split = dateString.Split(comparison, 3, StringSplitOptions.RemoveEmptyEntries);
+            string[] split = dateString.Split(dateSeparators, 3, StringSplitOptions.RemoveEmptyEntries);
 
             // Input not in year-month-day form is returned unchanged.
             if (split.Length != 3)
@@ -136,8 +136,8 @@ namespace Brametix.Global.Utilities.Xml
 
             if (day.IndexOf("T") >=0)
             {                
-                string[] divideTime = {"T"};
-                split = day.Split(divideTime, StringSplitOptions.RemoveEmptyEntries);
+                string[] timeSeparators = {"T"};
+                split = day.Split(timeSeparators, StringSplitOptions.RemoveEmptyEntries);
                 day = split[0];
             }                       
 

@@ -90,8 +90,8 @@ namespace Brametix.Global.Models.Domain.Entities.Users
             string value = string.Empty;
             // userName becomes an element name in the path, not a quoted value. Only the first
             // user element is read, so later names from a multiple-value list are ignored.
-            string node = string.Format("/ns:config-user-data/ns:utilities/ns:ntfs-security/ns:{0}/ns:user", userName);
-            XmlNode xmlNode = _userSettings.SelectSingleNode(node, _namespaceManager);
+            string xpath = string.Format("/ns:config-user-data/ns:utilities/ns:ntfs-security/ns:{0}/ns:user", userName);
+            XmlNode xmlNode = _userSettings.SelectSingleNode(xpath, _namespaceManager);
             if (xmlNode != null)
             {
                 XmlAttribute attribute = xmlNode.Attributes["name"];

@@ -3,7 +3,7 @@ using System.Xml.Linq;
 namespace Brametix.Global.Models.Domain.Entities.Xml
 {
     /// <summary>
-    /// Wrapper class for ElvabexX XML creation
+    /// Wrapper class for Elvabex XML creation
     /// </summary>
     public class ElvabexXmlDocument
     {

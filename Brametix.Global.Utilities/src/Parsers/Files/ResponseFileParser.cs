@@ -143,20 +143,20 @@ namespace Brametix.Global.Utilities.Parsers.Files
         {
             // Get entity type...
             var type = entity.GetType();
-            var properities = type.GetProperties();
+            var properties = type.GetProperties();
 
-            object[] objArray;
+            object[] attributes;
             ResponseFileMappingAttribute mapping;
             MethodInfo method;
             object list;
 
-            // Cycle thru public properites....
-            foreach (var pi in properities)
+            // Cycle thru public properties....
+            foreach (var pi in properties)
             {
-                objArray = pi.GetCustomAttributes(false);
+                attributes = pi.GetCustomAttributes(false);
 
                 // Find mappings...
-                foreach (object item in objArray)
+                foreach (object item in attributes)
                 {
                     mapping = item as ResponseFileMappingAttribute;
                     if (mapping != null)
