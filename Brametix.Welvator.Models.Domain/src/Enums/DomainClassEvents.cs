@@ -41,6 +41,6 @@ namespace Brametix.Welvator.Models.Domain.Enums
         /// This logs when a team leader adds a user to, or removes one from, a project the team
         /// leader leads.
         /// </summary>
-        TeamLeaderManageTeamChange = 27, // AC-5513 - logs when a TL adds or removes a user from a project that he is TL of.
+        TeamLeaderManageTeamChange = 27, // Logs when a TL adds or removes a user from a project that he is TL of.
     }
 }

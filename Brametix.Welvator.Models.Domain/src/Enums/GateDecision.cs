@@ -6,7 +6,7 @@ namespace Brametix.Welvator.Models.Domain.Enums
     /// Members are listed out of numeric order. Stored data relies on the explicit values, not on
     /// the order of the members.
     /// </summary>
-    public enum GateDecision //Validation updated per AC-5504
+    public enum GateDecision
     {
         [SystemName("Go")] 
         Go = 1,

@@ -230,7 +230,7 @@ namespace Brametix.Welvator.Models.Domain.Exceptions
         /// <summary> For Abysses </summary>
         , InvalidUser                                           = 51500
 
-        // Project Documents - SPAL-2477
+        // Project Documents
         /// <summary> The Document Type selected by the user is not in the system. </summary>
         , InvalidDocumentTypeId                                 = 51600
 

@@ -104,7 +104,7 @@ namespace Brametix.Welvator.Models.Domain.Helpers
         {
             for (int i = 0; i < cCollection.Count; i++)
             {
-                if (((IQueryExpression)cCollection[i]).Name == PropertyName)
+                if (cCollection[i].Name == PropertyName)
                     return i;
             }
             return -1;
@@ -259,7 +259,7 @@ namespace Brametix.Welvator.Models.Domain.Helpers
 
         #endregion
 
-        #region GenerateMetricSubstutionSubQuery
+        #region GenerateMetricSubstitutionSubQuery
 
         /// <summary>
         ///  Generate the correct metric token out of the controller for the parser to insert into the metric queries
@@ -390,10 +390,10 @@ namespace Brametix.Welvator.Models.Domain.Helpers
                 //by single-quotes.  Therefore, we only want to test for our keywords if the 
                 //element is an even number.
                 string sQueryInsideWhereClause = sQuery.Substring(startOfWhereClause - 1);
-                string[] sParamValungue = sQueryInsideWhereClause.Split('\'');
-                for (int i = 0; i <= sParamValungue.GetUpperBound(0); ++i, ++i)
+                string[] aQuoteDelimitedParts = sQueryInsideWhereClause.Split('\'');
+                for (int i = 0; i <= aQuoteDelimitedParts.GetUpperBound(0); ++i, ++i)
                 {
-                    if (regexPromptOutside.IsMatch(sParamValungue[i]))
+                    if (regexPromptOutside.IsMatch(aQuoteDelimitedParts[i]))
                     //This is a safe way to handle the single-quote characters that some
                     //queries get separated by in order to insert a bunch of variables.
                     //Put a single-quote character, insert your variable, put another single-quote

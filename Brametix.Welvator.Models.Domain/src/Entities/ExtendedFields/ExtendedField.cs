@@ -1,4 +1,5 @@
 using System;
+using Brametix.Welvator.Models.Domain.Entities.Base;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -197,16 +198,16 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                 // including 0 on a new instance, uses StringValue.
                 switch (DataTypeID)
                 {
-                    case 2: // Number
+                    case (int)DataType.Number:
                         result = NumberValue;
                         break;
-                    case 3: // Date
+                    case (int)DataType.Date:
                         result = DateValue;
                         break;
-                    case 5: // LongString
+                    case (int)DataType.LongString:
                         result = LongStringValue;
                         break;
-                    case 6: // MultiSelect
+                    case (int)DataType.MultiSelect:
                         result = MultiSelectValue;
                         break;
                     default:
@@ -220,7 +221,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
             {
                 switch (DataTypeID)
                 {
-                    case 2: // Number
+                    case (int)DataType.Number:
                         // A null value leaves the previous NumberValue or DateValue unchanged
                         // instead of clearing it. The string slots, by contrast, are set to null.
                         if (value != null)
@@ -230,7 +231,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                             NumberValue = Convert.ToDecimal(value);
                         }
                         break;
-                    case 3: // Date
+                    case (int)DataType.Date:
                         if (value != null)
                         {
                             // The date is parsed with the current culture. For example,
@@ -239,12 +240,12 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                             DateValue = Convert.ToDateTime(value);
                         }
                         break;
-                    case 5: // LongString
+                    case (int)DataType.LongString:
                         // The cast to string throws for a value that is not a string. The default
                         // branch instead accepts any object through ToString.
                         LongStringValue = value == null ? null : (string)value;
                         break;
-                    case 6: // MultiSelect
+                    case (int)DataType.MultiSelect:
                         MultiSelectValue = value == null ? null : (string)value;
                         break;
                     default:

@@ -1,4 +1,5 @@
 using System;
+using Brametix.Welvator.Models.Domain.Entities.Base;
 
 namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
 {
@@ -66,16 +67,16 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
                 // including 0 on a new instance, falls through to StringValue.
                 switch (DataTypeID)
                 {
-                    case 2:
+                    case (int)DataType.Number:
                         return NumberValue;
 
-                    case 3:
+                    case (int)DataType.Date:
                         return DateValue;
 
-                    case 5:
+                    case (int)DataType.LongString:
                         return LongStringValue;
 
-                    case 6:
+                    case (int)DataType.MultiSelect:
                         return MultiSelectValue;
 
                     default:
@@ -89,23 +90,23 @@ namespace Brametix.Welvator.Models.Domain.Entities.ExtendedFields
             {
                 switch (DataTypeID)
                 {
-                    case 2:
+                    case (int)DataType.Number:
                         // The unboxing cast needs a boxed decimal; a boxed int such as 5 throws
                         // InvalidCastException here instead of being converted.
                         NumberValue = value == null ? null : (decimal?)(value);
                         break;
 
-                    case 3:
+                    case (int)DataType.Date:
                         // Only a boxed DateTime is accepted; a date string like "2020-01-31"
                         // throws rather than being parsed.
                         DateValue = value == null ? null : (DateTime?)(value);
                         break;
 
-                    case 5:
+                    case (int)DataType.LongString:
                         LongStringValue = value == null ? null : (string)(value);
                         break;
 
-                    case 6:
+                    case (int)DataType.MultiSelect:
                         MultiSelectValue = value == null ? null : (string)(value);
                         break;
 

@@ -25,8 +25,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
     /// Creates an Activity Instance with the passed in ID
     /// </summary>
     /// <param name="activityID">Unique ID of the Activity Instance</param>
-    /// <param name="onwerProject">The Project that owns this Activity</param>
-    public ActivityTask(ElvabexID activityID, Project onwerProject) : this(activityID, onwerProject, null) { }
+    /// <param name="ownerProject">The Project that owns this Activity</param>
+    public ActivityTask(ElvabexID activityID, Project ownerProject) : this(activityID, ownerProject, null) { }
     /// <summary>
     /// Creates an Activity Instance with the passed in ID
     /// </summary>

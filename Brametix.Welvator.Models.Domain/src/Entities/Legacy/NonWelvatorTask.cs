@@ -32,14 +32,14 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 			{
 				// A non-activity parent is taken to be the deliverable itself; an activity parent
 				// reports its own deliverable instead.
-				ActivityTask att = _parentTask as ActivityTask;
+				ActivityTask parentActivity = _parentTask as ActivityTask;
 				ElvabexID parentID = ElvabexID.Empty;
 				if (_parentTask == null)
 					return parentID;
-				if (att == null)
+				if (parentActivity == null)
 					parentID = _parentTask.ID;
 				else
-					parentID = att.ParentDeliverable.ID;
+					parentID = parentActivity.ParentDeliverable.ID;
 				return parentID;
 			}
 		}
@@ -48,9 +48,9 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 		{
 			get
 			{
-				ActivityTask att = _parentTask as ActivityTask;
-				if (att != null)
-					return att.ID;
+				ActivityTask parentActivity = _parentTask as ActivityTask;
+				if (parentActivity != null)
+					return parentActivity.ID;
 				return ElvabexID.Empty;
 			}
 		}
@@ -77,20 +77,20 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
 		/// <returns>A NonWelvatorTask object for that task</returns>
 		public static NonWelvatorTask CreateNonWelvatorTask(ElvabexID id, ElvabexID projectID, ElvabexID deliverableID, ElvabexID activityID)
 		{
-			Project tempProject = new Project(projectID);
+			Project ownerProject = new Project(projectID);
 			Task parentTask = null;
 			// An empty activity ID makes the deliverable the direct parent, otherwise an activity
 			// under that deliverable is built.
 			if (ElvabexID.Empty == activityID)
 			{
-				parentTask = new DeliverableTask(deliverableID, tempProject);
+				parentTask = new DeliverableTask(deliverableID, ownerProject);
 			}
 			else
 			{
-				DeliverableTask tempDeliverableTask = new DeliverableTask(deliverableID, tempProject);
-				parentTask = new ActivityTask(activityID, tempProject, tempDeliverableTask);
+				DeliverableTask parentDeliverable = new DeliverableTask(deliverableID, ownerProject);
+				parentTask = new ActivityTask(activityID, ownerProject, parentDeliverable);
 			}
-			return new NonWelvatorTask(id, parentTask, tempProject);
+			return new NonWelvatorTask(id, parentTask, ownerProject);
 		}
 	}
 }

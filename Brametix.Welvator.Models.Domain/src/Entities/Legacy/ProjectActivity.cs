@@ -51,8 +51,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
             this.QuickGrids = new List<QuickGrid>();
             this.CalculatedStartDate = new CalculatedDate();
             this.CalculatedDeadline = new CalculatedDate();
-            // New activities start at status 3.
-            this.StatusID = new ElvabexID(3);
+            // New activities start as not started.
+            this.StatusID = new ElvabexID((int)TaskStatus.NotStarted);
             this.StatusModifiedBy = new User();
             this.StatusNotes = string.Empty;
             this.SystemName = string.Empty;
@@ -515,7 +515,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
                     ((this.Deliverable.RequestorIsOwner || this.Project.RequestorIsOwner) &&
                     this.Project.RequestorIsTeamMember ||
                     this.Project.RequestorHasCanManage) ||
-                    (allowOwnerToSetDeadline && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember);   // Defect 12329. Explicit owner must be a project team member
+                    (allowOwnerToSetDeadline && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember);   // Explicit owner must be a project team member
             }
         }
 
@@ -588,7 +588,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
                     ((this.Deliverable.RequestorIsOwner || this.Project.RequestorIsOwner) &&
                     this.Project.RequestorIsTeamMember ||
                     this.Project.RequestorHasCanManage) ||
-                    (allowOwnerToSetStartDate && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember); // Defect 12329. Explicit owner must be a project team member
+                    (allowOwnerToSetStartDate && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember); // Explicit owner must be a project team member
             }
         }
 
@@ -600,7 +600,6 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
             get
             {
                 // With the new change for requiring activities to be complete before a deliverable is complete, this activity cannot be changed to complete status.
-                // Please refer to Defect 13702, TRANSITIONAL-793 : 
                 if (this.Deliverable.WorkflowRequireActivitiesComplete)
                 {
                     // While the deliverable requires activities complete and has status 1 or 7, no
@@ -667,7 +666,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
                     ((this.Deliverable.RequestorIsOwner || this.Project.RequestorIsOwner) &&
                     this.Project.RequestorIsTeamMember ||
                     this.Project.RequestorHasCanManage) ||
-                    (allowOwnerToSetFunction && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember);   // Defect 12329. Explicit owner must be a project team member
+                    (allowOwnerToSetFunction && this.RequestorIsExplicitOwner && this.Project.RequestorIsTeamMember);   // Explicit owner must be a project team member
             }
         }
 

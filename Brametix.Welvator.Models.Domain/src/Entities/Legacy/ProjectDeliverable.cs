@@ -61,7 +61,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
             // New deliverables start with status 3; RequestorCanAddNewActivity treats status 1 as
             // blocking and RequestorCanUpdateStatus treats status 7 as blocking, so the default
             // must be neither.
-            this.StatusID = new ElvabexID(3);
+            this.StatusID = new ElvabexID((int)TaskStatus.NotStarted);
             this.OwnerModifiedBy = new User();
             this.QuickGrids = new List<QuickGrid>();
             this.ReviewID = ElvabexID.Empty;

@@ -42,7 +42,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Legacy
       _id = taskID;
       _project = ownerProject;
       // By default, tasks are marked as "Not Started"
-      _statusCode = new ElvabexID(3);
+      _statusCode = new ElvabexID((int)TaskStatus.NotStarted);
       // The default owner should always be null
       _owner = null;
     }

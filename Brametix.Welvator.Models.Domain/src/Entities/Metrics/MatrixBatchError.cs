@@ -125,7 +125,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Metrics
         // The base error object is renamed after the matrix rather than replaced, keeping every
         // other field the base set.
         SmartDocumentError error = base.DocumentError;
-        error.Name = (string)MatrixName;
+        error.Name = MatrixName;
         return error;
       }
     }

@@ -1,4 +1,5 @@
 using System;
+using Brametix.Welvator.Models.Domain.Entities.Base;
 using System.Collections.Generic;
 using Brametix.Welvator.Models.Domain.Entities.Categories;
 using Brametix.Welvator.Models.Domain.Entities.Planning;
@@ -317,7 +318,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Metrics
             // Precision defaults to 0 only when DataTypeID is 2. For any other or missing data
             // type it stays null.
             this.Precision = this.Precision ?? 
-                ((this.DataTypeID.HasValue && this.DataTypeID.Value == 2) ? 0 : (int?)null);
+                ((this.DataTypeID.HasValue && this.DataTypeID.Value == (int)DataType.Number) ? 0 : (int?)null);
             this.IsCalculatedMetric = this.IsCalculatedMetric ?? false;
             // A null Formula becomes a new empty MetricFormula, so later code can read it without
             // a null check. An existing formula is kept, not replaced.

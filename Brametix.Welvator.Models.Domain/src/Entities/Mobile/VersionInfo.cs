@@ -62,14 +62,14 @@ namespace Brametix.Welvator.Models.Domain.Entities.Mobile
                 // IndexOf returns -1 for a missing column, and indexing the row with -1 then
                 // throws.
                 int statusCodeColumn = table.Columns.IndexOf( "StatusCode" );
-                int appAmeColumn = table.Columns.IndexOf( "AppName" );
+                int appNameColumn = table.Columns.IndexOf( "AppName" );
 
                 foreach( var row in table.Rows.Cast<DataRow>() )
                 {
                     // Keys are prefixed with "_", presumably so status codes do not start with a
                     // digit. Because the dictionary ignores case, two status codes that differ
                     // only in case make Add throw ArgumentException.
-                    values.Add( "_" + row[statusCodeColumn].ToString(), row[appAmeColumn].ToString() );
+                    values.Add( "_" + row[statusCodeColumn].ToString(), row[appNameColumn].ToString() );
                 }
 
                 return new JsonSerializableDictionary( values );
@@ -91,13 +91,13 @@ namespace Brametix.Welvator.Models.Domain.Entities.Mobile
                     (DataTable)Settings.Current["ProcessEntity"];
 
                 int systemNameColumn = table.Columns.IndexOf( "SystemName" );
-                int appAmeColumn = table.Columns.IndexOf( "AppName" );
+                int appNameColumn = table.Columns.IndexOf( "AppName" );
 
                 foreach( var row in table.Rows.Cast<DataRow>() )
                 {
                     // The dictionary ignores case, so two system names that differ only in case
                     // make Add throw.
-                    values.Add( row[systemNameColumn].ToString(), row[appAmeColumn].ToString() );
+                    values.Add( row[systemNameColumn].ToString(), row[appNameColumn].ToString() );
                 }
 
                 return new JsonSerializableDictionary( values );

@@ -18,7 +18,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Planning
         public List<Milestone> Milestones { get; set; }
 
         /* 
-         * GLP 7369 -  set ID as nullable so not all nodes require an ID
+         * Set ID as nullable so not all nodes require an ID
         */
         public int? ID { get; set; }
 

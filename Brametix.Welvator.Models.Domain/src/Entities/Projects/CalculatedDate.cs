@@ -14,7 +14,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
     {
         #region Fields
 
-        #region _dateTypeManual
+        #region _defaultDateType
 
         /// <summary>
         /// Holds a DateTypeEnum value as an int. The default 0 matches no member of the enum, so an
@@ -22,7 +22,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
         /// </summary>
         private int _defaultDateType;
 
-        #endregion _dateTypeManual
+        #endregion _defaultDateType
 
         #region _dateTypeOffset
 

@@ -215,17 +215,17 @@ namespace Brametix.Welvator.Models.Domain.Entities.Projects
         public ObjectSecurityLists SecurityLists { get; set; }
 
         /// <summary>
-        /// GLP 56247 - Proejct is Info Restricted or not.
+        /// Project is Info Restricted or not.
         /// </summary>
         public bool? IsInfoRestricted { get; set; }
 
         /// <summary>
-        /// GLP 8893: To check the Project Timesheet availability
+        /// To check the Project Timesheet availability
         /// </summary>
         public int? TimesheetAvailability { get; set; }
 
         /// <summary>
-        /// GLP 88219: To display notes closed portfolio planner roadmaps
+        /// To display notes closed portfolio planner roadmaps
         /// </summary>
         public string NotesClosed { get; set; }
     }

@@ -76,8 +76,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
             int wsChars = 0;
             int totalWsChars = 0;
             int totalTokenLen = 0;
-            int matchLength = 0;
-            int matchPosition = 0;
+            int joinStartIndex = 0;
+            int joinEndIndex = 0;
             bool valid = false;
             Regex objRegExJoin = new Regex(@"\bJOIN\b", RegexOptions.IgnoreCase);
             MatchCollection mc = objRegExJoin.Matches(m_sValueIn);
@@ -114,9 +114,9 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                 foreach (Match mJoin in mc)
                 {
                     //get the join after view name
-                    matchPosition = mJoin.Index + mJoin.Length;
+                    joinEndIndex = mJoin.Index + mJoin.Length;
                     //+1 to move cursor to the blank space after join
-                    postJoinToken = parseHelper.GetPostJoinToken(matchPosition + 1, m_sValueIn);
+                    postJoinToken = parseHelper.GetPostJoinToken(joinEndIndex + 1, m_sValueIn);
 
                     // Validate view name
                     valid = CheckViewName(postJoinToken);
@@ -125,15 +125,15 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                         throw new LocalizableException(ILLEGAL_VIEW_NAME_MESSAGE);
 
                     //move cursor to the left end of join
-                    matchLength = mJoin.Index;
+                    joinStartIndex = mJoin.Index;
                     // Everything left of JOIN; its trailing whitespace count tells how far to step
                     // back to reach the previous word.
-                    preViewPortion = m_sValueIn.Substring(0, matchLength);
+                    preViewPortion = m_sValueIn.Substring(0, joinStartIndex);
                     totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                     wsChars = totalWsChars;
 
                     //move back over the whitespace to get the word before join
-                    totalTokenLen = matchLength - wsChars;
+                    totalTokenLen = joinStartIndex - wsChars;
                     // The helper gives the word before JOIN reversed, so it is flipped back before
                     // being compared.
                     preJoinToken = parseHelper.GetPreJoinToken(totalTokenLen, m_sValueIn);
@@ -153,7 +153,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                     {
                         joinType = preJoinToken;
                         //move 2 indices back to point to the spaces before join type
-                        totalTokenLen = matchLength - wsChars - joinType.Length;
+                        totalTokenLen = joinStartIndex - wsChars - joinType.Length;
                         preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                         totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                         wsChars += totalWsChars;
@@ -172,7 +172,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                         {
                             //move 2 indices back to point to the spaces before 'FULL',LEFT' or 'RIGHT' join token
                             joinSecondToken = preJoinToken;
-                            totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length;
+                            totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length;
                             preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                             totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                             wsChars += totalWsChars;
@@ -197,7 +197,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                             preAliasClause = preJoinToken;
 
                             //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                            totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length;
+                            totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length;
                             preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                             totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                             wsChars += totalWsChars;
@@ -215,7 +215,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                             {
                                 alias = preJoinToken;
                                 //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                                totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length - alias.Length;
+                                totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length - alias.Length;
                                 preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                                 totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                                 wsChars += totalWsChars;
@@ -239,7 +239,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                             // There might be an alias clause before our already validated view name
                             joinSecondToken = preJoinToken;
                             //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                            totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length;
+                            totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length;
                             preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                             totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                             wsChars += totalWsChars;
@@ -257,7 +257,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                             {
                                 preAliasClause = preJoinToken;
                                 //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                                totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length;
+                                totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length - preAliasClause.Length;
                                 preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                                 totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                                 wsChars += totalWsChars;
@@ -283,7 +283,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                         // There might be an alias clause before our already validated view name
                         joinType = preJoinToken;
                         //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                        totalTokenLen = matchLength - wsChars - joinType.Length;
+                        totalTokenLen = joinStartIndex - wsChars - joinType.Length;
                         preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                         totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                         wsChars += totalWsChars;
@@ -301,7 +301,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Queries
                         {
                             joinSecondToken = preJoinToken;
                             //move 2 indices back to point to the spaces before 'AS' keyword of alias clause
-                            totalTokenLen = matchLength - wsChars - joinType.Length - joinSecondToken.Length;
+                            totalTokenLen = joinStartIndex - wsChars - joinType.Length - joinSecondToken.Length;
                             preViewPortion = m_sValueIn.Substring(0, totalTokenLen);
                             totalWsChars = preViewPortion.Length - preViewPortion.TrimEnd().Length;
                             wsChars += totalWsChars;

@@ -170,17 +170,17 @@ namespace Brametix.Welvator.Models.Domain.Entities.ReferenceTables
                 {
                     // Scans every entry rather than the last one because the versions are not
                     // assumed to be sorted; versions 1, 3, 2 give 3.
-                    int itemp = 0;
+                    int maxVersion = 0;
 
                     for (int i = 0; i < _versions.Count; i++)
                     {
-                        if (_versions[i].Version > itemp)
+                        if (_versions[i].Version > maxVersion)
                         {
-                            itemp = _versions[i].Version;
+                            maxVersion = _versions[i].Version;
                         }
                     }
 
-                    return itemp;
+                    return maxVersion;
                 }
                 else
                 {

@@ -154,7 +154,7 @@ namespace Brametix.Welvator.Models.Domain.Entities.Workflows
 		{
 			ID = workflowStepID;
 			StepRank = 0;
-			ActionFlag = 1;
+			ActionFlag = (int)Flags.NoAction;
 			WorkflowActionOwner = new User();
 		}
 		/// <summary>

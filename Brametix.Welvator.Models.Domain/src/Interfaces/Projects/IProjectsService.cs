@@ -108,7 +108,7 @@ namespace Brametix.Welvator.Models.Domain.Interfaces.Projects
         List<ProjectMetric> GetProjectMetricsForCalculation(int projectID);
 
         /// <summary>
-        /// Returns project metric list for use only in Resource Editor. This does not involve metric dictionary building or any other unnecessary details. (ACC-7902)
+        /// Returns project metric list for use only in Resource Editor. This does not involve metric dictionary building or any other unnecessary details.
         /// </summary>
         /// <param name="projectID">Project ID to retrieve metrics for.</param>
         /// <returns>List of project metrics; with only MetricId, DataTypeId, MetricOperator, MetricOperand, CalculationModeType, Value, and FormatedValue properties set.</returns>
