@@ -284,11 +284,7 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             string welvatorServerURI = CustomPropertyHelper.GetStringCustomProperty("ELVABEX_SYS_Server");
 
             ProjectIntegrationWebClient projectIntegrationService = new ProjectIntegrationWebClient(welvatorServerURI);
-            ProjectTaskData projectData = new ProjectTaskData();
-
-            projectData = projectIntegrationService.GetProjectTasks(this.ProjectID, this.ProjectDocumentOwningID, this.IsDeliverable);
-
-            return projectData;
+            return projectIntegrationService.GetProjectTasks(this.ProjectID, this.ProjectDocumentOwningID, this.IsDeliverable);
         }
 
         private bool GateExistsInWelvator(string usi)
@@ -342,10 +338,9 @@ namespace Brametix.Welvator.MSOfficeIntegration.MSProjectCore
             string welvatorServerURI = CustomPropertyHelper.GetStringCustomProperty("ELVABEX_SYS_Server");
 
             ProjectIntegrationWebClient projectIntegrationService = new ProjectIntegrationWebClient(welvatorServerURI);
-            UserData[] teamMemberList = new UserData[0];
             Dictionary<int, UserData> teamMembers = new Dictionary<int, UserData>();
 
-            teamMemberList = projectIntegrationService.GetProjectTeamMembers(this.ProjectID, this.ProjectDocumentOwningID, this.IsDeliverable);
+            UserData[] teamMemberList = projectIntegrationService.GetProjectTeamMembers(this.ProjectID, this.ProjectDocumentOwningID, this.IsDeliverable);
 
             foreach (UserData user in teamMemberList)
             {

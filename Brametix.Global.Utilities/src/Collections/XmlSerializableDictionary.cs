@@ -72,8 +72,7 @@ namespace Brametix.Global.Utilities.Collections
 
       if (reader.IsStartElement("types"))
       {
-        var typeSer = typeof(string);
-        var typeXs = new XmlSerializer(typeSer);
+        var typeSer = new XmlSerializer(typeof(string));
 
         reader.ReadStartElement("types");
 
@@ -81,7 +80,7 @@ namespace Brametix.Global.Utilities.Collections
         {
           reader.ReadStartElement("type");
 
-          var typeKey = (string)typeXs.Deserialize(reader);
+          var typeKey = (string)typeSer.Deserialize(reader);
           var typeObj = Type.GetType(typeKey, true, true);
           var typeElt = GetTypeElementName(typeObj);
 
@@ -150,7 +149,7 @@ namespace Brametix.Global.Utilities.Collections
 
       var isObjTyped = typeof(TValue) == typeof(object);
 
-      // Prepare an PropertyType serializer for each PropertyType to be encountered
+      // Prepare a serializer for each value type to be encountered
       if (isObjTyped)
       {
         foreach (var value in this.Values)
@@ -224,7 +223,7 @@ namespace Brametix.Global.Utilities.Collections
 
     #region Helpers
 
-    // This helper method computes element names for known PropertyTypes, i.e.,
+    // This helper method computes element names for known types, i.e.,
     // the ones that would normally be statically referenced during serialization.
     // It's ok, though, since we need to use typed (XmlSerializer) serializers
     // when typeof(TValue) == typeof(object), which forces nested serialzers

@@ -104,8 +104,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 		{
 			try
 			{
-				Assembly assembly = Assembly.Load(assemblyName);
-				return assembly;
+				return Assembly.Load(assemblyName);
 			}
 			catch (Exception)
 			{
@@ -131,8 +130,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 			try
 			{
 				AssemblyName assemblyName = AssemblyName.GetAssemblyName(assemblyFile);
-				bool isSignedAssembly = IsSignedAssembly(assemblyName);
-				return isSignedAssembly;
+				return IsSignedAssembly(assemblyName);
 			}
 			catch (Exception)
 			{
@@ -157,8 +155,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 			try
 			{
 				AssemblyName name = new AssemblyName(assemblyName);
-				bool isSignedAssembly = IsSignedAssembly(name);
-				return isSignedAssembly;
+				return IsSignedAssembly(name);
 			}
 			catch (Exception)
 			{
@@ -182,8 +179,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 			byte[] bytes = assemblyName.GetPublicKeyToken();
 			// Unsigned assemblies give either null or an empty token, so both count as unsigned.
 			// "PublicKeyToken=null" in a display name produces the empty case.
-			bool isSigned = bytes != null && bytes.Length > 0;
-			return isSigned;
+			return bytes != null && bytes.Length > 0;
 		}
 
 		/// <summary>
@@ -206,8 +202,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 			// throwOnError is false.
 			AssemblyName name = new AssemblyName(assemblyName);
 			string qualifiedName = className + ", " + name.FullName;
-			Type type = Type.GetType(qualifiedName, throwOnError);
-			return type;
+			return Type.GetType(qualifiedName, throwOnError);
 		}
 
 		/// <summary>
@@ -239,8 +234,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 
 			// When several methods match, only the first one found is returned. Reflection does
 			// not guarantee the order of members.
-			MethodInfo methodInfo = (MethodInfo)matchedMembers[0];
-			return methodInfo;
+			return (MethodInfo)matchedMembers[0];
 		}
 
 		/// <summary>
@@ -255,8 +249,7 @@ namespace Brametix.Global.Utilities.InversionOfControl
 			// A type that cannot be resolved throws instead of returning null. The type must have
 			// a public parameterless constructor, and the cast throws if the instance is not a T.
 			Type type = Type.GetType(qualifiedName, throwOnError: true);
-			object instance = Activator.CreateInstance(type);
-			return (T)instance;
+			return (T)Activator.CreateInstance(type);
 		}
 	}
 }

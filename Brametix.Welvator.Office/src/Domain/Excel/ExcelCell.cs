@@ -25,7 +25,7 @@ namespace Brametix.Welvator.Office.Domain.Excel
 
                 // _rawValue is never null here, because the constructor falls back to
                 // string.Empty.
-                return _rawValue.ToString().Trim();
+                return _rawValue.Trim();
             }
         }
 
