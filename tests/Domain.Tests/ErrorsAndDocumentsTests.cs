@@ -15,6 +15,8 @@ using Brametix.Welvator.Models.Domain.Entities.Security;
 using Brametix.Welvator.Models.Domain.Exceptions;
 using Brametix.Welvator.Models.Domain.External;
 using Xunit;
+using DataType = Brametix.Welvator.Models.Domain.Entities.Base.DataType;
+using DocumentVersion = Brametix.Welvator.Models.Domain.Entities.FileStore.DocumentVersion;
 using Project = Brametix.Welvator.Models.Domain.Entities.Projects.Project;
 
 namespace Domain.Tests
@@ -78,6 +80,13 @@ namespace Domain.Tests
         {
             Assert.Equal("5|2|5", new UserAdminUser { APORoleIds = new List<int> { 5, 2, 5 } }.APERoleIDPipeDelimited);
             Assert.Equal("A|B|A", new ListValueUpdate { ListValues = new List<string> { "A", "B", "A" } }.DelimitedListValues);
+        }
+
+        [Fact]
+        public void StoredValuesAreReadBackAsHeld()
+        {
+            Assert.Equal("files/plan.mpp", new DocumentVersion { ExternalUri = "files/plan.mpp" }.ExternalUri);
+            Assert.Equal("Red;Blue", new ProjectMetric { DataTypeID = (int)DataType.MultiList, StringValue = "Red", MultiSelectValue = "Red;Blue" }.ToDBString());
         }
 
         [Fact]

@@ -73,7 +73,9 @@ namespace Domain.Tests
 
             var deliverable = RoundTrip(new PMDeliverable("PMDeliverable1", "Design"));
             deliverable.AddActivity(new PMActivity("PMActivity1", "Draft"));
+            deliverable.AddActivity(new PMActivity("PMActivity1", "Review"));
             Assert.Single(deliverable.Activities);
+            Assert.Equal("Review", Assert.Single(RoundTrip(deliverable).ActivitiesList).Name);
             Assert.Empty(RoundTrip(new ProcessModel(new ElvabexID(1), "Model")).Phases);
             Assert.Empty(RoundTrip(new Project()).Phases);
         }

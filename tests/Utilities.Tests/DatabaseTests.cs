@@ -55,6 +55,7 @@ namespace Utilities.Tests
             SqlCommand command = database.CreateTextCommand("SELECT 1", 2);
 
             Assert.ThrowsAny<SqlException>(() => database.ExecuteScalar(command));
+            Assert.Null(command.Connection);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
@@ -38,12 +39,33 @@ namespace Utilities.Tests
 
             Assert.Equal("two", XmlRoundTrip(c)[2]);
             Assert.Equal(1, XmlRoundTrip(x)["a"]);
+            Assert.Equal(new List<int> { 4, 2 }, XmlRoundTrip(new XmlSerializableDictionary<string, object> { { "ids", new List<int> { 4, 2 } } })["ids"]);
+            Assert.Throws<System.InvalidOperationException>(() => XmlRoundTrip(new XmlSerializableDictionary<string, object> { { "owner", new Person { Name = "Ann" } } }));
 
             BinaryFormatter formatter = new BinaryFormatter();
             MemoryStream stream = new MemoryStream();
             formatter.Serialize(stream, new JsonSerializableDictionary(new Dictionary<string, object> { { "count", "12" } }));
             stream.Position = 0;
             Assert.Equal(12, ((JsonSerializableDictionary)formatter.Deserialize(stream)).GetInt("count", 0));
+        }
+
+        public static class Defaults
+        {
+            public static int Count { get; set; }
+        }
+
+        [Fact]
+        public void StaticClassStructureRoundTripsAndReadsOnlyItsOwnTypes()
+        {
+            Defaults.Count = 3;
+            string data = CClassSerialization.SerializeStaticClassStructure(typeof(Defaults));
+            Defaults.Count = 0;
+            CClassSerialization.DeSerializeStaticClassStructure(data, typeof(Defaults));
+            Assert.Equal(3, Defaults.Count);
+
+            MemoryStream stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new CSerializableDictionary<string, object> { { "Home", new System.Uri("http://127.0.0.1/") } });
+            Assert.Throws<SerializationException>(() => CClassSerialization.DeSerializeStaticClassStructure(System.Convert.ToBase64String(stream.ToArray()), typeof(Defaults)));
         }
 
         [Fact]

@@ -82,6 +82,10 @@ namespace Brametix.Global.Utilities.Collections
 
           var typeKey = (string)typeSer.Deserialize(reader);
           var typeObj = Type.GetType(typeKey, true, true);
+
+          if (!IsAllowedValueType(typeObj))
+            throw new SerializationException(string.Format("The value type {0} may not be read.", typeKey));
+
           var typeElt = GetTypeElementName(typeObj);
 
           serializers.Add(typeElt, new XmlSerializer(typeObj));
@@ -278,6 +282,17 @@ namespace Brametix.Global.Utilities.Collections
 
       return (name);
     }//end method GetTypeElementName
+
+    // Values are read only as the framework's core (mscorlib) types or this product's own
+    // types, and as arrays and generics made of them; a serializer is built for no other type.
+    private static bool IsAllowedValueType(Type type)
+    {
+      if (type.HasElementType)
+        return IsAllowedValueType(type.GetElementType());
+
+      return (type.Assembly == typeof(object).Assembly || type.Assembly.GetName().Name.StartsWith("Brametix.")) &&
+        type.GetGenericArguments().All(IsAllowedValueType);
+    }//end method IsAllowedValueType
 
     #endregion Helpers
   }//end class XmlSerializableDictionary

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -72,6 +73,8 @@ namespace Brametix.Global.Utilities.Serialization
             }
 
             IFormatter formatter = new BinaryFormatter();
+            // Only the types that SerializeStaticClassStructure writes for this type are read.
+            formatter.Binder = new StaticClassStructureBinder(staticType);
 
             CSerializableDictionary<string, object> propertyValues = null;
             using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(inDataBase64)))
@@ -87,6 +90,42 @@ namespace Brametix.Global.Utilities.Serialization
                 {
                     staticProperty.SetValue(staticProperty, propertyValues[propertyName], null);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Binds only the types that SerializeStaticClassStructure writes for a static type: the
+        /// property dictionary with its parts, and the types of the static properties. Any other
+        /// type named in the data is refused, and its assembly is not loaded.
+        /// </summary>
+        private sealed class StaticClassStructureBinder : SerializationBinder
+        {
+            private readonly List<Type> _allowedTypes = new List<Type>
+            {
+                typeof(object),
+                typeof(CSerializableDictionary<string, object>),
+                typeof(Dictionary<string, object>),
+                typeof(KeyValuePair<string, object>),
+                EqualityComparer<string>.Default.GetType()
+            };
+
+            public StaticClassStructureBinder(Type staticType)
+            {
+                foreach (PropertyInfo staticProperty in staticType.GetProperties())
+                {
+                    _allowedTypes.Add(staticProperty.PropertyType);
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type allowedType = _allowedTypes.Find(type => type.FullName == typeName && type.Assembly.FullName == assemblyName);
+                if (allowedType == null)
+                {
+                    throw new SerializationException(string.Format("The type {0} is not part of the static class structure.", typeName));
+                }
+
+                return allowedType;
             }
         }
 

@@ -411,16 +411,15 @@ namespace Brametix.Global.Utilities.SqlDatabase
             {
                 closeMode = OpenConnection(command);
 
+                // WarningMessage is filled by connection_InfoMessage while the command runs, so
+                // only a warning of this command is raised here.
+                WarningMessage = String.Empty;
                 int returnValue = command.ExecuteNonQuery();
-                // WarningMessage is filled by connection_InfoMessage while the command runs. It is
-                // never reset, so a warning from an earlier command on this instance is raised
-                // again here.
                 if(!String.IsNullOrEmpty(WarningMessage.Trim()))
                 {
-                    // The catch below wraps the throw, so if RaiseWarningException returns null
-                    // for a message without an id, throwing null raises a NullReferenceException
-                    // instead.
-                    throw (RaiseWarningException(new Exception(WarningMessage)));
+                    // A warning without an id is raised as it came.
+                    Exception warning = new Exception(WarningMessage);
+                    throw (RaiseWarningException(warning) ?? warning);
                 }
                 return returnValue;
             }
@@ -489,7 +488,16 @@ namespace Brametix.Global.Utilities.SqlDatabase
 
             // No connection was provided, a local connection will be created for the duration of the command
             command.Connection = CreateConnection();
-            command.Connection.Open();
+            try
+            {
+                command.Connection.Open();
+            }
+            catch
+            {
+                // Disposing the connection also ends the impersonation that CreateConnection began.
+                CloseConnection(command, ConnectionCloseMode.CloseAndDispose);
+                throw;
+            }
             return ConnectionCloseMode.CloseAndDispose;
         }
         /// <summary>

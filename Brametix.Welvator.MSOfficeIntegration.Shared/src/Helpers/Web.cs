@@ -294,11 +294,16 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
                 return false;
             }
 
+            Guid guid = Guid.NewGuid();
+
+            //Configure the request; its headers can't be changed once the request stream is open
+            request.ContentType = String.Format("multipart/form-data; boundary={0}", guid);
+            request.KeepAlive = true;
+            request.Headers.Add("TransferSubfolder", transferSubfolder);
+
             //File uploads are specialized posts, so setup the request accordingly
             using (Stream requestStream = request.GetRequestStream())
             {
-                Guid guid = Guid.NewGuid();
-
                 //Boundary Bytes
                 byte[] boundaryBytes = System.Text.Encoding.ASCII.GetBytes(String.Format("\r\n--{0}\r\n", guid));
 
@@ -309,11 +314,6 @@ namespace Brametix.Welvator.MSOfficeIntegration.Shared.Helpers
                 const string dataSourceBaseFormat = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\n Content-Type: application/octet-stream\r\n\r\n";
                 String dataSourceHeader = String.Format(dataSourceBaseFormat, "FileField", Path.GetFileName(filePath));
                 byte[] bytesDataSourceHeader = System.Text.Encoding.UTF8.GetBytes(dataSourceHeader);
-
-                //Configure the request
-                request.ContentType = String.Format("multipart/form-data; boundary={0}", guid);
-                request.KeepAlive = true;
-                request.Headers.Add("TransferSubfolder", transferSubfolder);
 
                 requestStream.Write(boundaryBytes, 0, boundaryBytes.Length);
                 requestStream.Write(bytesDataSourceHeader, 0, bytesDataSourceHeader.Length);

@@ -112,12 +112,11 @@ namespace Brametix.Welvator.Models.Domain.Entities.FileStore
                 else
                 {
                     // The value is escaped only for the well-formedness test, while the Uri is
-                    // built from the unescaped text. The constructor can still throw for relative
-                    // strings that pass this test.
+                    // built from the unescaped text. A relative value is returned as it is.
                     if (Uri.IsWellFormedUriString(Uri.EscapeUriString(_externalUri), UriKind.RelativeOrAbsolute))
                     {
-                        var newUri = new Uri(_externalUri);
-                        if (newUri.IsFile)
+                        var newUri = new Uri(_externalUri, UriKind.RelativeOrAbsolute);
+                        if (newUri.IsAbsoluteUri && newUri.IsFile)
                         {
                             _externalUri = newUri.LocalPath;
                         }

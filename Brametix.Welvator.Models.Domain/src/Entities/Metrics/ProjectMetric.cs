@@ -334,8 +334,10 @@ namespace Brametix.Welvator.Models.Domain.Entities.Metrics
                 case DataType.LongString:
                     retVal = LongStringValue;
                     break;
-                // List, MultiList and String all fall back to StringValue here. MultiSelectValue
-                // is not used, unlike in the Value getter.
+                case DataType.MultiList:
+                    retVal = MultiSelectValue;
+                    break;
+                // List and String fall back to StringValue here.
                 default:
                     break;
             }

@@ -24,8 +24,8 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
 		/// </summary>
 		private Dictionary<string, PMActivity> _activities;
 		/// <summary>
-		/// Separate from the dictionary: AddActivity does not fill this list and setting this list
-		/// does not fill the dictionary.
+		/// AddActivity fills this list as well as the dictionary, so added activities travel;
+		/// setting this list does not fill the dictionary.
 		/// </summary>
 		private List<PMActivity> _activitieslist;
 		private ElvabexID _id;
@@ -220,11 +220,15 @@ namespace Brametix.Welvator.Models.Domain.Entities.ProcessModels
 
         /// <summary>
         /// Throws on a null activity or a null SystemName; a duplicate SystemName overwrites rather
-        /// than adds.
+        /// than adds, in the list as in the dictionary.
         /// </summary>
         public void AddActivity( PMActivity activity )
         {
+            PMActivity replaced;
+            if ( _activities.TryGetValue( activity.SystemName, out replaced ) )
+                _activitieslist.Remove( replaced );
             _activities[ activity.SystemName ] = activity;
+            _activitieslist.Add( activity );
         }
 
         [OnDeserializing]

@@ -83,7 +83,7 @@ namespace Brametix.Elvabex.AddIns.MSProject
                 DeliverableDetailsGroupBox.Text = string.Format(Brametix.Elvabex.AddIns.MSProject.Properties.Resources.SaveAsGroupBox, _session.EntityNames.Values["Deliverable"]);
 
                 // When this returns null, none of the controls below are filled and the save
-                // buttons keep their default state.
+                // buttons are disabled.
                 _deliverableData = _presenter.GetFormData();
 
                 if (_deliverableData != null)
@@ -133,6 +133,8 @@ namespace Brametix.Elvabex.AddIns.MSProject
                     else
                         PublishCheckBox.Enabled = false;
                 }
+                else
+                    DisableSave();
             }
             catch (Exception ex)
             {

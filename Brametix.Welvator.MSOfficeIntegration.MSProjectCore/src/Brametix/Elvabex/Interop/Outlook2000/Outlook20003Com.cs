@@ -47,6 +47,7 @@ namespace Brametix.Elvabex.Interop.Outlook2000
     [Guid("0006303C-0000-0000-C000-000000000046")]
     [TypeIdentifier]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Attachments
     {
         // Summary:
@@ -86,10 +87,11 @@ namespace Brametix.Elvabex.Interop.Outlook2000
     }
 
     /// <summary>
-    /// Only the members used here are declared. Their DispId values, not their order, tie them to
-    /// the mail item's dispatch table, so members can be added without renumbering.
+    /// Only the members used here are declared. They are called through IDispatch, so their
+    /// DispId values, not their order, tie them to the mail item's dispatch table, and members
+    /// can be added without renumbering.
     /// </summary>
-    [Guid("00063034-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    [Guid("00063034-0000-0000-C000-000000000046"), TypeIdentifier, ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _MailItem
     {
         // Summary:
@@ -149,7 +151,7 @@ namespace Brametix.Elvabex.Interop.Outlook2000
 
     // Summary:
     //     The Outlook application object; only CreateItem is declared.
-    [Guid("00063001-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    [Guid("00063001-0000-0000-C000-000000000046"), TypeIdentifier, ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _Application
     {
         // Summary:
